@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace MineDor.Api.Client.Dtos;
+
+/// <summary>
+/// Toplu / tek kisiye push gonderimi istegi.
+/// </summary>
+public sealed record TopluBildirimIstegiDto(
+    [property: JsonPropertyName("baslik")] string Baslik,
+    [property: JsonPropertyName("mesaj")] string Mesaj,
+    [property: JsonPropertyName("hedefUygulama")] string HedefUygulama,
+    [property: JsonPropertyName("tip")] string? Tip = null,
+    [property: JsonPropertyName("kanalId")] string? KanalId = null);

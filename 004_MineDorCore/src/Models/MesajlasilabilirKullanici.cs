@@ -1,0 +1,12 @@
+namespace MineDor.Core.Models;
+
+/// <summary>
+/// Bir mesajlasilabilir kullanici (UI'deki secim listesi icin).
+/// </summary>
+public sealed record MesajlasilabilirKullanici(
+    int    Id,
+    string KullaniciAdi,
+    string AdSoyad,
+    string Rol,
+    bool   Online,
+    string SonGorulme);

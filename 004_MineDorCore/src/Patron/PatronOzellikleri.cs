@@ -1,0 +1,8 @@
+namespace MineDor.Core.Patron;
+
+/// <summary>Patron ekranı özelliklerinin açık/kapalı durumu; varsayılan olarak hepsi açık.</summary>
+public sealed record PatronOzellikleri(
+    bool AnaEkranOzeti = true,
+    bool Konsolide = true,
+    bool Muavin = true,
+    bool VeriDurumu = true);
