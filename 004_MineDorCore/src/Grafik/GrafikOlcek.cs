@@ -38,6 +38,22 @@ public static partial class GrafikOlcek
     public const double EnGenisSutun = 16;
 
     /// <summary>
+    /// Ham noktaları çizilecek noktalara dönüştürür; sıra ve sayı korunur. Boş etiket "#n" olur,
+    /// değeri olmayan nokta sıfır çizilir ama veri yok sayılır.
+    /// </summary>
+    public static IReadOnlyList<Nokta> NoktalariKur(IReadOnlyList<HamNokta> ham)
+    {
+        var sonuc = new List<Nokta>(ham.Count);
+        for (var i = 0; i < ham.Count; i++)
+        {
+            var n = ham[i];
+            sonuc.Add(new Nokta(EtiketiCoz(n.Etiket, i), Sonlu(n.Deger), Sonlu(n.IkinciDeger),
+                n.Deger.HasValue || n.IkinciDeger.HasValue));
+        }
+        return sonuc;
+    }
+
+    /// <summary>
     /// Üç serili karşılaştırma için ham noktaları, üçüncü değeri de taşıyan noktalara dönüştürür.
     /// </summary>
     public static IReadOnlyList<UcluNokta> UcluNoktalariKur(IReadOnlyList<HamNokta> ham)

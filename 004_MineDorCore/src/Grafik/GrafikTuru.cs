@@ -14,4 +14,5 @@ public enum GrafikTuru
     Yigin,
     Uclu,
     Cizgi,
+    Pay,
 }

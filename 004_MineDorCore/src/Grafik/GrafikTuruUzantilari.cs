@@ -1,8 +1,8 @@
 namespace MineDor.Core.Grafik;
 
 /// <summary>
-/// Maps each chart type to the Turkish name shown to users; the fallback covers enum values outside
-/// the five declared members.
+/// Maps each chart type to the Turkish name shown to users; the fallback names Pay and covers enum
+/// values outside the declared members.
 /// </summary>
 public static class GrafikTuruUzantilari
 {

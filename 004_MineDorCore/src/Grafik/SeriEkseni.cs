@@ -3,12 +3,12 @@ namespace MineDor.Core.Grafik;
 using System;
 using System.Collections.Generic;
 
-public enum SeriEkseni { Birincil, Ikincil }
+public enum SeriEkseni { Zaman, Kalem }
 
 public static class SeriEkseniUzantilari
 {
     public static string NoktaAdi(this SeriEkseni eksen) =>
-        eksen == SeriEkseni.Birincil ? "dönem" : "kalem";
+        eksen == SeriEkseni.Zaman ? "dönem" : "kalem";
 }
 
 public sealed record Kademe(double Deger, double Oran);

@@ -60,21 +60,19 @@ public static class CariEkstreAralik
     /// Seçilen aralığın en başına eklenen, açılış bakiyesini taşıyan satır.
     /// </summary>
     public static CariHareket DevirSatiri(int baslangicYili, decimal devir) => new(
-        HareketId: null,
+        FaturaGuid: null,
         FormatlanmisTarih: $"01.01.{baslangicYili}",
-        HareketTuru: -1,
-        EvrakNo: null,
-        TuruId: 0,
-        Ciro: null,
+        EvrakTip: CariHareket.DevirEvrakTip,
+        Seri: null,
+        Sira: 0,
+        BelgeNo: null,
         Aciklama: "Devreden",
-        ArsivId: null,
-        Tutar: Math.Abs(devir),
-        DvKurId: 0,
+        Cinsi: null,
+        Meblag: Math.Abs(devir),
+        Tip: devir > 0 ? 1 : 0,
         Bakiye: devir,
         IsBorc: devir > 0,
-        DvTutar: null,
-        Fark: null,
-        HesapAlt: null,
-        FisKodu: null,
-        VadeTarihi: null);
+        HamBorc: null,
+        HamAlacak: null,
+        EBelgeGonderildi: null);
 }

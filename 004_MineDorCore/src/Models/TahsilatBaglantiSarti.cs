@@ -22,14 +22,14 @@ public static class TahsilatBaglantiSarti
     /// <summary>Teslim Takibi akışına girilsin mi?</summary>
     public static bool AcilsinMi(TahsilatMakbuzOlusturIstek istek) =>
         istek.Kalemler is { Count: > 0 } kalemler
-            ? kalemler.Any(k => k.Tip == TahsilatKalemTipi.Cek)
-            : istek.Tip == TahsilatKalemTipi.Cek;
+            ? kalemler.Any(k => k.Tip == TahsilatMakbuzTip.Cek)
+            : istek.Tip == TahsilatMakbuzTip.Cek;
 
     /// <summary>
     /// Bağlantı şartı kartı gösterilsin mi: çek varsa, tip çekse ya da kayıtlı şart varsa.
     /// </summary>
     public static bool KartGorunsunMu(TahsilatMakbuzDetay d) =>
-        d.CekAdet > 0 || d.Tip == TahsilatKalemTipi.Cek || !string.IsNullOrWhiteSpace(d.BaglantiSarti);
+        d.CekAdet > 0 || d.Tip == TahsilatMakbuzTip.Cek || !string.IsNullOrWhiteSpace(d.BaglantiSarti);
 
     /// <summary>
     /// Yalnız kesilmiş (KESILDI) makbuzun şartı düzenlenebilir.

@@ -73,6 +73,6 @@ public sealed record AyriKalem(
     string Baslik,
     string Aciklama,
     PatronTutarAdet Deger,
-    bool Giris,
+    bool TahsilEdilecek,
     int? DovizCinsi = null,
     string AdetBirimi = "belge");

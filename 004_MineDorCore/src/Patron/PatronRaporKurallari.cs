@@ -262,6 +262,16 @@ public static partial class PatronRaporKurallari
     }
 
     /// <summary>
+    /// Değer yüzeyi (parasal değer) yalnız değer durumu hazır ya da kısmiyse ve toplam değer
+    /// geldiyse çizilir.
+    /// </summary>
+    public static bool DegerYuzeyiVar(PatronStok s)
+    {
+        ArgumentNullException.ThrowIfNull(s);
+        return s.DegerDurumu is PatronStokDegerDurumu.Hazir or PatronStokDegerDurumu.Kismi && s.ToplamDeger.HasValue;
+    }
+
+    /// <summary>
     /// KUR notu yalnız değer yüzeyi varsa yazılır; kur bildirilmediyse bu söylenir.
     /// </summary>
     public static string? KurNotu(this PatronStok s)
@@ -467,7 +477,7 @@ public static partial class PatronRaporKurallari
             // formatting.
             var baslik = "Dövizli kredi taksiti (" + (PatronKrediTaksitKurallari.DovizEtiketi(doviz.DovizCinsi) ?? doviz.DovizCinsi.ToString(PatronSayi.Tr)) + ")";
             AyriKalem Satir(string dilim, string aciklama, PatronTutarAdet deger) =>
-                new(baslik + " · " + dilim, aciklama, deger, TahsilEdilecek: false, DovizCinsi: doviz.DovizCinsi, TutarAlani: "taksit");
+                new(baslik + " · " + dilim, aciklama, deger, TahsilEdilecek: false, DovizCinsi: doviz.DovizCinsi, AdetBirimi: "taksit");
             satirlar.Add(Satir("ödenecek", "Pencere içinde; sözleşmenin dövizinde, TL toplamlarına girmez, kura çevrilmez.", new PatronTutarAdet(doviz.Toplam, doviz.Adet)));
             // The contract-currency amount row is always added; the overdue, after-window and
             // older rows are added only when they hold at least one instalment.

@@ -1,9 +1,9 @@
 namespace MineDor.Core.Patron;
 
 /// <summary>
-/// Hazırlık durumu: Hazır/Pilot/Pasif üçlüsü.
+/// Hazırlık durumu: Hazır/Kısıtlı/Yok üçlüsü.
 /// </summary>
-public enum HazirlikDurumu { Hazir, Pilot, Pasif }
+public enum HazirlikDurumu { Hazir, Kisitli, Yok }
 
 /// <summary>
 /// Bir raporun hangi hazırlık durumunda olduğu.
