@@ -199,4 +199,119 @@ public static class PatronOdemeKurallari
             form.BorcluFirma.Trim(),
             form.Aciklama.Trim()));
     }
+
+    /// <summary>Formun döviz seçenekleri; <c>null</c> TL'dir.</summary>
+    public static readonly IReadOnlyList<string?> OdemeDovizleri = [null, "USD", "EUR", "GBP"];
+
+    /// <summary>Ay başlığı: ayın adı, kalem sayısı ve TL toplamı; dövizli kalem varsa sayısı.</summary>
+    public static string OdemeAyBasligi(OdemeAyi ay)
+    {
+        ArgumentNullException.ThrowIfNull(ay);
+        var metin = $"{PatronBicim.AyUzunEtiketi(ay.Anahtar)} · {PatronBicim.AdetFormat(ay.Adet)} kalem · {PatronSayi.TlFormat(ay.ToplamTl)}";
+        return ay.DovizliAdet > 0 ? $"{metin} + {PatronBicim.AdetFormat(ay.DovizliAdet)} dövizli" : metin;
+    }
+
+    /// <summary>Kalemin gün sütunu: geçmiş kovasında tam tarih, ay kovasında ayın günü.</summary>
+    public static string OdemeGunMetni(PatronOdemeKalemi kalem, string kova)
+    {
+        ArgumentNullException.ThrowIfNull(kalem);
+        var vade = DateOnly.ParseExact(kalem.Vade, Iso, CultureInfo.InvariantCulture);
+        return kova == GecmisAnahtari ? vade.ToString("dd.MM.yyyy", PatronSayi.Tr) : vade.ToString("dd", PatronSayi.Tr);
+    }
+
+    /// <summary>Kalemin alt satırı: evrak türü, banka, belge no ve borçlu firma; boşlar atlanır.</summary>
+    public static string OdemeKalemAltMetni(PatronOdemeKalemi kalem)
+    {
+        ArgumentNullException.ThrowIfNull(kalem);
+        return AltMetin(kalem.EvrakTuru.Etiket(), kalem.Banka, kalem.BelgeNo, kalem.BorcluFirma);
+    }
+
+    /// <summary>Çıkarılan kalemin alt satırı: vade, evrak türü, çıkaran ve çıkarma zamanı.</summary>
+    public static string OdemeCikarilanAltMetni(PatronCikarilanOdeme satir)
+    {
+        ArgumentNullException.ThrowIfNull(satir);
+        return AltMetin(PatronTarih.IsoToTrTarih(satir.Vade), satir.EvrakTuru.Etiket(), satir.Cikaran,
+            string.IsNullOrWhiteSpace(satir.CikarmaZamani) ? null : PatronTarih.IsoToTrTarih(satir.CikarmaZamani));
+    }
+
+    private static string AltMetin(params string?[] parcalar) =>
+        string.Join(" · ", parcalar.Where(p => !string.IsNullOrWhiteSpace(p)).Select(p => p!.Trim()));
+
+    /// <summary>Mikro kaynaklı kalemin rozeti; tablodaki kalemde <c>null</c>.</summary>
+    public static string? OdemeRozeti(PatronOdemeKalemi kalem)
+    {
+        ArgumentNullException.ThrowIfNull(kalem);
+        return kalem.Kaynak switch
+        {
+            OdemeKaynagi.MikroCek => "Mikro çek",
+            OdemeKaynagi.MikroKredi => "Mikro kredi",
+            _ => null,
+        };
+    }
+
+    public static string KaynakEtiketi(OdemeKaynagi kaynak) => kaynak switch
+    {
+        OdemeKaynagi.Tablo => "Ödeme tablosu",
+        OdemeKaynagi.MikroCek => "Mikro · çek",
+        OdemeKaynagi.MikroKredi => "Mikro · kredi taksiti",
+        _ => "Bilinmiyor",
+    };
+
+    /// <summary>Dövizli kalemler TL toplamlarına katılmaz; varsa bunu söyleyen not.</summary>
+    public static string? DovizliNotu(int dovizliAdet) => dovizliAdet > 0
+        ? $"{PatronBicim.AdetFormat(dovizliAdet)} dövizli kalem TL toplamlarına katılmadı; tutarları kendi dövizinde."
+        : null;
+
+    /// <summary>Firma süzgecinin anahtarı: büyük/küçük harf ve Türkçe harf farkı gözetilmez.</summary>
+    public static string FirmaAnahtari(string ad) => TurkceArama.Normalize(ad);
+
+    /// <summary>
+    /// Önerilerden girilen metni içerenler (Türkçe harf ve büyük/küçük harf farkı gözetilmez);
+    /// metnin kendisi önerilmez, en çok <paramref name="enCok"/> öneri.
+    /// </summary>
+    public static IReadOnlyList<string> OneriSuz(IReadOnlyList<string> oneriler, string? metin, int enCok)
+    {
+        ArgumentNullException.ThrowIfNull(oneriler);
+        var aranan = TurkceArama.Normalize(metin);
+        return oneriler
+            .Where(o => !string.IsNullOrWhiteSpace(o))
+            .Where(o => TurkceArama.Normalize(o) is var n && n != aranan && n.Contains(aranan, StringComparison.Ordinal))
+            .Take(Math.Max(0, enCok))
+            .ToList();
+    }
+
+    /// <summary>Listenin satırları: her ay için başlık; açık ayın ardından kalemleri.</summary>
+    public static IReadOnlyList<OdemeListeSatiri> OdemeListeSatirlari(IReadOnlyList<OdemeAyi> aylar, Func<string, bool> acikMi)
+    {
+        ArgumentNullException.ThrowIfNull(aylar);
+        ArgumentNullException.ThrowIfNull(acikMi);
+        var satirlar = new List<OdemeListeSatiri>();
+        foreach (var ay in aylar)
+        {
+            var acik = acikMi(ay.Anahtar);
+            satirlar.Add(new OdemeListeSatiri.Baslik(ay, acik));
+            if (acik) satirlar.AddRange(ay.Kalemler.Select(k => new OdemeListeSatiri.Kalem(k, ay.Anahtar)));
+        }
+        return satirlar;
+    }
+
+    /// <summary>Tablonun toplam satırı: bütün ayların kalemleri tek «toplam» ayında.</summary>
+    public static OdemeAyi OdemeTabloToplami(IReadOnlyList<OdemeAyi> aylar)
+    {
+        ArgumentNullException.ThrowIfNull(aylar);
+        return AyKur("toplam", aylar.SelectMany(a => a.Kalemler).ToList());
+    }
+
+    public static string OdemeTabloEtiketi(string anahtar) => PatronBicim.AyUzunEtiketi(anahtar);
+
+    /// <summary>Tablo hücresi: sıfır "—", diğerleri kuruşsuz TL.</summary>
+    public static string OdemeTabloTutari(double tutar) =>
+        PatronSayi.KurussuzSifirMi(tutar) ? "—" : PatronSayi.TlFormat(tutar);
+
+    /// <summary>Panodaki ödemeler kartının yeri: erişim yoksa gizli; veri varken üst şeritte, yokken liste başında.</summary>
+    public static OdemeKartiYeri KartYeri(bool erisim, bool veriVar) =>
+        !erisim ? OdemeKartiYeri.Gizli : veriVar ? OdemeKartiYeri.UstSerit : OdemeKartiYeri.ListeBasi;
 }
+
+/// <summary>Panodaki ödemeler kartının yeri.</summary>
+public enum OdemeKartiYeri { Gizli, UstSerit, ListeBasi }
