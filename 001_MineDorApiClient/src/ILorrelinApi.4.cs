@@ -8,7 +8,7 @@ namespace MineDor.Api.Client;
 /// Refit, interface üzerindeki attribute'lara bakarak HTTP isteğini otomatik kurar.
 /// Her metot async.
 /// </summary>
-public interface ILorrelinApi
+public partial interface ILorrelinApi
 {
     /// <summary>
     /// Whatever the shared handler pipeline adds to requests also applies to login. This method
@@ -477,9 +477,17 @@ public interface ILorrelinApi
     [Get("/muadil-gruplar/oneri")]
     Task<List<MuadilOneriDto>> GetMuadilOnerilerAsync([Query] bool onlyUnassigned = true, CancellationToken ct = default);
 
+    /// <summary>
+    /// Rejecting a suggestion returns no body, so success is known only from the call
+    /// completing without an exception.
+    /// </summary>
     [Post("/muadil-gruplar/oneri/reddet")]
     Task ReddetMuadilOneriAsync([Body] MuadilOneriRedDto dto, CancellationToken ct = default);
 
+    /// <summary>
+    /// Unlike the approve call (MuadilOneriOnaylaAsync), this sends a whole group for insert or update and shares
+    /// its reply type.
+    /// </summary>
     [Post("/muadil-gruplar/upsert")]
     Task<MuadilUpsertYanitDto> UpsertMuadilGrupAsync([Body] MuadilGrupUpsertDto dto, CancellationToken ct = default);
 
@@ -537,6 +545,10 @@ public interface ILorrelinApi
     [Post("/belge/cari-virman/onizleme")]
     Task<CariVirmanOnizlemeDto> CariVirmanOnizleAsync([Body] CariVirmanIstekDto dto, CancellationToken ct = default);
 
+    /// <summary>
+    /// This takes the same request type as the preview call, so one object can be previewed and
+    /// then applied unchanged.
+    /// </summary>
     [Post("/belge/cari-virman/uygula")]
     Task<CariVirmanSonucDto> CariVirmanUygulaAsync([Body] CariVirmanIstekDto dto, CancellationToken ct = default);
 
@@ -597,6 +609,10 @@ public interface ILorrelinApi
     [Get("/kredi-kartlari/{id}")]
     Task<KrediKartiDetayDto> GetKrediKartiDetayAsync(int id, [Header("X-Card-Token")] string kartToken, CancellationToken ct = default);
 
+    /// <summary>
+    /// The card token travels in the X-Card-Token header rather than in the saved body, so it
+    /// has to come from the session opened just before and not from the request object.
+    /// </summary>
     [Post("/kredi-kartlari")]
     Task<KrediKartiEkleYanitDto> KrediKartiEkleAsync([Header("X-Card-Token")] string kartToken, [Body] KrediKartiKaydetDto request, CancellationToken ct = default);
 
@@ -621,6 +637,9 @@ public interface ILorrelinApi
     [Get("/pos/odeme/durum/{orderId}")]
     Task<PosOdemeDurumSorguDto> GetPosOdemeDurumAsync(string orderId, CancellationToken ct = default);
 
+    /// <summary>
+    /// Cancel and refund share one result type but take separate request types.
+    /// </summary>
     [Post("/pos/odeme/iptal")]
     Task<PosOdemeSonucDto> PosOdemeIptalAsync([Body] PosOdemeIptalIstekDto istek, CancellationToken ct = default);
 
@@ -638,6 +657,10 @@ public interface ILorrelinApi
     [Get("/pos/odeme/{orderId}")]
     Task<PosOdemeDetayDto> GetPosOdemeDetayAsync(string orderId, CancellationToken ct = default);
 
+    /// <summary>
+    /// The order id is placed in the route as text, so it must be the id the POS payment was
+    /// created with; reserved characters are escaped by Refit when the path is built.
+    /// </summary>
     [Post("/pos/odeme/{orderId}/mikro-aktarildi")]
     Task PosMikroAktarildiIsaretleAsync(string orderId, [Body] PosMikroAktarildiIstekDto istek, CancellationToken ct = default);
 
@@ -674,6 +697,9 @@ public interface ILorrelinApi
     [Get("/pos/komisyon-dahil/ayarlar")]
     Task<PosKomisyonDahilAyarlarDto> GetPosKomisyonDahilAyarlarAsync(CancellationToken ct = default);
 
+    /// <summary>
+    /// This saves settings and returns no body.
+    /// </summary>
     [Post("/pos/komisyon-dahil/ayarlar")]
     Task KaydetPosKomisyonDahilAsync([Body] PosKomisyonDahilUpsertDto body, CancellationToken ct = default);
 
@@ -702,9 +728,16 @@ public interface ILorrelinApi
     [Get("/pos/tahsilat-makbuz/{id}")]
     Task<TahsilatMakbuzDetayDto> GetTahsilatMakbuzDetayAsync(long id, CancellationToken ct = default);
 
+    /// <summary>
+    /// Hand-over, undoing the hand-over and cancelling a receipt each carry only the receipt id
+    /// in the route and send no body.
+    /// </summary>
     [Post("/pos/tahsilat-makbuz/{id}/teslim")]
     Task<TahsilatMakbuzIslemSonucDto> TahsilatMakbuzTeslimAsync(long id, CancellationToken ct = default);
 
+    /// <summary>
+    /// This reverses the hand-over above and reports its outcome through the same result type.
+    /// </summary>
     [Post("/pos/tahsilat-makbuz/{id}/teslim-geri-al")]
     Task<TahsilatMakbuzIslemSonucDto> TahsilatMakbuzTeslimGeriAlAsync(long id, CancellationToken ct = default);
 
@@ -732,6 +765,11 @@ public interface ILorrelinApi
     [Get("/pos/tahsilat-makbuz/masraf")]
     Task<MasrafListeDto> GetTahsilatMasraflarAsync([Query] int? kullaniciId = null, CancellationToken ct = default);
 
+    /// <summary>
+    /// Expense, hand-over and carry-over entries post to the receipt root rather than to a
+    /// receipt id, so the target is taken from the request body and the reply carries only an
+    /// id.
+    /// </summary>
     [Post("/pos/tahsilat-makbuz/masraf")]
     Task<IdYanitDto> TahsilatMasrafEkleAsync([Body] MasrafEkleIstekDto request, CancellationToken ct = default);
 
@@ -802,6 +840,7 @@ public interface ILorrelinApi
     [Get("/messaging/conversations/{id}")]
     Task<KonusmaDto> GetKonusmaAsync(long id, CancellationToken ct = default);
 
+    /// <summary>Yeni konusma olusturur.</summary>
     [Post("/messaging/conversations")]
     Task<KonusmaOlusturResponseDto> KonusmaOlusturAsync([Body] KonusmaOlusturRequestDto request, CancellationToken ct = default);
 
@@ -817,6 +856,7 @@ public interface ILorrelinApi
         [Query] int? take = null,
         CancellationToken ct = default);
 
+    /// <summary>Konusmaya mesaj gonderir.</summary>
     [Post("/messaging/conversations/{id}/messages")]
     Task<MesajDto> MesajGonderAsync(long id, [Body] MesajGonderRequestDto request, CancellationToken ct = default);
 
@@ -826,6 +866,7 @@ public interface ILorrelinApi
     [Delete("/messaging/conversations/{id}/messages/{mesajId}")]
     Task<BasitBasariResponseDto> MesajSilAsync(long id, long mesajId, CancellationToken ct = default);
 
+    /// <summary>Konusmayi okundu olarak isaretler.</summary>
     [Post("/messaging/conversations/{id}/read")]
     Task<BasitBasariResponseDto> OkunduIsaretleAsync(long id, [Body] OkunduIsaretleRequestDto request, CancellationToken ct = default);
 
@@ -838,9 +879,11 @@ public interface ILorrelinApi
     [Post("/messaging/uploads")]
     Task<MesajUploadResponseDto> MesajEkYukleAsync([AliasAs("file")] StreamPart file, CancellationToken ct = default);
 
+    /// <summary>Presence heartbeat'i gonderir.</summary>
     [Post("/presence/heartbeat")]
     Task<BasitBasariResponseDto> PresenceHeartbeatAsync(CancellationToken ct = default);
 
+    /// <summary>Cihaz push token'ini kaydeder.</summary>
     [Post("/device-tokens")]
     Task<CihazTokenKayitResponseDto> CihazTokenKaydetAsync([Body] CihazTokenKayitRequestDto request, CancellationToken ct = default);
 
@@ -857,11 +900,13 @@ public interface ILorrelinApi
         [Query] string? srmrkKodu = null,
         CancellationToken ct = default);
 
+    /// <summary>Portal hesabi olusturur.</summary>
     [Post("/portal-hesap")]
     Task<PortalHesapYanitDto> PortalHesapOlusturAsync(
         [Body] PortalHesapOlusturIstekDto request,
         CancellationToken ct = default);
 
+    /// <summary>Portal hesabin sifresini yeniler.</summary>
     [Post("/portal-hesap/{id}/sifre-yenile")]
     Task<PortalHesapYanitDto> PortalHesapSifreYenileAsync(int id, CancellationToken ct = default);
 
@@ -874,21 +919,25 @@ public interface ILorrelinApi
     [Get("/portal-hesap/{id}/cariler")]
     Task<List<PortalHesapCariDto>> GetPortalHesapCarilerAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesabi pasiflestirir.</summary>
     [Post("/portal-hesap/{id}/pasiflestir")]
     Task<PortalHesapAktiflikDto> PortalHesapPasiflestirAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesabi aktiflestirir.</summary>
     [Post("/portal-hesap/{id}/aktiflestir")]
     Task<PortalHesapAktiflikDto> PortalHesapAktiflestirAsync(int id, CancellationToken ct = default);
 
     [Get("/portal-hesap/{id}/taksit-tavani")]
     Task<PortalTaksitTavaniDto> GetPortalTaksitTavaniAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesabin taksit tavanini yazar.</summary>
     [Post("/portal-hesap/{id}/taksit-tavani")]
     Task<PortalTaksitTavaniDto> PortalTaksitTavaniYazAsync(
         int id,
         [Body] PortalTaksitTavaniYazIstekDto request,
         CancellationToken ct = default);
 
+    /// <summary>Portal hesaba sorumluluk merkezi atar.</summary>
     [Post("/portal-hesap/{id}/sorumluluk-merkezi")]
     Task<PortalHesapSrmrkYanitDto> PortalHesapSrmrkAtaAsync(
         int id,
@@ -898,6 +947,7 @@ public interface ILorrelinApi
     [Get("/portal-hesap/{id}/gr-merkezleri")]
     Task<List<PortalHesapGrMerkezDto>> GetPortalHesapGrMerkezleriAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesaba grup merkezi atamasi ekler; guncel listeyi dondurur.</summary>
     [Post("/portal-hesap/{id}/gr-merkezleri")]
     Task<List<PortalHesapGrMerkezDto>> PortalHesapGrMerkezEkleAsync(
         int id,
@@ -918,6 +968,7 @@ public interface ILorrelinApi
     [Get("/portal-hesap/{id}/vergi-nolari")]
     Task<List<PortalHesapVergiNoDto>> GetPortalHesapVergiNolariAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesaba vergi numarasi atamasi ekler; guncel listeyi dondurur.</summary>
     [Post("/portal-hesap/{id}/vergi-nolari")]
     Task<List<PortalHesapVergiNoDto>> PortalHesapVergiNoEkleAsync(
         int id,
@@ -983,6 +1034,7 @@ public interface ILorrelinApi
     [Get("/kasa/ozet")]
     Task<SirketKasaOzetDto> GetSirketKasaOzetAsync([Query] string? baslangic = null, [Query] string? bitis = null, CancellationToken ct = default);
 
+    /// <summary>Sirket kasasina hareket ekler.</summary>
     [Post("/kasa/hareketler")]
     Task<SirketKasaHareketDto> SirketKasaHareketEkleAsync([Body] SirketKasaHareketIstekDto istek, CancellationToken ct = default);
 
@@ -992,6 +1044,11 @@ public interface ILorrelinApi
     [Delete("/kasa/hareketler/{id}")]
     Task SirketKasaHareketSilAsync(long id, CancellationToken ct = default);
 
+    /// <summary>
+    /// Reverses one company cash movement. The task carries no body, so a success status is the
+    /// only confirmation; Refit turns a non-success status into an ApiException instead of
+    /// completing the task.
+    /// </summary>
     [Post("/kasa/hareketler/{id}/geri-al")]
     Task SirketKasaHareketGeriAlAsync(long id, CancellationToken ct = default);
 
@@ -1007,6 +1064,7 @@ public interface ILorrelinApi
         [Query] bool? sonSayfa = null,
         CancellationToken ct = default);
 
+    /// <summary>Sirket kasasi sayimi ekler.</summary>
     [Post("/kasa/sayim")]
     Task<SirketKasaSayimDto> SirketKasaSayimEkleAsync([Body] SirketKasaSayimIstekDto istek, CancellationToken ct = default);
 
@@ -1016,6 +1074,10 @@ public interface ILorrelinApi
     [Delete("/kasa/sayim/{id}")]
     Task SirketKasaSayimSilAsync(long id, CancellationToken ct = default);
 
+    /// <summary>
+    /// Reverses a company cash count by its id. It returns nothing on success, and a failing status
+    /// surfaces as an ApiException from the awaited task.
+    /// </summary>
     [Post("/kasa/sayim/{id}/geri-al")]
     Task SirketKasaSayimGeriAlAsync(long id, CancellationToken ct = default);
 
@@ -1036,6 +1098,10 @@ public interface ILorrelinApi
     [Delete("/kasa/personel/{id}")]
     Task SirketKasaPersonelSilAsync(int id, CancellationToken ct = default);
 
+    /// <summary>
+    /// Reverses a staff cash holder entry. This id is an int, while the other reversals here take a
+    /// long, so callers must not widen or narrow ids across these endpoints.
+    /// </summary>
     [Post("/kasa/personel/{id}/geri-al")]
     Task SirketKasaPersonelGeriAlAsync(int id, CancellationToken ct = default);
 
@@ -1049,6 +1115,11 @@ public interface ILorrelinApi
         [Query] bool? sonSayfa = null,
         CancellationToken ct = default);
 
+    /// <summary>
+    /// Records a movement against a staff member's hand cash and returns the stored movement.
+    /// Reverse it with SirketKasaPersonelHareketGeriAlAsync using the returned id, not with the
+    /// company movement reversal.
+    /// </summary>
     [Post("/kasa/personel-hareketler")]
     Task<SirketKasaPersonelHareketDto> SirketKasaPersonelHareketEkleAsync([Body] SirketKasaPersonelHareketIstekDto istek, CancellationToken ct = default);
 
@@ -1058,6 +1129,11 @@ public interface ILorrelinApi
     [Delete("/kasa/personel-hareketler/{id}")]
     Task SirketKasaPersonelHareketSilAsync(long id, CancellationToken ct = default);
 
+    /// <summary>
+    /// Reverses one staff cash movement. Like the other reversals, it posts with no body and
+    /// completes without a value, so any state shown after the call has to be read again from the
+    /// server.
+    /// </summary>
     [Post("/kasa/personel-hareketler/{id}/geri-al")]
     Task SirketKasaPersonelHareketGeriAlAsync(long id, CancellationToken ct = default);
 

@@ -30,7 +30,7 @@ public sealed record CariVirmanOnizlemeDto(
     [property: JsonPropertyName("uygulanabilir")] bool Uygulanabilir = false,
     [property: JsonPropertyName("engelNedeni")] string? EngelNedeni = null,
     [property: JsonPropertyName("uyarilar")] IReadOnlyList<string>? Uyarilar = null,
-    [property: JsonPropertyName("mevcutVirman")] bool? MevcutVirman = null);
+    [property: JsonPropertyName("mevcutVirman")] string? MevcutVirman = null);
 
 /// <summary>Cari virman sonuç yanıt gövdesi.</summary>
 public sealed record CariVirmanSonucDto(

@@ -127,7 +127,7 @@ namespace MineDor.Api.Client.Dtos
                 KullaniciAdi: dto.KullaniciAdi!,
                 Ad: ad,
                 Soyad: soyad,
-                PlasiyerKodu: string.IsNullOrEmpty(dto.TemsilciKodu) ? null : dto.TemsilciKodu,
+                Plasiyer: string.IsNullOrEmpty(dto.TemsilciKodu) ? null : dto.TemsilciKodu,
                 Rol: dto.Rol ?? "kullanici")
             {
                 EngellenenIslemler = engellenen,
@@ -155,7 +155,7 @@ namespace MineDor.Api.Client.Dtos
                 Bakiye: (decimal)(dto.Bakiye ?? 0.0),
                 CariDetay: dto.CariDetay,
                 GrupKodu: grupKodu,
-                GerceklesenToplamCiro: 0m);
+                TaslakTutari: 0m);
         }
 
         // "Ad İkinci Soyad" → ("Ad", "İkinci Soyad"). İlk kelime = Ad, geri kalanı = Soyad.
@@ -241,19 +241,19 @@ namespace MineDor.Api.Client.Dtos
 
             return new TS.CariHareket(
                 FaturaGuid: dto.FaturaGuid,
-                Tarih: tarih,
+                FormatlanmisTarih: tarih,
                 EvrakTip: evrakTip,
                 Seri: dto.Seri,
                 Sira: dto.Sira ?? 0,
                 BelgeNo: dto.BelgeNo,
                 Aciklama: dto.Aciklama,
-                HareketKey: dto.Cinsi?.ToString(),
-                Tutar: (decimal)tutar,
+                Cinsi: dto.Cinsi?.ToString(),
+                Meblag: (decimal)tutar,
                 Tip: hesapTipi,
                 Bakiye: dto.Bakiye.HasValue ? (decimal)dto.Bakiye.Value : null,
                 IsBorc: isBorc,
-                Borc: dto.Borc.HasValue ? (decimal)dto.Borc.Value : null,
-                Alacak: dto.Alacak.HasValue ? (decimal)dto.Alacak.Value : null,
+                HamBorc: dto.Borc.HasValue ? (decimal)dto.Borc.Value : null,
+                HamAlacak: dto.Alacak.HasValue ? (decimal)dto.Alacak.Value : null,
                 EBelgeGonderildi: dto.EBelgeGonderildi,
                 CekSenetBorclu: dto.CekSenetBorclu,
                 CekSenetVade: dto.CekSenetVade);
@@ -285,7 +285,7 @@ namespace MineDor.Api.Client.Dtos
                 KdvTutar: (decimal)kdvTutar,
                 GenelToplam: (decimal)genelToplam,
                 SatirSayisi: dto.SatirSayisi ?? 0,
-                Faturalastirildi: false);
+                Taslak: false);
         }
 
         private static string DefaultEvrakTipAdi(int tip) => tip switch
@@ -332,7 +332,7 @@ namespace MineDor.Api.Client.Dtos
                 SonAksiyonKullanici: dto.SonAksiyonKullanici,
                 SonAksiyonTarih: dto.SonAksiyonTarih,
                 Vade: dto.Vade,
-                Olusturma: ParseOlusturma(dto.Olusturma),
+                OlusturmaZamani: ParseOlusturma(dto.Olusturma),
                 EvrakNotu: dto.EvrakNotu);
         }
 
@@ -437,7 +437,7 @@ namespace MineDor.Api.Client.Dtos
                 KdvTutar: (decimal)kdvTutar,
                 GenelToplam: (decimal)genelToplam,
                 SatirSayisi: dto.SatirSayisi ?? 0,
-                Faturalandi: dto.UygulamadanMi ?? false,
+                UygulamadanMi: dto.UygulamadanMi ?? false,
                 IadeMi: dto.IadeMi ?? false);
         }
 
@@ -480,7 +480,7 @@ namespace MineDor.Api.Client.Dtos
         public static TS.OnayBildirim ToDomain(this OnayBildirimDto dto)
             => new(
                 LogId: dto.LogId,
-                Zaman: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
+                OlusturmaT: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
                     System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal, out var z) ? z : null,
                 KullaniciId: dto.KullaniciId,
                 KullaniciAdi: dto.KullaniciAdi,
@@ -506,7 +506,7 @@ namespace MineDor.Api.Client.Dtos
         public static TS.TahsilatBildirim ToDomain(this TahsilatBildirimDto dto)
             => new(
                 Id: dto.Id,
-                Zaman: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
+                OlusturmaT: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
                     System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal, out var z) ? z : null,
                 OlusturanId: dto.OlusturanId,
                 OlusturanAdi: dto.OlusturanAdi,
@@ -520,7 +520,7 @@ namespace MineDor.Api.Client.Dtos
                 KalemSayisi: dto.KalemSayisi,
                 CekAdet: dto.CekAdet,
                 SenetAdet: dto.SenetAdet,
-                Vade: string.IsNullOrWhiteSpace(dto.Vade) ? null : FormatTarih(dto.Vade));
+                VadeGoster: string.IsNullOrWhiteSpace(dto.Vade) ? null : FormatTarih(dto.Vade));
 
         public static TS.TahsilatBildirimListesi ToDomain(this TahsilatBildirimListesiDto dto)
             => new(
@@ -552,7 +552,7 @@ namespace MineDor.Api.Client.Dtos
         public static TS.SiparisAksiyonLog ToDomain(this SiparisAksiyonLogDto dto)
             => new(
                 LogId: dto.LogId,
-                Zaman: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
+                OlusturmaT: System.DateTimeOffset.TryParse(dto.OlusturmaT, System.Globalization.CultureInfo.InvariantCulture,
                     System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal, out var z) ? z : null,
                 KullaniciId: dto.KullaniciId,
                 KullaniciAdi: dto.KullaniciAdi,
@@ -595,7 +595,7 @@ namespace MineDor.Api.Client.Dtos
 
             return new TS.StokHareket(
                 Guid: dto.Guid,
-                Tarih: tarih,
+                FormatlanmisTarih: tarih,
                 EvrakTip: dto.EvrakTip ?? 0,
                 Tip: dto.Tip ?? 0,
                 Seri: dto.Seri,
@@ -619,7 +619,7 @@ namespace MineDor.Api.Client.Dtos
                 Iade: dto.Iade,
                 CariVergiNo: string.IsNullOrWhiteSpace(dto.CariVergiNo) ? null : dto.CariVergiNo.Trim(),
                 FaturaUid: string.IsNullOrWhiteSpace(dto.FaturaUid) ? null : dto.FaturaUid.Trim(),
-                ToplamKarZarar: null);
+                KalanMiktar: null);
         }
 
         public static TS.PlasiyerTahsilat? ToDomain(this PlasiyerTahsilatDto dto)
@@ -656,7 +656,7 @@ namespace MineDor.Api.Client.Dtos
                 BelgeNo: dto.BelgeNo,
                 CariKodu: dto.CariKodu ?? string.Empty,
                 CariUnvan: !string.IsNullOrWhiteSpace(dto.CariUnvan) ? dto.CariUnvan : (dto.CariKodu ?? string.Empty),
-                Tarih: FormatTarih(dto.Tarih),
+                TarihGoster: FormatTarih(dto.Tarih),
                 EvrakTip: dto.EvrakTip ?? 1,
                 NetTutar: (decimal)(dto.NetTutar ?? 0.0));
         }
@@ -669,7 +669,7 @@ namespace MineDor.Api.Client.Dtos
             Sira: dto.Sira ?? 0,
             BelgeNo: dto.BelgeNo,
             Aciklama: dto.Aciklama,
-            Tarih: FormatTarih(dto.Tarih),
+            TarihGoster: FormatTarih(dto.Tarih),
             Cinsi: dto.Cinsi ?? 0,
             Tutar: (decimal)(dto.Tutar ?? 0.0),
             PdfDesteklenir: dto.PdfDesteklenir ?? false);
@@ -1128,12 +1128,12 @@ namespace MineDor.Api.Client.Dtos
             return new TS.FaturaSatir(
                 SatirGuid: dto.SatirGuid,
                 StokKodu: dto.StokKodu ?? "-",
-                StokIsim: dto.Isim ?? "-",
+                Isim: dto.Isim ?? "-",
                 Miktar: (decimal)(dto.Miktar ?? 0.0),
                 Birim: dto.Birim ?? "Adet",
                 BirimFiyat: (decimal)(dto.BirimFiyat ?? 0.0),
                 BrutTutar: (decimal)brutTutar,
-                IskontoTutar: (decimal)iskontoTutar,
+                IskontoToplamTutar: (decimal)iskontoTutar,
                 NetTutar: (decimal)netTutar,
                 GenelTutar: (decimal)(dto.GenelTutar ?? (netTutar + kdvTutar)),
                 KdvOrani: (decimal)(dto.KdvOrani ?? 0.0),
@@ -1359,7 +1359,7 @@ namespace MineDor.Api.Client.Dtos
             Borclu: dto.Borclu,
             Kesideyeri: dto.Kesideyeri,
             ChaTrefno: dto.ChaTrefno,
-            KalemVade: string.IsNullOrWhiteSpace(dto.Vade) ? null : dto.Vade.Split('T')[0]);
+            VadeIso: string.IsNullOrWhiteSpace(dto.Vade) ? null : dto.Vade.Split('T')[0]);
 
         public static TS.TahsilatMakbuzDetay ToDomain(this TahsilatMakbuzDetayDto dto) => new(
             Id: dto.Id,

@@ -72,6 +72,10 @@ public static partial class FiyatlamaDurumFiltresiExt
     public static string BosMesaj(IReadOnlyCollection<FiyatlamaDurumFiltresi> secim)
         => secim.Count == 1 ? BosMesaj(secim.First()) : "Seçili sekmelerde beyaz kağıt yok.";
 
+    // Seçili sekmeler sekme sırasıyla (Bekleyen, Onaylandı, Resmileşti); seçim kümesi sırasızdır.
+    public static IReadOnlyList<FiyatlamaDurumFiltresi> SirayaKoy(IEnumerable<FiyatlamaDurumFiltresi> secim)
+        => secim.Distinct().OrderBy(f => f).ToList();
+
     // Bileşik sekme etiketi (ör. "Bekleyen + Onaylandı").
     public static string Etiket(IReadOnlyCollection<FiyatlamaDurumFiltresi> secim)
         => string.Join(" + ", SirayaKoy(secim).Select(f => f.Etiket()));

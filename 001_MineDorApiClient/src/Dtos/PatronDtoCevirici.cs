@@ -93,13 +93,13 @@ public static class PatronDtoCevirici
             Baslik: ad,
             Tur: tur,
             Durum: durum,
-            VarlikMi: varlikMi,
+            Varlik: varlikMi,
             Aciklama: BosaNull(dto.Aciklama),
             Metrikler: metrikler,
             SeriBasligi: BosaNull(dto.SeriBasligi),
             SeriTuru: SeriTuru(dto.SeriTuru),
             Seri: Noktalar(dto.Seri),
-            Hatalar: Hatalar(dto.FirmaHatalari),
+            FirmaHatalari: Hatalar(dto.FirmaHatalari),
             SeriAlanlari: seriAlanlari);
     }
 
@@ -151,7 +151,7 @@ public static class PatronDtoCevirici
         var panel = new Cekirdek.PatronHesapPaneli(
             Anahtar: dto?.Anahtar ?? string.Empty,
             Baslik: BosaNull(dto?.Baslik) ?? dto?.Anahtar ?? string.Empty,
-            VarlikMi: varlikMi,
+            Varlik: varlikMi,
             Firma: dto?.Firma ?? string.Empty,
             Konsolide: dto?.Konsolide ?? false,
             Toplam: dto?.Toplam ?? 0,
@@ -159,17 +159,18 @@ public static class PatronDtoCevirici
             Hesaplar: hesaplar,
             Gruplar: gruplar,
             Akis: akis,
-            Hatalar: hataliFirmalar);
+            FirmaHatalari: hataliFirmalar)
+        {
+            // The source is normalised to trimmed lower case, so " Muhasebe " and "muhasebe" compare
+            // equal downstream.
+            Kaynak = (dto?.Kaynak ?? string.Empty).Trim().ToLowerInvariant(),
+            // Blank prefixes are removed, and the remaining ones are trimmed.
+            Onekler = (dto?.Onekler ?? new List<string>()).Select(BosaNull).OfType<string>().ToList(),
 
-        // The source is normalised to trimmed lower case, so " Muhasebe " and "muhasebe" compare
-        // equal downstream.
-        panel.Kaynak = (dto?.Kaynak ?? string.Empty).Trim().ToLowerInvariant();
-        // Blank prefixes are removed, and the remaining ones are trimmed.
-        panel.Onekler = (dto?.Onekler ?? new List<string>()).Select(BosaNull).OfType<string>().ToList();
-
-        // Son kayıt tarihi gelmezse muhasebenin son fiş tarihine düşülür; ikisi de yoksa boş kalır.
-        panel.SonKayitTarihi = BosaNull(dto?.SonKayitTarihi) ?? BosaNull(dto?.MuhasebeSonFisTarihi);
-        panel.YonBelli = dto?.Yon is "varlik" or "borc"; // yön yalnız tanınan iki değerde belli sayılır
+            // Son kayıt tarihi gelmezse muhasebenin son fiş tarihine düşülür; ikisi de yoksa boş kalır.
+            SonKayitTarihi = BosaNull(dto?.SonKayitTarihi) ?? BosaNull(dto?.MuhasebeSonFisTarihi),
+            YonBelli = dto?.Yon is "varlik" or "borc", // yön yalnız tanınan iki değerde belli sayılır
+        };
         return panel;
     }
 
@@ -197,7 +198,7 @@ public static class PatronDtoCevirici
         return new Cekirdek.PatronHesapHareketleri(
             HesapKod: dto?.HesapKod ?? string.Empty,
             HesapAd: BosaNull(dto?.HesapAd),
-            VarlikMi: varlikMi,
+            Varlik: varlikMi,
             Baslangic: dto?.Baslangic ?? string.Empty,
             Bitis: dto?.Bitis ?? string.Empty,
             Devir: dto?.Devir ?? 0,
@@ -245,7 +246,7 @@ public static class PatronDtoCevirici
             Kalemler: (dto.Kalemler ?? new List<PatronCekSenetKalemiDto>())
                 .Select(k => new Cekirdek.PatronCekSenetKalemi(
                     FirmaKod: k.FirmaKod ?? string.Empty,
-                    CekMi: k.Tur != "senet", // "cek" ya da tanınmayan tür çek sayılır
+                    Cek: k.Tur != "senet", // "cek" ya da tanınmayan tür çek sayılır
                     Konum: k.Konum ?? 0,
                     BelgeNo: BosaNull(k.BelgeNo),
                     Borclu: BosaNull(k.Borclu),
@@ -327,7 +328,7 @@ public static class PatronDtoCevirici
                     x.k.Tutar ?? 0,
                     x.k.Adet ?? 0))
                 .ToList(),
-            Elenenler: (dto.Satirlar ?? new List<PatronGrupIciSatiriDto>())
+            Satirlar: (dto.Satirlar ?? new List<PatronGrupIciSatiriDto>())
                 .OfType<PatronGrupIciSatiriDto>()
                 .Select(s => (Kod: BosaNull(s.Kod), s))
                 .Where(x => x.Kod != null)
@@ -527,7 +528,7 @@ public static class PatronDtoCevirici
         "masraf" => Cekirdek.PatronPanelTuru.Masraf,
         "proje" => Cekirdek.PatronPanelTuru.Proje,
         "stok" => Cekirdek.PatronPanelTuru.Stok,
-        "nakit_akis" => Cekirdek.PatronPanelTuru.NakitAkisi,
+        "nakit_akis" => Cekirdek.PatronPanelTuru.NakitAkis,
         _ => Cekirdek.PatronPanelTuru.Bilinmiyor
     };
 
@@ -549,7 +550,7 @@ public static class PatronDtoCevirici
         "olumlu" => Cekirdek.PatronVurgu.Olumlu,
         "olumsuz" => Cekirdek.PatronVurgu.Olumsuz,
         "uyari" => Cekirdek.PatronVurgu.Uyari,
-        _ => Cekirdek.PatronVurgu.Notr
+        _ => Cekirdek.PatronVurgu.Normal
     };
 
     /// <summary>

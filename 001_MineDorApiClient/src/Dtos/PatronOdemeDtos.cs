@@ -200,7 +200,7 @@ public static class PatronOdemeDtoCevirici
         // key gets an empty key, so keys are not guaranteed to be unique.
         var kaynak = PatronOdemeKodlari.KaynakCozumle(dto.Kaynak);
         var anahtar = BosaNull(dto.Anahtar)
-                      ?? (kaynak == OdemeKaynagi.Planlanan && dto.Id is { } id ? $"t:{id}" : string.Empty);
+                      ?? (kaynak == OdemeKaynagi.Tablo && dto.Id is { } id ? $"t:{id}" : string.Empty);
 
         return new PatronOdemeKalemi(
             anahtar,
@@ -235,12 +235,12 @@ public static class PatronOdemeDtoCevirici
         // A missing TabloKurulu counts as true; only an explicit false marks the table as not set
         // up.
         return new PatronOdemeler(
-            bugun: OdemeVadesi(dto?.Bugun),
-            tabloKurulu: dto?.TabloKurulu != false,
-            kalemler: kalemler,
-            notlar: notlar,
-            mikroHatasi: BosaNull(dto?.MikroHatasi),
-            oneriler: new PatronOdemeOnerileri(
+            Bugun: OdemeVadesi(dto?.Bugun),
+            TabloKurulu: dto?.TabloKurulu != false,
+            Kalemler: kalemler,
+            Notlar: notlar,
+            MikroHatasi: BosaNull(dto?.MikroHatasi),
+            Oneriler: new PatronOdemeOnerileri(
                 Tekil(dto?.Oneriler?.BorcluFirmalar),
                 Tekil(dto?.Oneriler?.Bankalar)));
     }

@@ -45,7 +45,7 @@ public static class PatronRaporDtoCevirici
             Doluluk: Doluluk(dto?.Doluluk),
             KalemlerKirpildi: dto?.KalemlerKirpildi ?? false,
             FirmaHatalari: PatronDtoCevirici.Hatalar(dto?.FirmaHatalari),
-            GrupIci: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
+            GrupIciElenen: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
     }
 
     /// <summary>Proje raporu yanıtının karşılığı.</summary>
@@ -76,7 +76,7 @@ public static class PatronRaporDtoCevirici
                 .ToList(),
             Doluluk: Doluluk(dto?.Doluluk),
             FirmaHatalari: PatronDtoCevirici.Hatalar(dto?.FirmaHatalari),
-            GrupIci: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
+            GrupIciElenen: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
     }
 
     /// <summary>Stok raporu yanıtının karşılığı. Kodsuz kalemler atlanır.</summary>
@@ -155,7 +155,7 @@ public static class PatronRaporDtoCevirici
             AylikSeri: PatronDtoCevirici.Noktalar(dto?.AylikSeri),
             Doluluk: Doluluk(dto?.Doluluk),
             FirmaHatalari: PatronDtoCevirici.Hatalar(dto?.FirmaHatalari),
-            GrupIci: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
+            GrupIciElenen: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen));
     }
 
     /// <summary>Nakit akış raporu yanıtının karşılığı. Dönem kovaları ile aylık kovalar
@@ -189,9 +189,9 @@ public static class PatronRaporDtoCevirici
             Kalemler: new List<PatronNakitKalemi>(
                 (dto?.Kalemler ?? new List<PatronNakitKalemiDto>())
                     .Select(k => new PatronNakitKalemi(
-                        Firma: k.FirmaKod ?? string.Empty,
+                        FirmaKod: k.FirmaKod ?? string.Empty,
                         Kaynak: Kaynagi(k.Kaynak),
-                        KaynakAnahtari: (k.Kaynak ?? string.Empty).Trim(),
+                        KaynakHam: (k.Kaynak ?? string.Empty).Trim(),
                         Giris: k.Giris ?? false,
                         Vade: k.Vade ?? string.Empty,
                         Tutar: k.Tutar ?? 0,
@@ -212,7 +212,7 @@ public static class PatronRaporDtoCevirici
             Doluluk: Doluluk(dto?.Doluluk),
             Notlar: new List<string>((dto?.Notlar ?? new List<string>()).Select(PatronDtoCevirici.BosaNull).OfType<string>()),
             FirmaHatalari: PatronDtoCevirici.Hatalar(dto?.FirmaHatalari),
-            GrupIci: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen))
+            GrupIciElenen: PatronDtoCevirici.GrupIci(dto?.GrupIciElenen))
         {
             // Set outside the constructor as an init member. Rows that are null or carry no
             // currency code (null or 0) are dropped, so every kept entry has a real currency value
@@ -259,8 +259,8 @@ public static class PatronRaporDtoCevirici
     internal static PatronNakitKaynagi Kaynagi(string? anahtar) => anahtar switch
     {
         "cek_senet"   => PatronNakitKaynagi.CekSenet,
-        "kredi_taksit" => PatronNakitKaynagi.Kredi,
-        "cari_vade"   => PatronNakitKaynagi.Cari,
+        "kredi_taksit" => PatronNakitKaynagi.KrediTaksit,
+        "cari_vade"   => PatronNakitKaynagi.CariVade,
         _             => PatronNakitKaynagi.Bilinmiyor,
     };
 

@@ -10,4 +10,6 @@ public sealed record TopluBildirimIstegiDto(
     [property: JsonPropertyName("mesaj")] string Mesaj,
     [property: JsonPropertyName("hedefUygulama")] string HedefUygulama,
     [property: JsonPropertyName("tip")] string? Tip = null,
-    [property: JsonPropertyName("kanalId")] string? KanalId = null);
+    [property: JsonPropertyName("kanalId")] string? KanalId = null,
+    [property: JsonPropertyName("hedefKullaniciIdleri")] List<int>? HedefKullaniciIdleri = null,
+    [property: JsonPropertyName("hedefKullaniciAdi")] string? HedefKullaniciAdi = null);

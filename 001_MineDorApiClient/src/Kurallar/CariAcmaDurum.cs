@@ -18,7 +18,7 @@ public sealed record CariAcmaDurum
     public string Telefon { get; init; } = "";
     public string Email { get; init; } = "";
 
-    public CariAcmaGrubu Grup { get; init; } = CariAcmaGrubu.Halk;
+    public CariAcmaGrubu Grup { get; init; } = CariAcmaGrubu.Pesin;
     public string VadeGunu { get; init; } = "";
     public string TemsilciKodu { get; init; } = "";
     public bool TemsilciListedenSecilir { get; init; } = false;
@@ -31,7 +31,7 @@ public sealed record CariAcmaDurum
 
     public IReadOnlyList<VknMevcutCariDto> MevcutCariler { get; init; } = Array.Empty<VknMevcutCariDto>();
 
-    public MukellefDurumu MukellefDurumu { get; init; } = MukellefDurumu.SorgulanmadiBos;
+    public MukellefDurumu MukellefDurumu { get; init; } = MukellefDurumu.Yok;
 
     /// <summary>Mükellef sorgu sonucu; null = henüz gelmedi.</summary>
     public MukellefSorguDto? Mukellef { get; init; } = null;
@@ -110,7 +110,7 @@ public sealed record CariAcmaDurum
     /// True only when the title reads as a sole proprietorship and the ID is of the personal
     /// identity number type.
     /// </summary>
-    public bool SahisVknCakismasi => SirketTuruKovasi == SirketTuruKovasi.Sahis && VknTipi == VergiNoTipi.TcKimlik;
+    public bool SahisVknCakismasi => SirketTuruKovasi == SirketTuruKovasi.Sahis && VknTipi == VergiNoTipi.Tckn;
 
     /// <summary>
     /// Recomputed on every read from the current record, so it always reflects the latest field

@@ -14,7 +14,7 @@ public sealed record StokAcmaDurum
     public bool AcmaAcik { get; init; } = true;
     public bool KodElleGirildi { get; init; }
     public bool KdvUyarisiGosterildi { get; init; }
-    public StokAcmaKodDurumu KodDurumu { get; init; } = StokAcmaKodDurumu.Bilinmiyor;
+    public StokAcmaKodDurumu KodDurumu { get; init; } = StokAcmaKodDurumu.Yok;
     public string? KodCakismaAdi { get; init; }
     public bool Kaydediliyor { get; init; }
     public StokAcYanitDto? Sonuc { get; init; }

@@ -23,7 +23,7 @@ public enum PatronSeriTuru { Cubuk, CiftYonlu, Yigin, Uclu }
 /// <summary>
 /// Metrik değerinin birimi; birim gönderilmezse Para.
 /// </summary>
-public enum PatronMetrikBirimi { Para, Adet, Miktar }
+public enum PatronMetrikBirimi { Para, Adet, Miktar, Orani }
 
 /// <summary>
 /// Kredi taksitinin ödeme durumu.

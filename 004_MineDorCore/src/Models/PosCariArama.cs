@@ -89,6 +89,9 @@ public sealed record PosCariArama(
     /// </summary>
     public string OneriAltBilgiAyrac => OneriAltBilgiVar ? "· " + OneriAltBilgi : string.Empty;
 
+    /// <summary>Arama satırı bir bakiye taşıyor mu (yoksa bakiye gösterilmez).</summary>
+    public bool BakiyeVar => Bakiye.HasValue;
+
     /// <summary>Bakiyenin mutlak değeri ondalıksız ₺ ile; işaret ayrı gösterilir.</summary>
     public string FormatlanmisBakiye => "₺" + Math.Abs(Bakiye ?? 0).ToString("N0", Tr);
 

@@ -5,4 +5,6 @@ public sealed record PatronOzellikleri(
     bool AnaEkranOzeti = true,
     bool Konsolide = true,
     bool Muavin = true,
-    bool VeriDurumu = true);
+    bool VeriDurumu = true,
+    bool OdemelerGorunur = true,
+    bool FirmaSecilebilir = true);
