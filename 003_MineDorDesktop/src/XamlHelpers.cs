@@ -360,8 +360,8 @@ public static class XamlHelpers
 
     public static Brush BakiyeSoftBrush(BakiyeDurumu d) => d switch
     {
-        BakiyeDurumu.Borc => BorcSoft,
-        BakiyeDurumu.Alacak => AlacakSoft,
+        BakiyeDurumu.Borclu => BorcSoft,
+        BakiyeDurumu.Alacakli => AlacakSoft,
         _ => SifirSoft,
     };
 
@@ -375,22 +375,22 @@ public static class XamlHelpers
 
     public static Brush BakiyeBrush(BakiyeDurumu d) => d switch
     {
-        BakiyeDurumu.Borc => BorcStrong,
-        BakiyeDurumu.Alacak => AlacakStrong,
+        BakiyeDurumu.Borclu => BorcStrong,
+        BakiyeDurumu.Alacakli => AlacakStrong,
         _ => SifirStrong,
     };
 
     public static Brush BakiyeDugmeZemin(BakiyeDurumu d) => d switch
     {
-        BakiyeDurumu.Borc => BorcDugmeZemin,
-        BakiyeDurumu.Alacak => AlacakDugmeZemin,
+        BakiyeDurumu.Borclu => BorcDugmeZemin,
+        BakiyeDurumu.Alacakli => AlacakDugmeZemin,
         _ => Saydam,
     };
 
     public static Brush BakiyeDugmeKenar(BakiyeDurumu d) => d switch
     {
-        BakiyeDurumu.Borc => BorcDugmeKenar,
-        BakiyeDurumu.Alacak => AlacakDugmeKenar,
+        BakiyeDurumu.Borclu => BorcDugmeKenar,
+        BakiyeDurumu.Alacakli => AlacakDugmeKenar,
         _ => Saydam,
     };
 

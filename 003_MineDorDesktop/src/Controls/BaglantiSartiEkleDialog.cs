@@ -1,3 +1,6 @@
+using Microsoft.Extensions.DependencyInjection;
+using MineDor.Desktop.Services;
+
 namespace MineDor.Desktop.Controls;
 
 /// <summary>
@@ -105,9 +108,9 @@ internal static class BaglantiSartiEkleDialog
                 // The text is re-read after locking the box, so what is sent is exactly what was
                 // validated.
                 var gidecek = MineDor.Core.Models.CariBaglantiSartiDuzenleme.BaslangicMetni(kutu.Text);
-                var cevap = await servis.BaglantiSartiYazAsync(cariKod, gidecek);
+                var cevap = await servis.BaglantiSartiYazAsync(cariKod, gidecek, null);
                 var sonucBicim = MineDor.Core.Util.BaglantiSartiEkleme.Sonuclandir(cevap, gidecek);
-                if (sonucBicim.Durum == MineDor.Core.Models.BaglantiSartiEklemeDurumu.Basarisiz)
+                if (sonucBicim.Durum == MineDor.Core.Models.BaglantiSartiEklemeDurumu.Hata)
                 {
                     hata.Text = sonucBicim.Mesaj;
                     hata.Visibility = Visibility.Visible;

@@ -1,3 +1,6 @@
+using Microsoft.Extensions.DependencyInjection;
+using MineDor.Desktop.Services;
+
 namespace MineDor.Desktop.Controls;
 
 /// <summary>

@@ -9,5 +9,5 @@ internal sealed record BelgeCariTasimaBildirim(
     string Baslik,
     string Mesaj,
     InfoBarSeverity Severity,
-    bool Tasindi,
+    bool Tasindi = false,
     string? YeniCariKod = null);

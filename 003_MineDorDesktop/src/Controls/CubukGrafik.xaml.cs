@@ -15,10 +15,10 @@ namespace MineDor.Desktop.Controls;
 /// Çubuklar bir KÖK'ten yukarı ya da aşağı çizilir. Kökün kanvastaki yeri,
 /// ölçeğin sıfır oranından gelir.
 ///
-///     Artı  → pozitif değer kökten yukarı, negatif değer kökten aşağı.
-///     Toplam→ birinci değer kökten yukarı, ikinci değer kökten aşağı.
-///     Kar   → ikinci değer, birinci değerin üstüne yarı saydam eklenir.
-///     Şelale→ üç değer yan yana, her biri kökten çıkar.
+///     Tek   → pozitif değer kökten yukarı, negatif değer kökten aşağı.
+///     CiftYonlu→ birinci değer kökten yukarı, ikinci değer kökten aşağı.
+///     Yigin → ikinci değer, birinci değerin üstüne yarı saydam eklenir.
+///     Uclu  → üç değer yan yana, her biri kökten çıkar.
 /// </summary>
 public sealed partial class CubukGrafik : UserControl
 {
@@ -32,7 +32,7 @@ public sealed partial class CubukGrafik : UserControl
 
     public static readonly DependencyProperty TurProperty =
         DependencyProperty.Register(nameof(Tur), typeof(CubukTuru), typeof(CubukGrafik),
-            new PropertyMetadata(CubukTuru.Artı, Degisti));
+            new PropertyMetadata(CubukTuru.Tek, Degisti));
 
     public static readonly DependencyProperty ArtiFircasiProperty =
         DependencyProperty.Register(nameof(ArtiFircasi), typeof(Brush), typeof(CubukGrafik),
@@ -164,14 +164,14 @@ public sealed partial class CubukGrafik : UserControl
 
             switch (Tur)
             {
-                case CubukTuru.Artı:
+                case CubukTuru.Tek:
                     double a = Uzunluk(birinci);
                     // Pozitif: kökten YUKARI. Negatif: kökten AŞAĞI. Aynı sütun genişliği.
                     if (birinci >= 0) Cubuk(x, kok - a,  sutun, a, ust);
                     else              Cubuk(x, kok,       sutun, a, alt);
                     break;
 
-                case CubukTuru.Toplam:
+                case CubukTuru.CiftYonlu:
                     double bu = Uzunluk(birinci);
                     double g  = Uzunluk(ikinci);
                     // The first value always rises and the second always falls, whatever their
@@ -181,7 +181,7 @@ public sealed partial class CubukGrafik : UserControl
                     Cubuk(x, kok,     sutun, g,  alt);
                     break;
 
-                case CubukTuru.Kar:
+                case CubukTuru.Yigin:
                     // Negatives are clamped to 0 here, so stacked parts never extend below the
                     // root.
                     double ustParca = Uzunluk(Math.Max(0, birinci));
@@ -192,7 +192,7 @@ public sealed partial class CubukGrafik : UserControl
                     Cubuk(x, kok - ustParca - altParca,  sutun, altParca, ust, saydamlik: .35);
                     break;
 
-                case CubukTuru.Sagelale:
+                case CubukTuru.Uclu:
                     // Üç değer yan yana, üçte bir genişlik. Her biri kökten çıkar.
                     double alan = sutun / 3;
                     var degerler = new[] { birinci, ikinci, CubukOlcegi.Sonlu(v.Ucuncu ?? 0) };

@@ -654,7 +654,7 @@ internal static class IadeReferansDialog
             Dogrula();
         }
 
-        void AraDegisti(object sender, TextChangedEventArgs _)
+        void AraDegisti(object sender, TextChangedEventArgs e)
         {
             _ = Yenile(araKutu.Text, gecikmeli: true);
         }
@@ -668,7 +668,7 @@ internal static class IadeReferansDialog
             }
         }
 
-        void Tekrarla(object sender, RoutedEventArgs _)
+        void Tekrarla(object sender, RoutedEventArgs e)
         {
             _ = Yenile(araKutu.Text, gecikmeli: false);
         }
@@ -741,7 +741,7 @@ internal static class IadeReferansDialog
             ListeyiGorunurYap();
         }
 
-        void DiyalogAcildi(ContentDialog sender, ContentDialogOpenedEventArgs _)
+        void DiyalogAcildi(ContentDialog sender, ContentDialogOpenedEventArgs args)
         {
             noKutu.Focus(FocusState.Programmatic);
             _ = Yenile(null, gecikmeli: false);

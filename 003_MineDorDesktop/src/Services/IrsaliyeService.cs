@@ -24,7 +24,7 @@ public sealed class IrsaliyeService : IIrsaliyeService
 
     public async Task<IReadOnlyList<BekleyenIrsaliye>> GetBekleyenIrsaliyelerAsync(
         string? temsilciKodu = null,
-        BekleyenIrsaliyeTuru tur = BekleyenIrsaliyeTuru.Tumu,
+        BekleyenIrsaliyeTuru tur = BekleyenIrsaliyeTuru.Satis,
         CancellationToken ct = default)
     {
         // The filter is resolved from the signed-in user and the requested code together, so the
@@ -55,7 +55,7 @@ public sealed class IrsaliyeService : IIrsaliyeService
 
     public async Task<IrsaliyeKalemler> GetIrsaliyeKalemleriAsync(int sira, CancellationToken ct = default)
     {
-        IrsaliyeKalemlerDto dto = await _api.GetIrsaliyeKalemleriAsync(sira, ct).ConfigureAwait(false);
+        IrsaliyeKalemlerResponseDto dto = await _api.GetIrsaliyeKalemleriAsync(sira, ct).ConfigureAwait(false);
         return dto.ToDomain();
     }
 

@@ -90,7 +90,7 @@ public sealed class PushKanaliService : IDisposable
 
             await _api.CihazTokenKaydetAsync(
                 new CihazTokenKayitRequestDto(kullaniciId, kanalUri, Platform: "windows",
-                    Cihaz: Environment.MachineName, OsSurum: OsSurum()),
+                    CihazAdi: Environment.MachineName, OsSurum: OsSurum()),
                 ct).ConfigureAwait(false);
             // Set only after the API call returns, so Kayitli stays false when creating the
             // channel or registering fails.

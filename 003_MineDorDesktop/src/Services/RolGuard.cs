@@ -144,7 +144,7 @@ internal static class RolGuard
     /// (kullanıcı ya da liste yoksa serbest).</summary>
     public static bool TeklifErisim() =>
         App.Services.GetRequiredService<IAuthService>().CurrentUser
-            ?.EngellenenIslemler?.Contains(IslemId.TeklifYon.Key()) != true;
+            ?.EngellenenIslemler?.Contains(IslemId.Teklif.Key()) != true;
 
     /// <summary>
     /// Gate for incoming documents: returns true after redirecting, and the caller should stop.

@@ -264,8 +264,8 @@ public sealed class StokService : IStokService
         using var response = await _pdfApi.PostStokListePdfAsync(
             body,
             resimli: resimli ? true : null,
-            maliyetli: maliyetli ? true : null,
-            karYuzde: kar > 0 ? kar : null,
+            maliyet: maliyetli ? true : null,
+            kar: kar > 0 ? kar : null,
             kdvDahil: maliyetli && kdvDahil ? true : null,
             ct).ConfigureAwait(false);
         return await ApiHata.IcerikVeyaHataAsync(response, ct).ConfigureAwait(false);

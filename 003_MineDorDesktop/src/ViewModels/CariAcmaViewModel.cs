@@ -146,14 +146,14 @@ public sealed partial class CariAcmaViewModel : ObservableObject
             if (Ayni(buyuk, Durum.VdaireAdi)) return;
             // Typing the office name by hand drops a code that was filled automatically, so an old
             // code never stays next to a new name. A code the user picked is kept.
-            AlanYaz(CariFormAlani.VergiDairesi, d =>
-                d.OtomatikDolanAlanlar.Contains(CariFormAlani.VergiDairesiKodu)
+            AlanYaz(CariFormAlani.VdaireAdi, d =>
+                d.OtomatikDolanAlanlar.Contains(CariFormAlani.VdaireKodu)
                     ? d with
                     {
                         VdaireAdi = buyuk,
                         VdaireKodu = null,
                         OtomatikDolanAlanlar = new HashSet<CariFormAlani>(
-                            d.OtomatikDolanAlanlar.Where(a => a != CariFormAlani.VergiDairesiKodu)),
+                            d.OtomatikDolanAlanlar.Where(a => a != CariFormAlani.VdaireKodu)),
                     }
                     : d with { VdaireAdi = buyuk });
         }
@@ -184,7 +184,7 @@ public sealed partial class CariAcmaViewModel : ObservableObject
         // Switching to Peşin also clears VadeGunu, so a day count is never left on a cash account.
         set => Durum = Durum with
         {
-            Grup = value ? CariAcmaGrubu.Vadeli : CariAcmaGrubu.Peşin,
+            Grup = value ? CariAcmaGrubu.Vadeli : CariAcmaGrubu.Pesin,
             VadeGunu = value ? Durum.VadeGunu : string.Empty,
         };
     }
@@ -213,7 +213,7 @@ public sealed partial class CariAcmaViewModel : ObservableObject
 
     public bool VknGostergeVar => VknGostergeMetni is { Length: > 0 };
     public bool VknYukleniyor => Durum.VknGostergesi == VknGostergeDurumu.Yukleniyor;
-    public bool VknYenidenDeneGoster => Durum.VknGostergesi == VknGostergeDurumu.YenidenDene;
+    public bool VknYenidenDeneGoster => Durum.VknGostergesi == VknGostergeDurumu.Hata;
 
     public string IlAdi => Durum.IlAdi;
 
@@ -433,12 +433,12 @@ public sealed partial class CariAcmaViewModel : ObservableObject
 
     private async Task MukellefSorgusuAsync(string vkn, CancellationToken ct)
     {
-        Durum = Durum with { MukellefDurumu = MukellefDurumu.Araniyor };
+        Durum = Durum with { MukellefDurumu = MukellefDurumu.Yukleniyor };
         try
         {
             var yanit = await _api.GetCariMukellefSorguAsync(vkn, ct).ConfigureAwait(true);
             if (Durum.Vkn != vkn) return;
-            Durum = Durum with { MukellefDurumu = MukellefDurumu.Bulundu, Mukellef = yanit };
+            Durum = Durum with { MukellefDurumu = MukellefDurumu.Geldi, Mukellef = yanit };
         }
         catch (Exception) when (ct.IsCancellationRequested)
         {
@@ -471,7 +471,7 @@ public sealed partial class CariAcmaViewModel : ObservableObject
         // Ignores an empty plate and a re-selection of the current province, so no extra request
         // is sent.
         if (plaka is not { Length: > 0 } || plaka == Durum.PlakaKodu) return;
-        AlanYaz(CariFormAlani.Il, d => d with { PlakaKodu = plaka });
+        AlanYaz(CariFormAlani.Plaka, d => d with { PlakaKodu = plaka });
         _ = VergiDaireleriYukleAsync(plaka);
     }
 
@@ -484,11 +484,11 @@ public sealed partial class CariAcmaViewModel : ObservableObject
             VdaireAdi = daire.Ad ?? "",
             VdaireKodu = string.IsNullOrWhiteSpace(daire.Kod) ? null : daire.Kod,
             OtomatikDolanAlanlar = new HashSet<CariFormAlani>(
-                Durum.OtomatikDolanAlanlar.Where(a => a != CariFormAlani.VergiDairesiKodu)),
+                Durum.OtomatikDolanAlanlar.Where(a => a != CariFormAlani.VdaireKodu)),
             KullaniciDuzenledi = new HashSet<CariFormAlani>(Durum.KullaniciDuzenledi)
             {
-                CariFormAlani.VergiDairesiKodu,
-                CariFormAlani.VergiDairesi,
+                CariFormAlani.VdaireKodu,
+                CariFormAlani.VdaireAdi,
             },
         };
     }

@@ -43,6 +43,12 @@ public sealed partial record KarZararKirilimSatirGoruntu(
     public bool Tiklanabilir => DrillEdilebilir || FaturaAcilabilir;
 
     /// <summary>
+    /// Fatura satırı açılabilir: GUID'i dolu ya da seri dolu ve sıra pozitif.
+    /// </summary>
+    public bool FaturaAcilabilir => Seviye == "fatura"
+        && (!string.IsNullOrWhiteSpace(FaturaGuid) || (!string.IsNullOrWhiteSpace(Seri) && Sira > 0));
+
+    /// <summary>
     /// Null sub-label binds as an empty string.
     /// </summary>
     public string AltEtiketGoster => AltEtiket ?? string.Empty;

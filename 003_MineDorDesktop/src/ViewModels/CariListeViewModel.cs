@@ -55,8 +55,8 @@ public sealed partial class CariListeViewModel : ObservableObject
     /// <summary>Kolon/yön → Core sıralama enum'u (Isim/Borc/Alacak); karşılığı yoksa null.</summary>
     public CariSiralama? Siralama => SiraKolon switch
     {
-        CariSiraKolon.Isim => SiraAzalan ? (CariSiralama?)null : CariSiralama.IsimAZ,
-        CariSiraKolon.Tutar => SiraAzalan ? CariSiralama.BorcYuksek : CariSiralama.AlacakYuksek,
+        CariSiraKolon.Isim => SiraAzalan ? (CariSiralama?)null : CariSiralama.Isim,
+        CariSiraKolon.Tutar => SiraAzalan ? CariSiralama.Borc : CariSiralama.Alacak,
         _ => null,
     };
 
@@ -118,13 +118,13 @@ public sealed partial class CariListeViewModel : ObservableObject
     public void SiralamayiAyarla(CariSiralama v)
     {
         // The flag is set for the same reason as in BasligaGoreSirala: column and direction change
-        // together and are applied once. AlacakYuksek maps to Tutar ascending, and IsimAZ maps to
+        // together and are applied once. Alacak maps to Tutar ascending, and Isim maps to
         // Isim ascending.
         _suppressApply = true;
         try
         {
-            SiraKolon = v == CariSiralama.IsimAZ ? CariSiraKolon.Isim : CariSiraKolon.Tutar;
-            SiraAzalan = v == CariSiralama.BorcYuksek;
+            SiraKolon = v == CariSiralama.Isim ? CariSiraKolon.Isim : CariSiraKolon.Tutar;
+            SiraAzalan = v == CariSiralama.Borc;
         }
         finally
         {
@@ -139,11 +139,11 @@ public sealed partial class CariListeViewModel : ObservableObject
     /// </summary>
     public string SiralamaLabel => Siralama?.Label() ?? SiraKolon.Label();
 
-    public bool SiralaIsim => Siralama == CariSiralama.IsimAZ;
+    public bool SiralaIsim => Siralama == CariSiralama.Isim;
 
-    public bool SiralaBorc => Siralama == CariSiralama.BorcYuksek;
+    public bool SiralaBorc => Siralama == CariSiralama.Borc;
 
-    public bool SiralaAlacak => Siralama == CariSiralama.AlacakYuksek;
+    public bool SiralaAlacak => Siralama == CariSiralama.Alacak;
 
     public bool KodSirali => SiraKolon == CariSiraKolon.Kod;
 
@@ -352,10 +352,10 @@ public sealed partial class CariListeViewModel : ObservableObject
     public bool NetOzetGorunur => OzetKartlariGorunur && NetOzet is { AyniCari: true };
 
     /// <summary>
-    /// With no summary, the state is Esit and the texts are empty, so the net card bindings never
+    /// With no summary, the state is Sifir and the texts are empty, so the net card bindings never
     /// see null.
     /// </summary>
-    public BakiyeDurumu NetDurumu => NetOzet?.NetDurumu ?? BakiyeDurumu.Esit;
+    public BakiyeDurumu NetDurumu => NetOzet?.NetDurumu ?? BakiyeDurumu.Sifir;
 
     public string NetTutarMetni => NetOzet?.FormatlanmisNet ?? string.Empty;
 

@@ -68,7 +68,7 @@ public sealed partial class CekGorselViewModel : ObservableObject
             SayiBildir();
         }
         catch when (_iptal.IsCancellationRequested) { }
-        catch (Exception ex) { Durum = Durum.YuklemeHatasi(HataBildir.Mesaj(ex, operasyon: "YukleAsync", dosyaYolu: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
+        catch (Exception ex) { Durum = Durum.YuklemeHatasi(HataBildir.Mesaj(ex, uye: "YukleAsync", dosya: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
     }
 
     public async Task EkleAsync(Func<Task<byte[]?>> hazirla)
@@ -89,7 +89,7 @@ public sealed partial class CekGorselViewModel : ObservableObject
             Durum = Durum.Eklendi(g);
             SayiBildir();
         }
-        catch (Exception ex) { Durum = Durum.IslemHatasi(HataBildir.Mesaj(ex, operasyon: "EkleAsync", dosyaYolu: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
+        catch (Exception ex) { Durum = Durum.IslemHatasi(HataBildir.Mesaj(ex, uye: "EkleAsync", dosya: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
     }
 
     public Task SilSeciliAsync()
@@ -118,7 +118,7 @@ public sealed partial class CekGorselViewModel : ObservableObject
             Durum = Durum.Silindi(id);
             SayiBildir();
         }
-        catch (Exception ex) { Durum = Durum.IslemHatasi(HataBildir.Mesaj(ex, operasyon: "SilAsync", dosyaYolu: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
+        catch (Exception ex) { Durum = Durum.IslemHatasi(HataBildir.Mesaj(ex, uye: "SilAsync", dosya: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ public sealed partial class CekGorselViewModel : ObservableObject
             Durum = Durum.PaylasimBitti(bildirim);
         }
         catch when (_iptal.IsCancellationRequested) { }
-        catch (Exception ex) { Durum = Durum.PaylasimHatasi(HataBildir.Mesaj(ex, operasyon: "PaylasAsync", dosyaYolu: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
+        catch (Exception ex) { Durum = Durum.PaylasimHatasi(HataBildir.Mesaj(ex, uye: "PaylasAsync", dosya: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs")); }
     }
 
     public void BilgiKapat() => Durum = Durum.BilgiKapat();
@@ -217,7 +217,7 @@ public sealed partial class CekGorselSayfasi(CekGorsel gorsel, Func<Cancellation
         {
             // Önbellekteki Task yalnız başarılı sonuçla kalır.
             _indirme = null;
-            HataBildir.Sessiz(ex, operasyon: "GosterAsync", dosyaYolu: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs");
+            HataBildir.Sessiz(ex, uye: "GosterAsync", dosya: @"V:\w\src\MineDor.Desktop\ViewModels\CekGorselViewModel.cs");
             // Only the latest call may flag failure; an older one must not overwrite a newer
             // attempt's state.
             if (surum == _surum) Basarisiz = true;

@@ -123,11 +123,11 @@ public sealed partial class CekSenetViewModel : ObservableObject
 
     public string SekmeBaslik => SeciliSekme switch
     {
-        CekSenetSekme.KasadakiCekler => "Kasadaki Çekler",
-        CekSenetSekme.KasadakiSenetler => "Kasadaki Senetler",
-        CekSenetSekme.VerilenCekler => "Verilen Çekler",
-        CekSenetSekme.VerilenSenetler => "Verilen Senetler",
-        CekSenetSekme.FirmaCekleri => "Firma Çekleri",
+        CekSenetSekme.KasadakiCek => "Kasadaki Çekler",
+        CekSenetSekme.KasadakiSenet => "Kasadaki Senetler",
+        CekSenetSekme.VerilenCek => "Verilen Çekler",
+        CekSenetSekme.VerilenSenet => "Verilen Senetler",
+        CekSenetSekme.FirmaCek => "Firma Çekleri",
         _ => "Çek/Senet",
     };
 

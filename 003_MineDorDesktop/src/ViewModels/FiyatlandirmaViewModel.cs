@@ -32,7 +32,7 @@ public sealed partial class FiyatlandirmaViewModel : ObservableObject
     private bool _gibNobetCalisiyor;
     private bool _kapandi;
     private const int GeriAlimEnFazla = 40;
-    private (FiyatlamaSatirGirdi, FiyatlamaSatirGirdi.Anlik)? _hucreDuzenlemeOncesi;
+    private (FiyatlamaSatirGirdi Satir, FiyatlamaSatirGirdi.Anlik Onceki)? _hucreDuzenlemeOncesi;
     private readonly List<FiyatlamaGeriAlimAdimi> _geriAlim = new();
 
     public FiyatlandirmaViewModel(ILorrelinApi api, ILorrelinPdfApi pdfApi, ILorrelinYazmaApi yazmaApi,
@@ -84,7 +84,7 @@ public sealed partial class FiyatlandirmaViewModel : ObservableObject
     public bool EkleyenGorulebilir => CurrentRol == "gelistirici";
 
     public string BaglantiNotuIpucu => EkleyenGorulebilir ? "Sağ tık: bu notu kim yazdı?" : null;
-    private readonly List<(string Metin, BaglantiSarti Sart)> _notKurallari = new();
+    private readonly List<(string Etiket, BaglantiSarti Kural)> _notKurallari = new();
 
     /// <summary>Bağlantı şartı eklendikten sonra cari notu ve not kurallarını tazeler.</summary>
     public void BaglantiSartiEklendi(BaglantiSartiEklemeSonucu sonuc)

@@ -6,7 +6,6 @@ using MineDor.Api.Client;
 using MineDor.Api.Client.Dtos;
 using MineDor.Core.Models;
 using MineDor.Core.Util;
-using MineDor.Data.Models;
 using MineDor.Desktop.Models;
 using MineDor.Desktop.Services;
 
@@ -14,116 +13,6 @@ namespace MineDor.Desktop.ViewModels
 {
     public sealed partial class FiyatlandirmaViewModel : ObservableObject
     {
-        public async Task<TeklifBaglaSonucu> TeklifSecAsync(FiyatlamaSatirGirdi satir, TeklifAdayiDto aday)
-        {
-            // A second pick while a link request is in flight, or after one ended in a warning, is
-            // ignored and reported as success, so the same line is never linked twice at once.
-            if (satir.BaglantiDurumu is FiyatlamaSatirGirdi.TeklifBagi.YanitBekleniyor
-                                     or FiyatlamaSatirGirdi.TeklifBagi.BaglaniyorUyarisi)
-                return TeklifBaglaSonucu.Tamam;
-
-            // The line is marked as waiting before the first await, so the guard above also
-            // catches a pick that arrives while the link call is still running.
-            satir.BaglantiDurumu = FiyatlamaSatirGirdi.TeklifBagi.YanitBekleniyor;
-            try
-            {
-                await _yazmaApi.TeklifeBaglaAsync(
-                    new TeklifBaglaIstekDto { Seri = _seri, Sira = _sira, CariKod = _cari,
-                                              Tarih = _tarih, SthGuid = satir.SthGuid,
-                                              SipGuid = aday.SipGuid });
-                satir.BaglantiDurumu = FiyatlamaSatirGirdi.TeklifBagi.Bagli;
-
-                // The link is already stored on the server here. If the quote lines cannot be
-                // matched with confidence, the line keeps its link but shows a warning rather than
-                // reverting.
-                var guven = await TeklifSatirlariOkuAsync(aday.SipGuid).ConfigureAwait(true);
-                if (!guven.AnlasildiV)
-                    satir.BaglantiDurumu = FiyatlamaSatirGirdi.TeklifBagi.BaglaniyorUyarisi;
-
-                // When the line counts as cancelled by its ordered quantity, no notification
-                // window is requested. The flag is set again before the ambiguous-case return
-                // below.
-                var iptal = TeklifFiyatAktarimi.IptalEdilmismi(satir.SiparisMiktari);
-                PencereyeBildirimGosterecek = !iptal;
-                TeklifFiyatAktarimi.Karar fiyatKarari;
-                try
-                {
-                    // Any failure here, including a timeout, returns before anything is written,
-                    // so the line stays linked but its price is left unchanged. The last flag in
-                    // the result differs from the post-copy failure path.
-                    fiyatKarari = await TeklifFiyatAktariminiDenetleAsync(satir, _tarih, iptal).ConfigureAwait(true);
-                }
-                catch (Exception h)
-                {
-                    HataBildir.Kaydet(h, "TeklifSecAsync(FiyatKopyaHata)");
-                    return new TeklifBaglaSonucu(
-                        h is OperationCanceledException or ApiTimeoutException
-                            ? "Teklifteki birim fiyat zamanında karşılaştırılamadı. Fiyatlandırma uygulanmadı; tekrar deneyin."
-                            : "Teklifteki birim fiyat karşılaştırılamadı: " + HataBildir.Kisaltilmis(h, "TeklifSecAsync(FiyatKopyaHata)"),
-                        true, false, true);
-                }
-                // If a window was opened, the user finishes the decision there, so nothing more is
-                // written in this method.
-                if (fiyatKarari is TeklifFiyatAktarimi.Karar.PencereAcildi)
-                    return TeklifBaglaSonucu.Tamam;
-                // A price read from a different quote line is rejected so that another product's
-                // price is never copied onto this line.
-                if (fiyatKarari is TeklifFiyatAktarimi.Karar.StokUyusmadi)
-                    return new(
-                        "Seçilen aday bu kaleme karşılık gelmiyor — teklifin başka satırı için başkasının fiyatı okunmuştu, eşleşme reddedildi",
-                        true, false, true);
-                // For a cancelled line with an ambiguous old amount, the price is left as it is,
-                // because any amount written could not be kept consistent.
-                if (fiyatKarari is TeklifFiyatAktarimi.Karar.Belirsiz belirsiz)
-                {
-                    PencereyeBildirimGosterecek = true;
-                    return new(
-                        $"Kalem iptal edilmiş ({TeklifFiyatAktarimi.OncekiTutar(belirsiz.EskiTutar, 2m):N2} ₺) bir teklife bağlı — ücretse tutarlı yazılamayacağı için fiyat dokunulmadan bırakıldı",
-                        true, false, false);
-                }
-                // This cast relies on Aktarilacak being the only decision left after the three
-                // checks above. A new decision kind would fail here at run time.
-                var aktarilacak = (TeklifFiyatAktarimi.Aktarilacak)fiyatKarari;
-
-                try
-                {
-                    // At most three discount rates go into the request. Missing tiers are sent as
-                    // null rather than zero, and any rates beyond the third are not sent.
-                    var dto = new TeklifFiyatKopyaIstekDto(
-                        _seri, _sira, _cari, _tarih, satir.SthGuid, aday.SipGuid,
-                        aktarilacak.BirimFiyat, aktarilacak.Oranlar.Length > 0 ? aktarilacak.Oranlar[0] : null,
-                        aktarilacak.Oranlar.Length > 1 ? aktarilacak.Oranlar[1] : null,
-                        aktarilacak.Oranlar.Length > 2 ? aktarilacak.Oranlar[2] : null);
-                    await _yazmaApi.TeklifFiyatiKopyalaAsync(dto).ConfigureAwait(true);
-                    // The local line is updated only after the server copy has succeeded, so the
-                    // grid never shows a price the server did not accept.
-                    satir.OncekiFiyatUygula(aktarilacak.BirimFiyat, aktarilacak.BilesikYuzde, aktarilacak.Oranlar.ToList());
-                    TutarOzetiniGuncelle();
-                    return new TeklifBaglaSonucu(
-                        $"Teklifteki birim fiyat ve iskontolar alındı: {TeklifFiyatMetni(aktarilacak)}",
-                        true, false, false);
-                }
-                catch (Exception h)
-                {
-                    HataBildir.Kaydet(h, "TeklifSecAsync(FiyatKopyaHata)");
-                    return new TeklifBaglaSonucu(
-                        $"Teklife bağlandı; ancak fiyat alınamadı: {HataBildir.Kisaltilmis(h, "TeklifSecAsync(FiyatKopyaHata)")}",
-                        true, false, false);
-                }
-            }
-            catch (Exception h)
-            {
-                // This catch covers the link call itself and anything thrown outside the two inner
-                // catches. The line is left in warning state, which also blocks repeat picks
-                // through the guard at the top.
-                satir.BaglantiDurumu = FiyatlamaSatirGirdi.TeklifBagi.BaglaniyorUyarisi;
-                HataBildir.Kaydet(h, "TeklifSecAsync");
-                return new TeklifBaglaSonucu(
-                    $"Teklife bağlanamadı: {HataBildir.Kisaltilmis(h, "TeklifSecAsync")}",
-                    true, false, false);
-            }
-        }
-
         /// <summary>Seçilen adayın teklif satırı: önce GUID ile, bulunamazsa satır numarasıyla.</summary>
         private static TeklifSatirDto? TeklifSatiriBul(List<TeklifSatirDto>? satirlar, TeklifAdayiDto aday)
         {

@@ -23,14 +23,14 @@ public sealed partial class FiyatlandirmaViewModel
     /// <summary>Merkez e-Fatura kuyruğu modunda çalışıyor mu?</summary>
     public bool KuyrukModu => GibDurum?.KuyrukAktif == true;
 
-    /// <summary>Kuyruk durumu — <see cref="FaturaKuyrukDurumKodlari"/>; GİB durumu yoksa null.</summary>
+    /// <summary>Kuyruk durumu — <see cref="FaturaKuyrukDurumu"/>; GİB durumu yoksa null.</summary>
     public string? KuyrukDurum => GibDurum?.KuyrukDurum;
 
     /// <summary>Belge sırada duruyor (düğme "sıradan çıkar" olarak çalışır).</summary>
-    public bool KuyruktaBekliyor => KuyrukDurum == FaturaKuyrukDurumKodlari.SIRADA;
+    public bool KuyruktaBekliyor => KuyrukDurum == FaturaKuyrukDurumu.Sirada;
 
     /// <summary>Belge kuyrukta sırada bekliyor ya da gönderiliyor.</summary>
-    public bool GibKuyruktaAktif => KuyrukDurum is FaturaKuyrukDurumKodlari.SIRADA or FaturaKuyrukDurumKodlari.GONDERILIYOR;
+    public bool GibKuyruktaAktif => KuyrukDurum is FaturaKuyrukDurumu.Sirada or FaturaKuyrukDurumu.Gonderiliyor;
 
     /// <summary>Gönder alanının kırmızı butonu — belge kuyrukta aktif değilken.</summary>
     public bool GibGonderKirmiziGoster => GibGonderGoster && !GibKuyruktaAktif;
@@ -39,10 +39,10 @@ public sealed partial class FiyatlandirmaViewModel
     public bool GibGonderMaviGoster => GibGonderGoster && GibKuyruktaAktif;
 
     /// <summary>Belge kuyruktan çıkamaz hâlde: gönderim başladı, gönderildi, belirsiz ya da İPTAL.</summary>
-    public bool KuyrukKapandi => KuyrukDurum is FaturaKuyrukDurumKodlari.GONDERILIYOR
-        or FaturaKuyrukDurumKodlari.GONDERILDI
-        or FaturaKuyrukDurumKodlari.BELIRSIZ
-        or FaturaKuyrukDurumKodlari.IPTAL;
+    public bool KuyrukKapandi => KuyrukDurum is FaturaKuyrukDurumu.Gonderiliyor
+        or FaturaKuyrukDurumu.Gonderildi
+        or FaturaKuyrukDurumu.Belirsiz
+        or FaturaKuyrukDurumu.Iptal;
 
     /// <summary>Düğme: kuyruk modundaysa kuyruk aksiyonu etkin (HATA'dan da yeniden sıraya alınır);
     /// tekli modda sunucunun GİB teşhisi.</summary>
@@ -86,11 +86,11 @@ public sealed partial class FiyatlandirmaViewModel
                 return "Gönder";
             return KuyrukDurum switch
             {
-                FaturaKuyrukDurumKodlari.SIRADA => GibDurum?.KuyrukSirasi is int sira ? $"{sira}. Sırada" : "Sırada",
-                FaturaKuyrukDurumKodlari.GONDERILIYOR => "Gönderiliyor…",
-                FaturaKuyrukDurumKodlari.HATA => "Hata — yeniden sıraya al",
-                FaturaKuyrukDurumKodlari.BELIRSIZ => "Belirsiz — Mikro'dan bakın",
-                FaturaKuyrukDurumKodlari.IPTAL => "İptal edilmiş",
+                FaturaKuyrukDurumu.Sirada => GibDurum?.KuyrukSirasi is int sira ? $"{sira}. Sırada" : "Sırada",
+                FaturaKuyrukDurumu.Gonderiliyor => "Gönderiliyor…",
+                FaturaKuyrukDurumu.Hata => "Hata — yeniden sıraya al",
+                FaturaKuyrukDurumu.Belirsiz => "Belirsiz — Mikro'dan bakın",
+                FaturaKuyrukDurumu.Iptal => "İptal edilmiş",
                 _ => "Gönder"
             };
         }
@@ -176,7 +176,7 @@ public sealed partial class FiyatlandirmaViewModel
             var not = GibDurum?.KuyrukNot;
             return KuyrukDurum switch
             {
-                FaturaKuyrukDurumKodlari.SIRADA => (IadeReferansEksik
+                FaturaKuyrukDurumu.Sirada => (IadeReferansEksik
                         ? "⚠ İade edilen fatura girilmemiş — bu hâliyle gönderilmemeli. " +
                           "Sıradan çıkarıp önce girin.\n\n"
                         : string.Empty)
@@ -186,15 +186,15 @@ public sealed partial class FiyatlandirmaViewModel
                         : string.Empty)
                     + $"{(string.IsNullOrWhiteSpace(not) ? "Sırada bekliyor." : not)} "
                     + "Tekrar basarsanız sıradan çıkar.",
-                FaturaKuyrukDurumKodlari.GONDERILIYOR =>
+                FaturaKuyrukDurumu.Gonderiliyor =>
                     "Gönderim başladı — artık vazgeçilemez.",
-                FaturaKuyrukDurumKodlari.HATA =>
+                FaturaKuyrukDurumu.Hata =>
                     $"{(string.IsNullOrWhiteSpace(not) ? "Gönderilemedi." : not)} "
                     + "Tekrar basarsanız yeniden sıraya alınır.",
-                FaturaKuyrukDurumKodlari.BELIRSIZ =>
+                FaturaKuyrukDurumu.Belirsiz =>
                     $"{(string.IsNullOrWhiteSpace(not) ? "Sonuç belirsiz." : not)} "
                     + "YENİDEN GÖNDERMEYİN — Mikro'dan belgenin durumuna bakın.",
-                FaturaKuyrukDurumKodlari.IPTAL =>
+                FaturaKuyrukDurumu.Iptal =>
                     string.IsNullOrWhiteSpace(not) ? "Belge iptal edilmiş." : not,
                 _ => string.IsNullOrEmpty(NumaraOnayIpucu)
                     ? "Faturayı gönderim SIRASINA alır — hemen göndermez. Seride "
@@ -438,7 +438,7 @@ public sealed partial class FiyatlandirmaViewModel
             NumaraOnayGerekli = satir.NumaraOnayGerekli,
         };
         // Returns true only for GONDERILDI. Every other status reports "not sent yet".
-        return satir.Durum == FaturaKuyrukDurumKodlari.GONDERILDI;
+        return satir.Durum == FaturaKuyrukDurumu.Gonderildi;
     }
 
     public async Task GibGonderAsync()

@@ -320,6 +320,97 @@ public partial class FiyatlandirmaViewModel : ObservableObject
         VadeOverrideGun = VadeGunOverride
     };
 
+    /// <summary>
+    /// Kâğıdı sunucudan yükler. Başka bir belgeye geçiliyorsa önceki belgenin önbellekleri
+    /// boşaltılır; aynı belgenin tazelenmesinde çizili kâğıt yerinde kalır. Belge bulunamazsa
+    /// <see cref="BelgeYok"/> işaretlenir ve false döner. Fiyat listeleri, önceki fiyatlar, GİB
+    /// durumu ve teklif adayları arka planda gelir.
+    /// </summary>
+    public async Task<bool> YukleAsync(FiyatlamaDetayArg arg)
+    {
+        if (!AyniBelge(arg))
+        {
+            // The keys are switched first so that late replies for the previous document fail
+            // their AyniBelge checks.
+            _seri = arg.Seri;
+            _sira = arg.Sira;
+            _cari = arg.Cari;
+            _tarih = arg.Tarih;
+            OncekiKagidiUnut();
+        }
+        CariKod = _cari;
+        BelgeYok = false;
+        Yukleniyor = true;
+        try
+        {
+            var detay = await _api.GetFiyatlandirmaDetayAsync(_seri, _sira, _cari, _tarih);
+            // A reply for a document the user has already left is dropped.
+            if (!AyniBelge(arg)) return false;
+
+            Baslik = detay.Baslik;
+            CariNot = detay.CariNot;
+            Kagit = detay.Kagit;
+            Durum = string.IsNullOrWhiteSpace(detay.Baslik?.Durum) ? "FIYAT_BEKLIYOR" : detay.Baslik!.Durum;
+            SistemeGonderildi = detay.Baslik?.SistemeGonderildi == true || arg.SistemeGonderildi;
+            Stoksuz = detay.Baslik?.Stoksuz == true || arg.Stoksuz;
+            MikroyaYazilmis = Durum == "GONDERILDI";
+            _onayDamgasiIptalEdildi = false;
+            VadeGunOverride = detay.Kagit?.VadeOverrideGun;
+
+            var satirlar = (detay.Satirlar ?? Array.Empty<FiyatlamaSatirDto>())
+                .Select(d => new FiyatlamaSatirGirdi(d)).ToList();
+            int lavaboYazilan;
+            _satirlarYukleniyor = true;
+            try
+            {
+                Satirlar.ReplaceAll(satirlar);
+                SatirKilidiniYansit();
+                // The sink rule writes only on a sheet that is editable and not yet written;
+                // otherwise it just marks the rows already at the sink price.
+                lavaboYazilan = FiyatlamaKurallari.LavaboOtomatikFiyat(Satirlar, Duzenlenebilir && !MikroyaYazilmis);
+            }
+            finally { _satirlarYukleniyor = false; }
+            Kirli = lavaboYazilan > 0;
+            GeriAlimiSifirla();
+            SatirlariKapat();
+
+            _listeliStoklar.Clear();
+            foreach (var kod in Satirlar.Select(s => s.StokKod).Where(k => !string.IsNullOrWhiteSpace(k)))
+                _listeliStoklar.Add(kod);
+            // Every line waits for the automatic connection terms until its price lists arrive;
+            // BaglantiOtomatikUygula drops them on a view-only sheet.
+            _baglantiOtomatikBekleyen.Clear();
+            foreach (var s in Satirlar) _baglantiOtomatikBekleyen.Add(s.SthGuid);
+            NotKurallariniKur();
+
+            KagitCizildi = true;
+            OzetiYenile();
+            NotifyKart();
+            NotifyDurum();
+
+            var stoklar = _listeliStoklar.ToList();
+            foreach (var kod in stoklar) _ = FiyatListeleriYukleAsync(kod);
+            _ = OncekiFiyatlariOndenCekAsync(stoklar);
+            _ = GibDurumTazeleAsync(arg);
+            _ = TeklifAdaylariniTaraAsync(arg);
+            return true;
+        }
+        catch (Exception ex) when (ApiHata.Kod(ex) == System.Net.HttpStatusCode.NotFound)
+        {
+            if (AyniBelge(arg)) BelgeSilindiIsaretle();
+            return false;
+        }
+        catch (Exception ex)
+        {
+            if (AyniBelge(arg)) BilgiMesaji = "Kâğıt yüklenemedi: " + HataBildir.Mesaj(ex);
+            return false;
+        }
+        finally
+        {
+            if (AyniBelge(arg)) Yukleniyor = false;
+        }
+    }
+
     /// <summary>Load ile aynı gidiş — taze kâğıt gelir.</summary>
     private Task<bool> TazeleAsync() => YukleAsync(new(_seri, _sira, _cari, _tarih, KartUnvan, SistemeGonderildi, Stoksuz, 0));
 

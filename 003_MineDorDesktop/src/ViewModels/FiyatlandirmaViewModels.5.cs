@@ -5,12 +5,10 @@ using CommunityToolkit.Mvvm.Input;
 using Refit;
 using MineDor.Api.Client;
 using MineDor.Api.Client.Dtos;
-using MineDor.Core.CariIzleme;
 using MineDor.Desktop.Models;
 using MineDor.Desktop.Services;
 using MineDor.Core.Fiyatlama;
 using Microsoft.UI.Dispatching;
-using MineDor.Core.Sinirlar;
 using MineDor.Core.Util;
 using MineDor.Core.Zaman;
 using MineDor.Desktop.Views;
@@ -78,8 +76,9 @@ public sealed partial class FiyatlandirmaViewModel
         }
     }
 
-    private async Task<IReadOnlyDictionary<string, TeklifFiyatAktarimi.Ozet>> TeklifFiyatOzetleriniOkuAsync(
-        IReadOnlyList<TeklifAdayiDto> adaylar, CancellationToken ct)
+    /// <summary>Teklife bağla penceresi: aynı belgenin adaylarının iskonto özetleri, SipGuid'e göre.</summary>
+    public async Task<IReadOnlyDictionary<string, TeklifFiyatAktarimi.Ozet>> TeklifIskontolariAsync(
+        IReadOnlyList<TeklifAdayiDto> adaylar, CancellationToken ct = default)
     {
         // Keys are SipGuid values compared without case; an empty candidate list returns an empty
         // map without a call.
@@ -127,7 +126,7 @@ public sealed partial class FiyatlandirmaViewModel
             var karar = TeklifFiyatAktarimi.Coz((decimal)satirDto.BirimFiyat.GetValueOrDefault(), TeklifOranlari(satirDto), out var neden);
             // The undo point is saved before the line changes so that undo restores the price and
             // the link together.
-            GeriAlimNoktasiKaydet("teklife bağla", satir);
+            GeriAlimNoktasiKaydet("teklife bağla", [satir]);
             satir.TeklifBagiBekletUygula(new FiyatlamaSatirGirdi.TeklifBagi(aday.SipGuid, aday.Seri, aday.Sira), karar);
             Kirli = true;
             OzetiYenile();

@@ -3,7 +3,6 @@ using System.Net;
 using MineDor.Api.Client;
 using MineDor.Api.Client.Dtos;
 using MineDor.Desktop.Services;
-using MineDor.Core.Mikro;
 using MineDor.Core.Bicim;
 using MineDor.Core.Util;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -493,37 +492,6 @@ public sealed partial class FiyatlandirmaViewModel : ObservableObject
     public DateOnly? IadeBelgeTarihi => IadeReferansGirdisi.IsoGun(_tarih);
 
     /// <summary>
-    /// İade edilen fatura no+tarih kaydı. Kilitli kağıtta <see cref="BelgeKilitliException"/> fırlatır.
-    /// </summary>
-    public async Task<IadeReferansSonucu> IadeReferansKaydetAsync(string? no, DateOnly? tarih)
-    {
-        IadeReferansDegisimi degisim;
-        try
-        {
-            // The date goes out as yyyy-MM-dd; a null tarih sends null and does not clear the
-            // number.
-            degisim = await _api.PutFiyatlandirmaIadeReferansAsync(
-                _seri, _sira, _cari, _tarih,
-                new IadeReferansDuzenlemeDto(no, tarih?.ToString("yyyy-MM-dd")));
-        }
-        catch (Exception x) when (ApiHata.Kilitli(x) is { } ihlal)
-        {
-            // The lock error is rethrown as a domain exception so the form can show why the
-            // document is locked; other errors reach the caller unchanged.
-            throw new MineDor.Core.Mikro.BelgeKilitliException(ihlal);
-        }
-
-        // The server's updated invoice replaces Kagit whole, so every return-reference property is
-        // recomputed from it.
-        Kagit = degisim.Fatura;
-        OnPropertyChanged(nameof(Kagit));
-        // NotifyGovde refreshes the bound properties derived from Kagit after the raise for Kagit
-        // itself.
-        NotifyGovde();
-        return new IadeReferansSonucu(degisim.Gozden);
-    }
-
-    /// <summary>
     /// «Fatura seç» penceresinin aday listesi. Referans düzenlenemiyorsa istek atılmaz;
     /// iptal yukarı çıkar, zaman aşımı ve eski sunucu (boş gövdeli 404) açık mesajla döner.
     /// </summary>
@@ -605,68 +573,5 @@ public sealed partial class FiyatlandirmaViewModel : ObservableObject
                 ? "Teklife bağlama bu sunucuda henüz yok (HTTP 404) — sunucu güncellenmeli."
                 : HataBildir.Mesaj(dusme), null);
         }
-    }
-
-    /// <summary>
-    /// Teklife bağlanan ve elle değiştirilmemiş kalemlerin iskontosunu teklif kaydından okur;
-    /// sonuç teklif GUID'ine göre döner.
-    /// </summary>
-    public async Task<IReadOnlyDictionary<string, TeklifFiyatAktarimi.Ozet>> TeklifIskontolariAsync(
-        IReadOnlyList<TeklifAdayiDto> adaylar, CancellationToken ct = default)
-    {
-        var sonuc = new Dictionary<string, TeklifFiyatAktarimi.Ozet>(StringComparer.OrdinalIgnoreCase);
-
-        // Belge başına tek istek.
-        List<(string Guid, string Ref)>? istekler = null;
-        for (var i = 0; i < Satirlar.Count; i++)
-        {
-            var s = Satirlar[i];
-            if (s.ElleDegistirilmis || s.TeklifGuid is null || s.TeklifGuid == TeklifSecimi.TeklifsizGuid
-                || string.IsNullOrEmpty(s.TeklifRef))
-            {
-                continue;
-            }
-
-            (istekler ??= new()).Add((s.TeklifGuid, s.TeklifRef));
-        }
-
-        // All reads go in a single batched call; when nothing qualifies, istekler stays null and
-        // no request is made.
-        var toplu = istekler is null ? null : await IskontolariOkuAsync(istekler, ct);
-        // Candidate codes are trimmed and upper-cased, and the set also ignores case, so
-        // differences in casing or padding never cause a miss.
-        var candidateKodlar = new HashSet<string>(
-            adaylar.Select(a => a.Kod.Trim().ToUpperInvariant()), StringComparer.OrdinalIgnoreCase);
-
-        for (var i = 0; i < Satirlar.Count; i++)
-        {
-            var s = Satirlar[i];
-            // The same filter as the first pass, so the lookup below only meets pairs that were
-            // actually requested.
-            if (s.ElleDegistirilmis || s.TeklifGuid is null || s.TeklifGuid == TeklifSecimi.TeklifsizGuid)
-            {
-                continue;
-            }
-
-            if (s.TeklifRef is not { Length: > 0 })
-            {
-                continue;
-            }
-
-            // A pair missing from the batch result is skipped quietly, and that line gets no entry
-            // in the result.
-            if (toplu is null || !toplu.TryGetValue((s.TeklifGuid, s.TeklifRef!), out var okunan))
-            {
-                continue;
-            }
-
-            // The result is keyed by quote GUID, so two lines on the same quote leave only the
-            // last line's summary; the key comparison ignores case.
-            sonuc[s.TeklifGuid] = await TeklifFiyatAktarPopup.BagladigimdaAsync(
-                _api, satir: s, teklifRef: s.TeklifRef!, teklifDetay: okunan,
-                candidateKodlar: candidateKodlar, silBuKalem: null);
-        }
-
-        return sonuc;
     }
 }

@@ -32,11 +32,11 @@ public sealed partial class GRSorumlulukViewModel : CommunityToolkit.Mvvm.Compon
 
     [CommunityToolkit.Mvvm.ComponentModel.ObservableProperty]
     [CommunityToolkit.Mvvm.ComponentModel.NotifyPropertyChangedFor(nameof(MinimumBakiyeLabel))]
-    public partial MinimumBakiye MinimumBakiye { get; set; } = MinimumBakiye.FiveKurus;
+    public partial MinimumBakiye MinimumBakiye { get; set; } = MinimumBakiye.SifirHaric;
 
     [CommunityToolkit.Mvvm.ComponentModel.ObservableProperty]
     [CommunityToolkit.Mvvm.ComponentModel.NotifyPropertyChangedFor(nameof(SiralamaLabel))]
-    public partial CariSiralama Siralama { get; set; } = CariSiralama.BakiyeAzalanNormal;
+    public partial CariSiralama Siralama { get; set; } = CariSiralama.Borc;
 
     [CommunityToolkit.Mvvm.ComponentModel.ObservableProperty] public partial string SearchText { get; set; } = string.Empty;
 
@@ -93,8 +93,8 @@ public sealed partial class GRSorumlulukViewModel : CommunityToolkit.Mvvm.Compon
         // as debit balances.
         q = MinimumBakiye switch
         {
-            MinimumBakiye.FiveKurus    => q.Where(m => Math.Abs(m.Bakiye) >= 0.5m),
-            MinimumBakiye.ThousandLira => q.Where(m => Math.Abs(m.Bakiye) >= 1000m),
+            MinimumBakiye.SifirHaric    => q.Where(m => Math.Abs(m.Bakiye) >= 0.5m),
+            MinimumBakiye.BinUstu => q.Where(m => Math.Abs(m.Bakiye) >= 1000m),
             _ => q
         };
 
@@ -106,9 +106,9 @@ public sealed partial class GRSorumlulukViewModel : CommunityToolkit.Mvvm.Compon
 
         q = Siralama switch
         {
-            CariSiralama.ADog => q.OrderBy(m => m.SrmrkKodu, StringComparer.Create(TrCulture, true)),
-            CariSiralama.BakiyeAzalanNormal => q.OrderByDescending(m => m.Bakiye),
-            CariSiralama.BakiyeAzalanTersi => q.OrderBy(m => m.Bakiye),
+            CariSiralama.Isim => q.OrderBy(m => m.SrmrkKodu, StringComparer.Create(TrCulture, true)),
+            CariSiralama.Borc => q.OrderByDescending(m => m.Bakiye),
+            CariSiralama.Alacak => q.OrderBy(m => m.Bakiye),
             _ => q
         };
 
@@ -181,8 +181,11 @@ public sealed partial class GRHareketlerViewModel : HareketFoyViewModelBase
     public Cari SentetikCari() => new(
         _cariKod ?? string.Empty,
         EkstreUnvan,
-        Il: null, Ilce: null,
-        NetBakiye: _srmrkBakiye);
+        Unvan2: string.Empty, Email: string.Empty, CepTel: string.Empty,
+        VergiNo: string.Empty, VergiDairesi: string.Empty, VergiDaireNo: string.Empty,
+        Plasiyer: string.Empty,
+        Bakiye: _srmrkBakiye,
+        CariDetay: string.Empty, GrupKodu: string.Empty);
 
     /// <summary>Ekstre dosya adı için kod.</summary>
     public string EkstreDosyaKod => _cariKod ?? "GR";
@@ -204,7 +207,7 @@ public sealed partial class GRHareketlerViewModel : HareketFoyViewModelBase
         var guncel = _srmrkBakiye;
         // The state comes only from the sign of the balance: positive is debtor, negative is
         // creditor, exactly zero is settled.
-        var bakiyeDurumu = _srmrkBakiye > 0 ? BakiyeDurumu.Borclu : _srmrkBakiye < 0 ? BakiyeDurumu.Alacakli : BakiyeDurumu.Odenmis;
+        var bakiyeDurumu = _srmrkBakiye > 0 ? BakiyeDurumu.Borclu : _srmrkBakiye < 0 ? BakiyeDurumu.Alacakli : BakiyeDurumu.Sifir;
         FoyuSifirla(guncel, bakiyeDurumu);
     }
 

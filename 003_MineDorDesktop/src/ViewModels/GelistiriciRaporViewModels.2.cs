@@ -136,12 +136,12 @@ public sealed partial class VadeOrtalamaViewModel : ObservableObject
         // overdue amount; every other choice sorts by net balance, highest first.
         var sirali = Siralama switch
         {
-            VadeSiralama.Gecmis => _hamCariler.OrderBy(c => c.GunFark).ThenByDescending(c => c.VadesiGecmis),
+            VadeSiralama.VadesiGecmis => _hamCariler.OrderBy(c => c.GunFark).ThenByDescending(c => c.VadesiGecmis),
             _ => _hamCariler.OrderByDescending(c => c.NetBakiye),
         };
         // The overdue line is shown only in overdue mode and only for customers whose overdue
         // amount is above zero.
-        var gecmisModu = Siralama == VadeSiralama.Gecmis;
+        var gecmisModu = Siralama == VadeSiralama.VadesiGecmis;
         Cariler.ReplaceAll(sirali.Select(c => new VadeOrtalamaCariGoruntu(
             Kod: c.Kod, Unvan: c.Unvan,
             GrupKodu: c.GrupKodu, GrupHex: RaporBicim.GrupHex(c.GrupKodu),

@@ -51,7 +51,7 @@ public abstract partial class HareketFoyViewModelBase : ObservableObject
     public partial string FormatlanmisGuncelBakiye { get; set; } = "₺0";
 
     [ObservableProperty]
-    public partial BakiyeDurumu GuncelDurum { get; set; } = BakiyeDurumu.SifirBakiye;
+    public partial BakiyeDurumu GuncelDurum { get; set; } = BakiyeDurumu.Sifir;
 
     /// <summary>Hesap ozeti (KPI seridi).</summary>
     public HesapOzetiGorunumu HesapOzeti { get; } = new();
@@ -98,9 +98,9 @@ public abstract partial class HareketFoyViewModelBase : ObservableObject
         var effective = HamBakiye - BakiyeDuzeltmesi;
         // The text shows the magnitude; the direction is carried only by GuncelDurum.
         FormatlanmisGuncelBakiye = FmtTl(Math.Abs(effective));
-        GuncelDurum = effective > 0m ? BakiyeDurumu.BizeBorclu
-                    : effective < 0m ? BakiyeDurumu.BizBorcluyuz
-                    : BakiyeDurumu.SifirBakiye;
+        GuncelDurum = effective > 0m ? BakiyeDurumu.Borclu
+                    : effective < 0m ? BakiyeDurumu.Alacakli
+                    : BakiyeDurumu.Sifir;
         BakiyeKirilimiTazele();
     }
 

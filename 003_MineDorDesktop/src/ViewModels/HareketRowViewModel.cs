@@ -75,22 +75,26 @@ public sealed partial class HareketRowViewModel : ObservableObject
         // appended to the document number, since its credit cell shows "—"; both the amount and a
         // non-empty currency code are required.
         if (!satir.BakiyeyeGirdi && b.Tutar is { } tutar && b.DovizKodu is { Length: > 0 } kod)
-            belgeNo += $" ({tutar.ParaSade()} {kod})";
+            belgeNo += $" ({TrBicim.ParaSade(tutar)} {kod})";
         // EvrakTip -2 keeps the synthetic row out of IsFatura and MakbuzMu, so it never shows a
         // PDF button; Alacak stays 0 unless the document entered the balance.
         return new HareketRowViewModel(new CariHareket(
-            GrupKey: null,
-            Tarih: b.TarihMetni,
+            FaturaGuid: null,
+            FormatlanmisTarih: b.TarihMetni,
             EvrakTip: -2,
-            EvrakTipAciklama: null,
-            Cins: 0,
-            EvrakNo: b.BelgeNo,
-            CinsiAciklama: belgeNo,
-            DovizKodu: null,
-            Borc: 0m,
-            Alacak: satir.BakiyeyeGirdi ? b.Tutar ?? 0m : 0m,
-            Bakiye: satir.Bakiye))
-        { TaslakBelge = b, TaslakBakiyeyeGirdi = satir.BakiyeyeGirdi };
+            Seri: null,
+            Sira: 0,
+            BelgeNo: b.BelgeNo,
+            Aciklama: null,
+            Cinsi: null,
+            Meblag: satir.BakiyeyeGirdi ? b.Tutar ?? 0m : 0m,
+            Tip: 0,
+            Bakiye: satir.Bakiye,
+            IsBorc: false,
+            HamBorc: null,
+            HamAlacak: null,
+            EBelgeGonderildi: null))
+        { TaslakBelge = b, TaslakBakiyeyeGirdi = satir.BakiyeyeGirdi, CinsiGosterim = belgeNo };
     }
 
     public bool IsFatura => Hareket.EvrakTip is 0 or 63;

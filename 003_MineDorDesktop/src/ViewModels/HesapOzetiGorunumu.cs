@@ -27,6 +27,9 @@ public sealed partial class HesapOzetiGorunumu : ObservableObject
     public string KesintiMetni => Ozet is { } o ? HesapOzetiMetinleri.KesintiNotu(o) ?? string.Empty : string.Empty;
     public bool KesintiVar => KesintiMetni.Length > 0;
 
+    /// Tarih filtresi seçili mi.
+    public bool FiltreAktif => FiltreGunu is not null;
+
     public string KapaliIpucu => HesapOzetiMetinleri.FiltreIpucu(FiltreGunu) ?? string.Empty;
     public bool KapaliIpucuGorunur => !Acik && FiltreAktif;
 
@@ -76,8 +79,7 @@ public sealed partial class HesapOzetiGorunumu : ObservableObject
         OnPropertyChanged(nameof(EkSatirVar));
         OnPropertyChanged(nameof(KesintiMetni));
         OnPropertyChanged(nameof(KesintiVar));
-        // FiltreAktif is not declared in this file, but it is raised here because
-        // KapaliIpucuGorunur depends on it.
+        // FiltreAktif is raised here because KapaliIpucuGorunur depends on it.
         OnPropertyChanged(nameof(FiltreAktif));
         OnPropertyChanged(nameof(KapaliIpucu));
         OnPropertyChanged(nameof(KapaliIpucuGorunur));

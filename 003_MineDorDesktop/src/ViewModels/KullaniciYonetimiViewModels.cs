@@ -281,7 +281,7 @@ public sealed partial class KullaniciYonetimiViewModel : ObservableObject
             SifreSonucu = new SifreSonucu(
                 KullaniciAdi: sonuc.KullaniciAdi,
                 Sifre: sonuc.Sifre,
-                YeniKullanici: true,
+                YeniHesap: true,
                 IptalEdilenOturum: 0,
                 Uyarilar: sonuc.Uyarilar);
 
@@ -313,7 +313,7 @@ public sealed partial class KullaniciYonetimiViewModel : ObservableObject
             SifreSonucu = new SifreSonucu(
                 KullaniciAdi: sonuc.KullaniciAdi,
                 Sifre: sonuc.Sifre,
-                YeniKullanici: false,
+                YeniHesap: false,
                 IptalEdilenOturum: sonuc.IptalEdilenOturum,
                 Uyarilar: null);
 

@@ -109,10 +109,10 @@ public sealed partial class LoginViewModel : ObservableObject
                 if (PatronAcilisi.PanoyaAcilir(
                     _authService.CurrentUser?.Rol,
                     _authService.CurrentUser?.EngellenenIslemler,
-                    Secim: false,
+                    derinBaglantiVar: false,
                     PatronModulDurumu.Kapali))
                 {
-                    _navigationService.NavigateHarici<PatronPanoPage>(new PatronPanoAcilisi(Acilista: true));
+                    _navigationService.NavigateHarici<PatronPanoPage>(new PatronPanoAcilisi(Otomatik: true));
                 }
             }
             else

@@ -67,7 +67,7 @@ public sealed partial class MesajEkraniViewModel : ObservableObject, IDisposable
         {
             // Başlık ve mesaj listesi birbirinden bağımsız; paralel çekilsin.
             var baslikTask = BaslikGetirSafeAsync(KonusmaId);
-            var mesajTask = _service.GetMesajlarAsync(KonusmaId, limit: 50);
+            var mesajTask = _service.GetMesajlarAsync(KonusmaId, take: 50);
             // Awaiting both lets a failure from either one reach the catch; BaslikGetirSafeAsync
             // never throws, so only the message fetch can surface an error.
             await Task.WhenAll(baslikTask, mesajTask);
@@ -187,7 +187,7 @@ public sealed partial class MesajEkraniViewModel : ObservableObject, IDisposable
     private async Task YeniMesajlariCekAsync()
     {
         var sonId = _sonMesajId;
-        var sayfa = await _service.GetMesajlarAsync(KonusmaId, sinceMesajId: sonId, limit: 50).ConfigureAwait(true);
+        var sayfa = await _service.GetMesajlarAsync(KonusmaId, sinceId: sonId, take: 50).ConfigureAwait(true);
         if (sayfa.Mesajlar.Count == 0) return;
 
         ApplyMesajlar(sayfa.Mesajlar, append: true);

@@ -100,10 +100,10 @@ public sealed partial class MutabakatViewModel : ObservableObject
     }
 
     public Task<byte[]> TopluPdfAsync(int esik, CancellationToken ct = default)
-        => _service.GetMutabakatPdfAsync(plasiyer: Plasiyer, cariKod: null, esik: esik, ct: ct);
+        => _service.GetMutabakatPdfAsync(plasiyer: Plasiyer, cari: null, esik: esik, ct: ct);
 
     public Task<byte[]> CariPdfAsync(string cariKod, CancellationToken ct = default)
-        => _service.GetMutabakatPdfAsync(plasiyer: null, cariKod: cariKod, esik: 0, ct: ct);
+        => _service.GetMutabakatPdfAsync(plasiyer: null, cari: cariKod, esik: 0, ct: ct);
 
     /// <summary>Önerilen PDF dosya adı (ASCII, baş harfleri büyük).</summary>
     public static string DosyaAdi(string ad)

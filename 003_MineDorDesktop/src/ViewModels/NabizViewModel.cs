@@ -110,9 +110,9 @@ public sealed partial class NabizViewModel : ObservableObject, IDisposable
 
     internal static IEnumerable<NabizCihazGrupGoruntu> CihazGrupGoruntuleri(
         IEnumerable<NabizKullaniciCihazlari> kullanicilar) => kullanicilar.Select(c => new NabizCihazGrupGoruntu(
-        KullaniciAd: string.IsNullOrWhiteSpace(c.AdSoyad) ? c.KullaniciAdi : c.AdSoyad!,
+        AdSoyad: string.IsNullOrWhiteSpace(c.AdSoyad) ? c.KullaniciAdi : c.AdSoyad!,
         KullaniciAdi: c.KullaniciAdi,
-        PlatformOzet: c.ToplamGirisNoktasi > 1 ? $"{c.ToplamGirisNoktasi} cihaz" : "",
+        SayacText: c.ToplamGirisNoktasi > 1 ? $"{c.ToplamGirisNoktasi} cihaz" : "",
         Cihazlar: c.KayitsizPlatformlar.Select(p => new NabizCihazGoruntu(
                 p.Platform, string.IsNullOrWhiteSpace(p.AppSurum) ? "surum bilinmiyor" : $"surum {p.AppSurum}",
                 KisaTarihSaat(p.SonKullanimUtc)))

@@ -73,12 +73,12 @@ public sealed class PatronCariViewModel : PatronEkranTabani
             return;
         }
         OzetSatirlari.Clear();
-        OzetSatirlari.Add(new PatronTutarSatiri("Alacağımız", m.Alacagimiz, adet: m.BorcluSayisi, adBicimi: "borçlu cari", degerFircasi: PatronFircalari.Yesil));
-        OzetSatirlari.Add(new PatronTutarSatiri("Borcumuz", m.Borcumuz, adet: m.AlacakliSayisi, adBicimi: "alacaklı cari"));
+        OzetSatirlari.Add(new PatronTutarSatiri("Alacağımız", m.Alacagimiz, adet: m.BorcluSayisi, adetBirimi: "borçlu cari", firca: PatronFircalari.Yesil));
+        OzetSatirlari.Add(new PatronTutarSatiri("Borcumuz", m.Borcumuz, adet: m.AlacakliSayisi, adetBirimi: "alacaklı cari"));
         // Net is receivables minus payables; for example, 150,000 owed to us and 90,000 owed by us
         // gives 60,000, shown green; any value below zero is shown red.
         double net = m.Alacagimiz - m.Borcumuz;
-        OzetSatirlari.Add(new PatronTutarSatiri("Net", net, degerFircasi: net >= 0 ? PatronFircalari.Yesil : PatronFircalari.Kirmizi, buyuk: true));
+        OzetSatirlari.Add(new PatronTutarSatiri("Net", net, firca: net >= 0 ? PatronFircalari.Yesil : PatronFircalari.Kirmizi, kalin: true));
 
         // The note appears when the helper reports that intra-group balances were simply summed
         // rather than eliminated.
@@ -108,7 +108,7 @@ public sealed class PatronCariViewModel : PatronEkranTabani
                 c.Unvan ?? c.Kod,
                 konsolide ? c.Kod + " · " + _firmaAdi(c.FirmaKod) : c.Kod,
                 PatronSayi.TlFormat(c.Bakiye),
-                oge: c)
+                etiket: c)
             {
                 Tiklanabilir = _cariAcilabilir,
             });

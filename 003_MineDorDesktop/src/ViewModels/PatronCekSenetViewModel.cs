@@ -159,8 +159,8 @@ public sealed class PatronCekSenetViewModel : PatronEkranTabani
         FarkYonu yon = PatronCekSenetKurallari.FarkinYonu(cizgi);
         Brush? fark = yon switch
         {
-            FarkYonu.Olumlu => PatronFircalari.Yesil,
-            FarkYonu.Olumsuz => PatronFircalari.Kirmizi,
+            FarkYonu.Tahsil => PatronFircalari.Yesil,
+            FarkYonu.Odeme => PatronFircalari.Kirmizi,
             _ => null,
         };
         return new OzetKutusuVerisi[]

@@ -36,8 +36,8 @@ public static class PatronFircalari
     /// </summary>
     public static Brush Vurgu(PatronVurgu vurgu) => vurgu switch
     {
-        PatronVurgu.Iyi => Yesil,
-        PatronVurgu.Kotu => Kirmizi,
+        PatronVurgu.Olumlu => Yesil,
+        PatronVurgu.Olumsuz => Kirmizi,
         PatronVurgu.Uyari => Amber,
         _ => Birincil,
     };
@@ -45,8 +45,8 @@ public static class PatronFircalari
     /// <summary>(Yazı, zemin) çifti; küçük rozetlerde düz metin yerine kullanılır.</summary>
     public static (Brush Yazi, Brush Zemin) Rozet(PatronVurgu vurgu) => vurgu switch
     {
-        PatronVurgu.Iyi => (Yesil, YesilZemin),
-        PatronVurgu.Kotu => (Kirmizi, HataZemin),
+        PatronVurgu.Olumlu => (Yesil, YesilZemin),
+        PatronVurgu.Olumsuz => (Kirmizi, HataZemin),
         PatronVurgu.Uyari => (Amber, AmberZemin),
         _ => (Ikincil, NotrZemin),
     };
@@ -56,9 +56,9 @@ public static class PatronFircalari
     /// </summary>
     public static Brush Seri(SeriRengi renk) => renk switch
     {
-        SeriRengi.Yesil => Yesil,
-        SeriRengi.Kirmizi => Kirmizi,
-        SeriRengi.LacivertMavi => Marka,
+        SeriRengi.Olumlu => Yesil,
+        SeriRengi.Olumsuz => Kirmizi,
+        SeriRengi.Marka => Marka,
         _ => Notr,
     };
 }

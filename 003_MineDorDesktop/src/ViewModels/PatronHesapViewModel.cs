@@ -119,9 +119,9 @@ public sealed class PatronHesapViewModel : PatronEkranTabani
             PatronHesapKurallari.ToplamEtiketi(m),
             m.Toplam,
             adet: m.Hesaplar.Count,
-            adBicimi: "hesap",
-            degerFircasi: m.Varlik && m.Toplam < 0 ? PatronFircalari.Kirmizi : PatronFircalari.Birincil,
-            buyuk: true);
+            adetBirimi: "hesap",
+            firca: m.Varlik && m.Toplam < 0 ? PatronFircalari.Kirmizi : PatronFircalari.Birincil,
+            kalin: true);
 
         HesapTarihSatiri tarih = PatronHesapKurallari.TarihSatiri(m);
         TarihMetni = tarih.Metin;
@@ -170,7 +170,7 @@ public sealed class PatronHesapViewModel : PatronEkranTabani
                 PatronHesapKurallari.SatirAltMetni(h, m.Konsolide, _firmaAdi),
                 PatronSayi.TlFormat(h.Bakiye),
                 (m.Varlik && h.Bakiye < 0) ? PatronFircalari.Kirmizi : PatronFircalari.Birincil,
-                oge: h)
+                etiket: h)
             {
                 Tiklanabilir = tiklanabilir,
             });

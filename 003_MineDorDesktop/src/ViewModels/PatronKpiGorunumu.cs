@@ -18,7 +18,7 @@ public sealed class PatronKpiGorunumu
 
         Kalem = kalem;
         Deger = kalem.DegerMetni;
-        DegerFircasi = kalem.Vurgu == PatronVurgu.Yok
+        DegerFircasi = kalem.Vurgu == PatronVurgu.Normal
             ? PatronFircalari.Birincil
             : PatronFircalari.Vurgu(kalem.Vurgu);
         AltMetin = kalem.AdetMetni.Length > 0
@@ -26,9 +26,9 @@ public sealed class PatronKpiGorunumu
             : kalem.Etiket;
         DurumGlifi = kalem.Vurgu switch
         {
-            PatronVurgu.Iyi => "\uE930",
+            PatronVurgu.Olumlu => "\uE930",
             PatronVurgu.Uyari => "\uE783",
-            PatronVurgu.Kritik => "\uE7BA",
+            PatronVurgu.Olumsuz => "\uE7BA",
             _ => string.Empty,
         };
 

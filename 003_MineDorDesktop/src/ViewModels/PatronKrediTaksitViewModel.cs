@@ -348,7 +348,7 @@ public sealed class PatronTaksitSatiri
         Odenen = odenenGoster ? para(t.OdenenAnapara) : string.Empty;
         // Planned, not yet paid instalments draw their paid amount in amber; every other status
         // uses the primary brush.
-        OdenenFircasi = t.Durum == PatronTaksitDurumu.Planli ? PatronFircalari.Amber : PatronFircalari.Birincil;
+        OdenenFircasi = t.Durum == PatronTaksitDurumu.Bekliyor ? PatronFircalari.Amber : PatronFircalari.Birincil;
         Evrak = t.OdemeEvrakNo ?? "—";
     }
 

@@ -118,7 +118,7 @@ public sealed class PatronMuavinViewModel : PatronRaporEkrani
         DevirSatiri = new PatronTutarSatiri(
             "Devir (" + PatronMetin.Tarih(m.Baslangic) + " öncesi)", m.Devir);
         KapanisSatiri = new PatronTutarSatiri(
-            "Kapanış (" + PatronMetin.Tarih(m.Bitis) + ")", m.KapanisBakiyesi, buyuk: true);
+            "Kapanış (" + PatronMetin.Tarih(m.Bitis) + ")", m.KapanisBakiyesi, kalin: true);
         // When the list is cut, the last visible row is not the period's last movement while the
         // closing balance covers the whole period, so the note warns against reading one as the
         // other.

@@ -136,7 +136,7 @@ public sealed class PatronNakitAkisViewModel : PatronRaporEkrani
     }
 
     /// <summary>Henüz veri gelmediyse daraltma yok sayılır.</summary>
-    protected override (bool Konsolide, PatronGrupIci? GrupIci) ElemeDurumu =>
+    protected override (bool Konsolide, PatronGrupIci? Elenen) ElemeDurumu =>
         (_yukleyici.Veri?.Konsolide ?? false, _yukleyici.Veri?.GrupIciElenen);
 
     // --- çizim ---------------------------------------------------------

@@ -21,7 +21,7 @@ public sealed partial class CikarilanSatiriGorunumu : ObservableObject
         Tutar = PatronOdemeKurallari.CikarilanTutarMetni(satir);
         DurumMetni = PatronOdemeCikarilanlarDurumu.DurumSatiri(satir);
         // Cancelled removals are red; every other state is amber.
-        DurumFircasi = satir.Durum == OdemeCikarmaDurumu.IptalMi
+        DurumFircasi = satir.Durum == OdemeCikarmaDurumu.Iptal
             ? PatronFircalari.Kirmizi
             : PatronFircalari.Amber;
     }

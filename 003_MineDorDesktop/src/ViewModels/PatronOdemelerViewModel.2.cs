@@ -214,7 +214,7 @@ public sealed class PatronOdemeFormViewModel : ObservableObject, IDisposable
 
     public bool VadeEksik => _durum.EksikMi(OdemeFormAlani.Vade);
     public bool AlacakliEksik => _durum.EksikMi(OdemeFormAlani.Alacakli);
-    public bool EvrakEksik => _durum.EksikMi(OdemeFormAlani.Evrak);
+    public bool EvrakEksik => _durum.EksikMi(OdemeFormAlani.EvrakTuru);
     public bool TutarEksik => _durum.EksikMi(OdemeFormAlani.Tutar);
 
     public Brush EvrakBaslikFircasi => EvrakEksik ? PatronFircalari.Kirmizi : PatronFircalari.Ikincil;

@@ -113,11 +113,11 @@ public sealed class PatronMasrafViewModel : PatronRaporEkrani
                 string.IsNullOrWhiteSpace(kirilimAdi) ? string.Empty : " · " + kirilimAdi + " kırılımı");
             // Net comes first and is emphasised; refunds are subtracted from expenses, not added,
             // so Net = Gider − İade (e.g. 10,000 − 1,500 = 8,500).
-            OzetSatirlari.Add(new PatronTutarSatiri("Net masraf", m.Net, Vurgula: true));
+            OzetSatirlari.Add(new PatronTutarSatiri("Net masraf", m.Net, kalin: true));
             OzetSatirlari.Add(new PatronTutarSatiri("Gider", m.ToplamGider));
             // Refunds are coloured green only when they are non-zero, so a zero amount stays
             // neutral.
-            OzetSatirlari.Add(new PatronTutarSatiri("İade / düzeltme", m.ToplamIade, Firca: m.ToplamIade != 0 ? PatronFircalari.Yesil : null));
+            OzetSatirlari.Add(new PatronTutarSatiri("İade / düzeltme", m.ToplamIade, firca: m.ToplamIade != 0 ? PatronFircalari.Yesil : null));
             FirmaHatalariMetni = PatronMetin.FirmaHatalari(m.FirmaHatalari, _firmaAdi) ?? string.Empty;
             // Even an empty period still gets the top rows and the detail rows; only the charts
             // are skipped, because there is nothing to plot.
@@ -266,8 +266,8 @@ public sealed class PatronProjeViewModel : PatronRaporEkrani
             // a server total.
             ProjeToplami toplam = PatronRaporKurallari.ProjeToplamiHesapla(pr.Projeler);
             AralikMetni = PatronRaporYardimcisi.Aralik(pr.Baslangic, pr.Bitis, pr.Konsolide);
-            OzetSatirlari.Add(new PatronTutarSatiri("Net (" + PatronRaporKurallari.NetSozcugu(toplam.Net) + ")", toplam.Net, Vurgula: true, Firca: PatronRaporYardimcisi.IsaretFircasi(toplam.Net)));
-            OzetSatirlari.Add(new PatronTutarSatiri("Gelir", toplam.Gelir, Firca: PatronFircalari.Yesil));
+            OzetSatirlari.Add(new PatronTutarSatiri("Net (" + PatronRaporKurallari.NetSozcugu(toplam.Net) + ")", toplam.Net, kalin: true, firca: PatronRaporYardimcisi.IsaretFircasi(toplam.Net)));
+            OzetSatirlari.Add(new PatronTutarSatiri("Gelir", toplam.Gelir, firca: PatronFircalari.Yesil));
             OzetSatirlari.Add(new PatronTutarSatiri("Gider", toplam.Gider));
             // The current-account and stock lines are shown only when they are non-zero, so the
             // summary stays short.

@@ -23,18 +23,19 @@ HataMi=kart.Gorunum==KartGorunumu.Hata;Tiklanabilir=kart.Tiklanir;
 // and each company value is formatted with the metric's own unit.
 Metrikler=kart.Rakamlar
  ?panel.Metrikler.Select(m=>new PatronPanoMetrigi(new PatronTutarSatiri(m.Etiket,m.Tutar,m.Adet,m.AdetBirimi??"kayıt",
-   PatronFircalari.Vurgu(m.Vurgu),true,t=>Bicimle(m.Birim,t)),
-  kart.FirmaDokumu?m.FirmaDegerleri.Select(d=>new PatronPanoFirmaDegeri(firmaAdi(d.FirmaKod),Bicimle(m.Birim,d.Tutar))).ToList()
+   PatronFircalari.Vurgu(m.Vurgu),true,t=>m.Birim.Bicimle(t)),
+  kart.FirmaDokumu?m.FirmaDegerleri.Select(d=>new PatronPanoFirmaDegeri(firmaAdi(d.FirmaKod),m.Birim.Bicimle(d.Tutar))).ToList()
   :[])).ToList()
  :[];
 var (artiRengi,eksiRengi)=PatronBicim.SeriRenkleri(panel.SeriTuru,panel.Varlik);
 ArtiFircasi=PatronFircalari.Seri(artiRengi);EksiFircasi=PatronFircalari.Seri(eksiRengi);
 Seri=panel.Seri.Select(s=>new CubukVerisi(PatronBicim.AyEtiketi(s.Etiket),s.Deger,s.IkinciDeger,s.UcuncuDeger)).ToList();
+// Each panel series type has the chart type of the same shape; a plain bar is the fallback.
 SeriTuru=panel.SeriTuru switch
-{PatronSeriTuru.Captura=>CubukTuru.Captura,
- PatronSeriTuru.DonemGruplu=>CubukTuru.DonemGruplu,
- PatronSeriTuru.UcluBacak=>CubukTuru.UcluBacak,
- _=>CubukTuru.Klasik};
+{PatronSeriTuru.CiftYonlu=>CubukTuru.CiftYonlu,
+ PatronSeriTuru.Yigin=>CubukTuru.Yigin,
+ PatronSeriTuru.Uclu=>CubukTuru.Uclu,
+ _=>CubukTuru.Tek};
 // Always three brushes, one per leg in order 1, 2, 3, so the chart can index them whatever the
 // series type.
 BacakFircalari=Enumerable.Range(1,3).Select(sira=>PatronFircalari.Seri(UcluBacakRengi(panel.SeriAlanlari,sira))).ToList();
@@ -73,12 +74,12 @@ public string Aciklama{get;}
 public bool AciklamaGorunur=>Aciklama.Length>0;
 public IReadOnlyList<PatronPanoTeshisi> Teshisler{get;}
 public bool TeshisGorunur=>Teshisler.Count>0;
- // Kart zemini: Bekleyen nötr, Hata kırmızı zemin, diğerleri yüzey.
+ // Kart zemini: Soluk (veri yok) nötr, Hata kırmızı zemin, diğerleri yüzey.
 public Microsoft.UI.Xaml.Media.Brush KartFircasi=>
-  Gorunum==KartGorunumu.Bekleyen?TemaFircalari.KartZeminIkincil:
+  Gorunum==KartGorunumu.Soluk?TemaFircalari.KartZeminIkincil:
   Gorunum==KartGorunumu.Hata?PatronFircalari.HataZemin
   :PatronFircalari.Yuzey;
-public Brush BaslikFircasi=>Gorunum==KartGorunumu.Bekleyen
+public Brush BaslikFircasi=>Gorunum==KartGorunumu.Soluk
  ?PatronFircalari.Ikincil:PatronFircalari.Birincil;
 public Brush AciklamaFircasi=>HataMi?PatronFircalari.Kirmizi:PatronFircalari.Ikincil;
 public Visibility OkGorunur=>Tiklanabilir?Visibility.Visible:Visibility.Collapsed;

@@ -39,13 +39,13 @@ public bool IcerikGorunur=>_durum.VeriVar;
 public bool YenileEtkin=>!_durum.Yukleniyor;
 public string YuklemeNotu=>"Muhasebe ve ticari kayıtlar okunuyor…";
 public string AltBaslik
-{get=>PatronGrupIciKurallari.AltBaslik(_altBaslik,ElemeDurumu.ElemeDevraldi,ElemeDurumu.Eleme);init=>_altBaslik=value;}
+{get=>PatronGrupIciKurallari.AltBaslik(_altBaslik,ElemeDurumu.Konsolide,ElemeDurumu.Elenen);init=>_altBaslik=value;}
 public bool AltBaslikGorunur=>!string.IsNullOrWhiteSpace(AltBaslik);
 private PatronGrupIciKarti? _grupIciKarti;
 public PatronGrupIciKarti? GrupIciKarti
 {get=>_grupIciKarti;protected set{if(SetProperty(ref _grupIciKarti,value))OnPropertyChanged(nameof(GrupIciKartiGorunur));}}
 public bool GrupIciKartiGorunur=>GrupIciKarti!=null;
-protected virtual (bool ElemeDevraldi,PatronGrupIci? Eleme) ElemeDurumu=>(false,null);
+protected virtual (bool Konsolide,PatronGrupIci? Elenen) ElemeDurumu=>(false,null);
 protected abstract void Yansit();
 public void HatayiKapat(){_durum.HatayiKapat();}
 public void HataBildir(string mesaj){_durum.HataBildir(mesaj);}

@@ -96,6 +96,8 @@ public sealed partial record PatronRaporSatiri
     /// an empty bar, 1.4 draws a full one and -0.2 an empty one.
     /// </summary>
     public double PayDegeri => Math.Clamp(Pay ?? 0.0, 0.0, 1.0);
+    /// <summary>Oran şeridi yalnız pay verilmiş satırda çizilir.</summary>
+    public bool PayGorunur => Pay.HasValue;
     public Brush PayFircasi { get => _payFircasi; init => _payFircasi = value; }
 
     /// <summary>

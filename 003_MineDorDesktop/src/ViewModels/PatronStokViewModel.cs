@@ -269,7 +269,7 @@ public sealed class PatronStokViewModel : PatronRaporEkrani
         // "Hesaplanamadı" instead of a misleading 0.
         DegerSatirlari.Add(degerVar
             ? new PatronTutarSatiri(
-                s.DegerDurumu == PatronStokDegerDurumu.Eksik
+                s.DegerDurumu == PatronStokDegerDurumu.Kismi
                     ? "Stok değeri (eksik)" : "Stok değeri",
                 s.ToplamDeger ?? 0,
                 s.MaliyetliKalem,
@@ -278,7 +278,7 @@ public sealed class PatronStokViewModel : PatronRaporEkrani
                 "Stok değeri", 0, null, "kayıt", PatronFircalari.Amber, true,
                 _ => "Hesaplanamadı"));
         // The note is shown only when the value is incomplete or missing.
-        DegerNotu = s.DegerDurumu == PatronStokDegerDurumu.Tam
+        DegerNotu = s.DegerDurumu == PatronStokDegerDurumu.Hazir
             ? string.Empty : PatronRaporKurallari.DegerNotu(s) ?? string.Empty;
         KapsamNotu = PatronRaporKurallari.KapsamNotu(s) ?? string.Empty;
         KurNotu = PatronRaporKurallari.KurNotu(s) ?? string.Empty;

@@ -245,10 +245,10 @@ public sealed class PatronVeriDurumuHazirlikSatiri {
         Baslik = h.Baslik;
         Aciklama = h.Aciklama;
         RozetMetni = PatronVeriDurumuKurallari.Etiket(h.Durum);
-        // Green means data is present, amber means data is expected, and every other state is red.
-        RozetRengi = h.Durum == HazirlikDurumu.VeriVar
+        // Green means the report is ready, amber means it is limited, and every other state is red.
+        RozetRengi = h.Durum == HazirlikDurumu.Hazir
             ? PatronFircalari.Yesil
-            : h.Durum == HazirlikDurumu.VeriBekleniyor ? PatronFircalari.Amber : PatronFircalari.Kirmizi;
+            : h.Durum == HazirlikDurumu.Kisitli ? PatronFircalari.Amber : PatronFircalari.Kirmizi;
     }
 
     public string Baslik { get; }

@@ -33,7 +33,7 @@ public sealed partial class PosAnaViewModel : ObservableObject {
             // succeeds, reading Result does not block.
             Task<PosOzet> ozetTask = _service.OzetAsync(ct: ct);
             // Only the first page of 10 records is loaded as the latest collections.
-            Task<PosOdemeListesi> listeTask = _service.ListeAsync(sayfa: 1, sayfaBoyutu: 10, ct: ct);
+            Task<PosOdemeListesi> listeTask = _service.ListeAsync(sayfa: 1, sayfaBoyut: 10, ct: ct);
             await Task.WhenAll(ozetTask, listeTask).ConfigureAwait(true);
             Ozet = ozetTask.Result;
             // Both results are applied only after both requests succeed, so a failure leaves the

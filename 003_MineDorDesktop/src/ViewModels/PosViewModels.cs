@@ -54,13 +54,12 @@ public sealed partial class PosTahsilatListesiViewModel : ObservableObject
             // time part of the pickers is.
             var liste = await _service.ListeAsync(
                     cariKod: null,
-                    odemeTipi: null,
                     baslangic: DateOnly.FromDateTime(Baslangic.LocalDateTime),
                     bitis: DateOnly.FromDateTime(Bitis.LocalDateTime),
                     durum: string.IsNullOrEmpty(DurumFiltresi) ? null : DurumFiltresi,
-                    mikroAktarilmadi: SadeceMikroBekleyenler ? true : null,
+                    sadeceMikroBekleyenler: SadeceMikroBekleyenler ? true : null,
                     sayfa: Sayfa,
-                    boyut: 50,
+                    sayfaBoyut: 50,
                     ct: ct)
                 .ConfigureAwait(true);
             // The whole page is swapped in one call instead of item-by-item adds.

@@ -32,7 +32,7 @@ public sealed partial class SatisAnaliziViewModel : ObservableObject
 	private SatisAnaliziSorgu? _bekleyenSorgu;
 
 	[ObservableProperty]
-	private SatisDonemi _donem = SatisDonemi.Ay;
+	private SatisDonemi _donem = SatisDonemi.BuAy;
 
 	[ObservableProperty]
 	private string _donemEtiket = "—";
@@ -237,7 +237,7 @@ public sealed partial class SatisAnaliziViewModel : ObservableObject
 		// before the first query is built.
 		if (_baslangic == default)
 		{
-			DonemUygula(SatisDonemi.Ay);
+			DonemUygula(SatisDonemi.BuAy);
 		}
 		SiralamaSecenekleriniKur();
 		BreadcrumbGuncelle();
@@ -274,7 +274,7 @@ public sealed partial class SatisAnaliziViewModel : ObservableObject
 		ListeBos = false;
 		AramaSonucsuz = false;
 		KirpmaNotuGorunur = false;
-		DonemUygula(SatisDonemi.Ay);
+		DonemUygula(SatisDonemi.BuAy);
 		BreadcrumbGuncelle();
 	}
 
@@ -649,6 +649,80 @@ public sealed partial class SatisAnaliziViewModel : ObservableObject
 				IsLoading = false;
 			}
 		}
+	}
+
+	/// <summary>Sunucu sonucunu özet kartlarına ve satır listesine yansıtır.</summary>
+	private void Uygula(SatisAnaliziSonuc sonuc)
+	{
+		Sonuc = sonuc;
+		CiroText = Para(sonuc.ToplamCiroKdvHaric);
+		CiroKdvDahilText = Para(sonuc.ToplamCiroKdvDahil);
+		IadeText = Para(sonuc.ToplamIadeKdvHaric);
+		IadeVar = sonuc.ToplamIadeKdvHaric != 0m;
+		BelgeSayisiText = sonuc.ToplamBelgeSayisi.ToString("N0", Tr);
+
+		// The profit sort is offered to users who may see profit; the card itself also needs a
+		// total and some cost coverage.
+		KarVar = sonuc.KarGoruntulenebilir;
+		KarBloguGorunur = sonuc.KarGoster;
+		KarText = Para(sonuc.ToplamKar ?? 0m);
+		KarYuzdeText = Yuzde(sonuc.ToplamKarYuzde ?? 0m);
+		KarPozitif = (sonuc.ToplamKar ?? 0m) >= 0m;
+		KarKapsamsizNotGorunur = sonuc.KarKapsamsizNot;
+		KarKapsamNotu = sonuc.KarGoster && sonuc.ToplamMaliyetliCiro is { } maliyetli && maliyetli < sonuc.ToplamCiroKdvHaric
+			? $"Kâr, maliyeti bilinen {Para(maliyetli)} ciro üzerinden hesaplandı."
+			: string.Empty;
+
+		if (sonuc.CiroDegisimYuzde is { } degisim)
+		{
+			DegisimRozetiGorunur = true;
+			DegisimArtis = degisim >= 0m;
+			DegisimText = (degisim >= 0m ? "+" : "-") + "%" + Math.Abs(degisim).ToString("N1", Tr);
+		}
+		else
+		{
+			DegisimRozetiGorunur = false;
+			DegisimText = string.Empty;
+		}
+		OncekiDonemGorunur = sonuc.OncekiCiroKdvHaric is not null;
+		OncekiDonemText = sonuc.OncekiCiroKdvHaric is { } oncekiCiro ? sonuc.OncekiDonemMetni(Para(oncekiCiro)) : string.Empty;
+
+		KirpmaNotu = sonuc.KirpilmisMi
+			? $"İlk {sonuc.Satirlar.Count} satır gösteriliyor (toplam {sonuc.GrupSayisi}). Toplamlar dönemin tamamını kapsar."
+			: string.Empty;
+
+		_tumSatirlar = sonuc.Satirlar.Select(s => SatirGoruntusu(s, sonuc.Seviye)).ToList();
+		SiralamaSecenekleriniKur();
+		AramayiUygula();
+	}
+
+	private static SatisSatirGoruntu SatirGoruntusu(SatisAnaliziSatir s, string seviye)
+	{
+		// Account and product rows get the shortcut to their own card, except the "(Atanmamış)"
+		// bucket, which has no card.
+		bool kisayol = seviye is "cari" or "urun" && !s.AtanmamisMi;
+		return new SatisSatirGoruntu(
+			s.Anahtar,
+			s.Etiket,
+			AltEtiketKur(s, seviye),
+			Para(s.CiroKdvHaric),
+			s.CiroKdvHaric < 0m,
+			Para(s.CiroKdvDahil),
+			s.IadeKdvHaric != 0m ? Para(s.IadeKdvHaric) : string.Empty,
+			s.BelgeSayisi.ToString("N0", Tr),
+			s.Kar is { } kar ? Para(kar) : "—",
+			s.KarYuzde is { } yuzde ? Yuzde(yuzde) : string.Empty,
+			(s.Kar ?? 0m) >= 0m,
+			!s.KarKapsamVar,
+			s.Tarih ?? string.Empty,
+			s.Iade,
+			s.DrillEdilebilir && seviye != "belge",
+			kisayol,
+			kisayol ? (seviye == "cari" ? "Cari kartını aç" : "Stok hareketlerini aç") : string.Empty,
+			seviye,
+			s.Seri ?? string.Empty,
+			s.Sira,
+			s.FaturaGuid ?? string.Empty);
 	}
 
 	private static string AltEtiketKur(SatisAnaliziSatir s, string seviye)

@@ -26,6 +26,9 @@ public sealed partial class SirketKasaPersonelHareketFormViewModel : ObservableO
         AlacakMetni = string.Empty;
     }
 
+    /// <summary>Var olan bir hareket düzeltiliyor mu.</summary>
+    public bool DuzenlemeMi => _mevcutId is not null;
+
     public string Baslik => DuzenlemeMi ? "Kişi Hareketini Düzelt" : "Yeni Kişi Hareketi";
 
     [ObservableProperty]
@@ -120,7 +123,7 @@ public sealed partial class SirketKasaPersonelHareketFormViewModel : ObservableO
         // Only the calendar day of the picked local time is kept; the time of day is dropped
         // before the date check and the ISO form.
         var tarih = DateOnly.FromDateTime(Tarih.LocalDateTime.Date);
-        var tarihHata = SirketKasaKurallari.IsTarihiHatasi(tarih, _orijinalTarih);
+        var tarihHata = SirketKasaKurallari.IsTarihiHatasi(tarih, _orijinalTarih, "İşlem tarihi");
         if (tarihHata is not null)
         {
             Hata = tarihHata;

@@ -134,7 +134,7 @@ public sealed partial class SplashViewModel : ObservableObject
                     return;
                 }
                 var karar = GirisHatasi.Siniflandir(sonuc.HttpKodu);
-                if (karar == GirisHatasiKarari.KesinIptal)
+                if (karar == GirisHatasiKarari.KimlikGecersiz)
                 {
                     // Kesin iptalde kayıtlı cihaz oturumu unutulur.
                     await GuvenliUnutAsync(ct);
@@ -147,7 +147,7 @@ public sealed partial class SplashViewModel : ObservableObject
                 }
                 // Retries only happen for retryable errors and only until the third try. After the
                 // last one, the buttons show instead of the spinner.
-                var yenidenDene = karar == GirisHatasiKarari.Yeniden && deneme < OtomatikDenemeSayisi;
+                var yenidenDene = karar == GirisHatasiKarari.TekrarDene && deneme < OtomatikDenemeSayisi;
                 HataMesaji = string.IsNullOrWhiteSpace(sonuc.ErrorMessage)
                     ? "Sunucuya ulaşılamadı. Bağlantı kurulunca girişiniz kendiliğinden tamamlanacak."
                     : sonuc.ErrorMessage;

@@ -76,7 +76,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
     private void KodYaz(string deger, bool elle)
     {
         var kod = StokKodu.GiriseKes(deger);
-        DurumGuncelle(d => d with { Kod = kod, KodElleGirildi = elle, KodDurumu = StokAcmaKodDurumu.Bilinmiyor, KodCakismaAdi = null });
+        DurumGuncelle(d => d with { Kod = kod, KodElleGirildi = elle, KodDurumu = StokAcmaKodDurumu.Yok, KodCakismaAdi = null });
         KodSorgusuPlanla();
     }
 
@@ -107,10 +107,10 @@ public sealed partial class StokAcmaViewModel : ObservableObject
                 return $"Stok kodu en fazla {25} karakter olabilir (girilen: {Durum.KodTemiz.Length}).";
             return Durum.KodDurumu switch
             {
-                StokAcmaKodDurumu.Sorgulaniyor => "Kod kontrol ediliyor…",
+                StokAcmaKodDurumu.Kontrol => "Kod kontrol ediliyor…",
                 StokAcmaKodDurumu.Musait => "Bu kod boşta.",
-                StokAcmaKodDurumu.Kullaniliyor => "Bu kod kullanılıyor: " + Durum.KodCakismaAdi,
-                StokAcmaKodDurumu.Sorgulanamadi => "Kod kontrol edilemedi — kayıtta yine denenecek.",
+                StokAcmaKodDurumu.Dolu => "Bu kod kullanılıyor: " + Durum.KodCakismaAdi,
+                StokAcmaKodDurumu.Hata => "Kod kontrol edilemedi — kayıtta yine denenecek.",
                 _ => $"En fazla {25} karakter.",
             };
         }
@@ -182,7 +182,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
             try
             {
                 await Task.Delay(KodSorguGecikmeMs, ct).ConfigureAwait(true);
-                DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Sorgulaniyor });
+                DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Kontrol });
                 var yanit = await _api.GetStokKodMusaitAsync(kod, ct).ConfigureAwait(true);
                 // The reply can arrive after the user has edited the code again; only a reply for
                 // the code still shown may set its availability, or an older answer would
@@ -190,7 +190,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
                 if (ct.IsCancellationRequested || Durum.KodTemiz != kod) return;
                 DurumGuncelle(d => d with
                 {
-                    KodDurumu = yanit.Musait ? StokAcmaKodDurumu.Musait : StokAcmaKodDurumu.Kullaniliyor,
+                    KodDurumu = yanit.Musait ? StokAcmaKodDurumu.Musait : StokAcmaKodDurumu.Dolu,
                     KodCakismaAdi = yanit.Musait ? null : yanit.MevcutStokAdi,
                 });
             }
@@ -201,7 +201,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
             {
                 HataBildir.Sessiz(ex);
                 if (Durum.KodTemiz == kod)
-                    DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Sorgulanamadi, KodCakismaAdi = null });
+                    DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Hata, KodCakismaAdi = null });
             }
         }
     }
@@ -238,7 +238,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
             // A 409 marks the code as taken only when the message says it already exists; other
             // conflicts just show the message.
             if (ApiHata.Kod(ex) == HttpStatusCode.Conflict && mesaj.Contains("zaten var", StringComparison.OrdinalIgnoreCase))
-                DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Kullaniliyor });
+                DurumGuncelle(d => d with { KodDurumu = StokAcmaKodDurumu.Dolu });
             return false;
         }
         finally

@@ -298,7 +298,7 @@ public sealed partial class TeklifListeViewModel : ObservableObject
         // References are taken before the call so a selection change during the request does not
         // alter what is sent.
         var refs = Secimler
-            .Select(t => new SiparisSatirRef(t.Seri, t.Sira))
+            .Select(t => new SiparisSatirRef(t.Seri, t.Sira, null))
             .ToList();
 
         try

@@ -33,7 +33,7 @@ public sealed partial class TeslimTakibiViewModel : ObservableObject
     /// <summary>
     /// By default, cheques and promissory notes are selected and cash is not.
     /// </summary>
-    private readonly HashSet<int> _tipFiltreleri = new() { (int)TahsilatBelgeTipi.Cek, (int)TahsilatBelgeTipi.Senet };
+    private readonly HashSet<int> _tipFiltreleri = new() { TahsilatMakbuzTip.Cek, TahsilatMakbuzTip.Senet };
     private int _sayfa = 1;
 
     /// <summary>
@@ -60,7 +60,7 @@ public sealed partial class TeslimTakibiViewModel : ObservableObject
         : string.Join(',', _teslimFiltreleri);
 
     /// <summary>
-    /// Aktif belge tipi (<see cref="TahsilatBelgeTipi"/>) filtreleri. Bos birakilirsa null gonderilir;
+    /// Aktif belge tipi (<see cref="TahsilatMakbuzTip"/>) filtreleri. Bos birakilirsa null gonderilir;
     /// sayisal sirali dondurur — <c>api/tahsilat/makbuzlar?tipler=</c> tam sayi CSV'si.
     /// </summary>
     private string? TipFiltreCsv => _tipFiltreleri.Count == 0
@@ -113,14 +113,14 @@ public sealed partial class TeslimTakibiViewModel : ObservableObject
     /// <summary>"Teslim Edildi" teslim toggle'i.</summary>
     public bool TeslimEdildi => _teslimFiltreleri.Contains(TeslimEdildiKod);
 
-    /// <summary>"Nakit" belge-tipi toggle'i — <see cref="TahsilatBelgeTipi.Nakit"/>.</summary>
-    public bool TipNakit => _tipFiltreleri.Contains((int)TahsilatBelgeTipi.Nakit);
+    /// <summary>"Nakit" belge-tipi toggle'i — <see cref="TahsilatMakbuzTip.Nakit"/>.</summary>
+    public bool TipNakit => _tipFiltreleri.Contains(TahsilatMakbuzTip.Nakit);
 
-    /// <summary>"Cek" belge-tipi toggle'i — <see cref="TahsilatBelgeTipi.Cek"/>.</summary>
-    public bool TipCek => _tipFiltreleri.Contains((int)TahsilatBelgeTipi.Cek);
+    /// <summary>"Cek" belge-tipi toggle'i — <see cref="TahsilatMakbuzTip.Cek"/>.</summary>
+    public bool TipCek => _tipFiltreleri.Contains(TahsilatMakbuzTip.Cek);
 
-    /// <summary>"Senet" belge-tipi toggle'i — <see cref="TahsilatBelgeTipi.Senet"/>.</summary>
-    public bool TipSenet => _tipFiltreleri.Contains((int)TahsilatBelgeTipi.Senet);
+    /// <summary>"Senet" belge-tipi toggle'i — <see cref="TahsilatMakbuzTip.Senet"/>.</summary>
+    public bool TipSenet => _tipFiltreleri.Contains(TahsilatMakbuzTip.Senet);
 
     /// <summary>
     /// Teslim durumu toggle'ini ac/kapat (yoksa ekle, varsa cikar) ve listeyi yenile.
@@ -310,7 +310,7 @@ public sealed partial class TeslimTakibiViewModel : ObservableObject
         KasaHata = null;
         try
         {
-            var ozet = await _service.GetKasaAsync(cancellationToken: ct).ConfigureAwait(true);
+            var ozet = await _service.GetKasaAsync(ct: ct).ConfigureAwait(true);
             Kasam = ozet.Benim;
             // A null breakdown becomes an empty list, so Plasiyerler.Count in PlasiyerDokumGoster
             // never sees null.

@@ -68,6 +68,10 @@ public sealed partial class ValormatikViewModel : ObservableObject
         get { if (Sonuc is not { } s) return "—"; return VadeTarihGirdi.Yaz(s.OrtalamaVadeTarihi); }
     }
 
+    /// Yeni satır son satırın tarihinden türetildiği için son tarih okunabiliyorsa eklenebilir.
+    public bool SatirEklenebilir =>
+        Satirlar.Count > 0 && VadeTarihGirdi.Coz(Satirlar[^1].Tarih, VarsayilanYil) is not null;
+
     public void SatirEkle()
     {
         var son = Satirlar.Count > 0 ? Satirlar[^1] : null;

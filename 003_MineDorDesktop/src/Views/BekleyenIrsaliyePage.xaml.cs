@@ -26,7 +26,7 @@ public sealed partial class BekleyenIrsaliyePage : Page
     private ScrollBar? _dikeyScroll;
     private double _baslikYuk;
     private bool _yazdirMesgul;
-    private DispatcherQueueTimer? _bildirimTimer;
+    private Microsoft.UI.Dispatching.DispatcherQueueTimer? _bildirimTimer;
     private int _onizlemeIstek;
     private bool _sekmeHazir;
     private Brush? _uygulamadanArkaplan;

@@ -13,11 +13,6 @@ namespace MineDor.Desktop.Views;
 /// </summary>
 public sealed partial class BeyazKagitYuzey : UserControl
 {
-    public BeyazKagitYuzey()
-    {
-        this.InitializeComponent();
-    }
-
     /// <summary>
     /// Yüzeydeki öğelerin görünüm modeline bağlı görünürlük, renk ve kaynak değerleri.
     /// </summary>

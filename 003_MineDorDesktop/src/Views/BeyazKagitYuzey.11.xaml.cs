@@ -6,37 +6,11 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class BeyazKagitYuzey : UserControl
 {
-    private readonly TextBlock sonrakiBakiyeMetni = new();
-    private readonly TextBlock sonrakiBakiyeDurumu = new();
-    private readonly TextBlock oncekiBakiyeMetni = new();
-    private readonly TextBlock oncekiBakiyeDurumu = new();
-    private readonly TextBlock odenecekToplamMetni = new();
-    private readonly TextBlock orjGenelToplamMetni = new();
-    private readonly TextBlock genelToplamMetni = new();
-    private readonly TextBlock yekunFarkMetni = new();
-    private readonly TextBlock tevkifatToplamMetni = new();
-    private readonly TextBlock kdvToplamMetni = new();
-    private readonly TextBlock iskontoluAraToplamMetni = new();
-    private readonly TextBlock iskontoToplamMetni = new();
-    private readonly TextBlock araToplamMetni = new();
-    private readonly TextBlock kaynakIrsaliyeMetni = new();
-    private readonly TextBlock markaIskontoUyarisi = new();
-    private readonly TextBlock baglantiUyarisi = new();
-    private readonly TextBlock lavaboUyarisi = new();
-    private readonly Border baglantiNotuKutusu = new();
-    private readonly TextBlock kartPlasiyerMetni = new();
-    private readonly TextBlock kartSeriSiraMetni = new();
-    private readonly TextBlock kunyeTarihMetni = new();
-    private readonly ItemsControl cariNotListesi = new();
-    private readonly HyperlinkButton kartVadeBaglantisi = new();
-    private readonly TextBlock iadeReferansDegeri = new();
-    private readonly TextBlock iadeReferansAciklamasi = new();
-    private readonly Button kartUnvanDugmesi = new();
-    private readonly TextBlock kartUnvanMetni = new();
+    // Bağlanan öğeler (sonrakiBakiyeMetni … kartUnvanMetni) BeyazKagitYuzey.xaml'de tanımlıdır.
 
     /// <summary>
-    /// Every binding targets a field created when the control is constructed, so this only works
-    /// after Vm has been assigned.
+    /// Every binding targets a named element of the XAML, so this only works after Vm has been
+    /// assigned.
     /// </summary>
     private void KagitBaglariniKur()
     {

@@ -117,9 +117,9 @@ public sealed partial class BeyazKagitYuzey : UserControl
 
         void TiklandiglindaSec(object? _, ItemClickEventArgs args)
         {
-            if (args.ClickedItem is DesktopRevizyon r)
+            if (args.ClickedItem is FiyatlamaRevizyonSatiri r)
             {
-                seciliRevizyon = r.Numara;
+                seciliRevizyon = r.RevizyonNo;
                 // Hiding completes the pending ShowAsync; the PDF is opened after that await,
                 // because a second dialog cannot be shown while this one is open.
                 diyalog.Hide();
@@ -161,6 +161,10 @@ public sealed partial class BeyazKagitYuzey : UserControl
         // Close is the default.
         return await DiyalogStili.ButonDili(diyalog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec).ShowAsync() == ContentDialogResult.Primary;
     }
+
+    /// <summary>Liste bölümünün yeniden kurulması gerekip gerekmediğini ayırt eden anahtar.</summary>
+    private static string ListeDurumAnahtari(TopluIskontoListe.Durum d)
+        => d.Bekleyen + "|" + string.Join("|", d.Secenekler.Select(x => x.ListeAdi));
 
     private async void TopluIskontoTıklandı(object sender, RoutedEventArgs e)
     {
@@ -228,60 +232,12 @@ public sealed partial class BeyazKagitYuzey : UserControl
         {
             // Rebuilt from scratch on every group change and timer tick, so old radio buttons
             // never stay attached.
-            listeBolumu.Children.Clear();
-
-            var tarifeli = Vm.TopluIskontoTarifeliRolu(secili.Rol);
-            // The note about keeping the existing discount is hidden only for the "posetli" role.
-            iskontoNotu.Visibility = secili.Rol == "posetli"
-                ? Visibility.Collapsed
-                : Visibility.Visible;
-
-            if (tarifeli)
-            {
-                listeBolumu.Children.Add(new TextBlock
-                {
-                    Text = "Fiyat listesi:",
-                    FontSize = 12,
-                    Opacity = 0.75
-                });
-
-                var cipSirasi = new StackPanel
-                {
-                    Orientation = Orientation.Horizontal,
-                    Spacing = 6
-                };
-                listeBolumu.Children.Add(cipSirasi);
-
-                var etiketler = Vm.TopluIskontoAyracOzet(secili.Rol, seciliListeNo);
-                // Must be computed with the same expression the timer uses, or the timer would
-                // rebuild on every tick.
-                durum = string.Join("|", etiketler.Select(x => x.Ad));
-
-                foreach (var etiket in etiketler)
-                {
-                    var kod = etiket.Kod;
-                    var bare = kod is { } bareKodu ? Vm.TopluIskontoBareMetni(bareKodu) : null;
-                    var radio = new RadioButton
-                    {
-                        GroupName = "TopluIskontoListe",
-                        Content = bare == null ? etiket.Ad : $"{etiket.Ad}: R.{bare}",
-                        Tag = kod,
-                        FontSize = 12,
-                        MinHeight = 26,
-                        IsChecked = kod == seciliListeNo
-                    };
-                    // Only Checked is handled; a radio button that is not clicked leaves
-                    // seciliListeNo unchanged, including null when no list was chosen.
-                    radio.Checked += (_, _) => seciliListeNo = kod;
-                    cipSirasi.Children.Add(radio);
-                }
-            }
-            else
-            {
-                // A group without price lists must not carry over a list number picked for a
-                // previous group.
-                seciliListeNo = null;
-            }
+            var listeDurumu = Vm.TopluListeDurumu(secili.OnEkler);
+            // Must be computed with the same expression the timer uses, or the timer would
+            // rebuild on every tick.
+            durum = ListeDurumAnahtari(listeDurumu);
+            iskontoNotu.Visibility = Visibility.Visible;
+            TopluListeBolumunuCiz(listeBolumu, listeDurumu, seciliListeNo, no => seciliListeNo = no);
         }
 
         // Initial build for the first group; after this it runs again only on chip clicks and
@@ -388,8 +344,7 @@ public sealed partial class BeyazKagitYuzey : UserControl
         {
             // Rebuilds only when the list names change, so a user's radio selection is not reset
             // on every tick.
-            if (Vm.TopluIskontoTarifeliRolu(secili.Rol)
-                && string.Join("|", Vm.TopluIskontoAyracOzet(secili.Rol, seciliListeNo).Select(x => x.Ad)) != durum)
+            if (ListeDurumAnahtari(Vm.TopluListeDurumu(secili.OnEkler)) != durum)
             {
                 GrupBolumleriniDoldur();
             }

@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
-using MineDor.Core.Enums;
 using MineDor.Core.Fiyatlama;
 using MineDor.Desktop.ViewModels;
 
@@ -70,9 +69,9 @@ public sealed partial class BeyazKagitYuzey : UserControl
     private Task UzunBasmaIsiGorAsync()
     {
         if (Vm.OnayIptalEdilebilir)
-            return OnayIptaliSorAsync();
+            return OnayIptalSorAsync();
         if (Vm.OnaylamadanYazilabilir)
-            return OnaylamadanYazSorAsync();
+            return OnaylamadanYazTiklandi(this, new RoutedEventArgs());
         return Task.CompletedTask;
     }
 
@@ -120,48 +119,13 @@ public sealed partial class BeyazKagitYuzey : UserControl
         _uzunBasmaSayaci = null;
     }
 
-    private async Task OnayIptaliSorAsync()
-    {
-        var yes = await Dialogs.SoruSorAsync(Dialogs.BelgeKok(Vm.Belge), "Onayı Geri Al",
-            Vm.BelgeNo + " onayı geri alınacak — belge yeniden düzenlenebilir olacak. " +
-            "Daha önce çıktısı alındıysa elinizdeki nüsha artık güncel değil.", "Geri Al");
-        if (yes) await Vm.OnayIptalEtAsync();
-    }
-
-    private async Task OnaylamadanYazSorAsync()
-    {
-        var yes = await Dialogs.SoruSorAsync(Dialogs.BelgeKok(Vm.Belge), "Çıkışsız Onayla",
-            Vm.BelgeNo + " çıkışsız onaylanacak (SC) — ŞİMDİ photo şeklinde yazı çıkışı almıyoruz. " +
-            "e-Arşivde e-Fatura'ya iletilmek için açık çekilir (M3), e-İrsaliyede de " +
-            "alıcı onayı sonrası otomatik geçilir; kâğıt işlemi 'Yazdır' ile alınır.", "Çıkışsız Onayla");
-        if (yes) await Vm.OnaylaCommand.ExecuteAsync(null);
-    }
-
     private async void GibGonder_Click(object sender, RoutedEventArgs e)
     {
-        try
-        {
-            // An order has no preview, so it must be saved before it can be sent.
-            if (Vm.Belge == BelgeTip.SES) { Dialogs.Bilgi("Ön izleme", "Siparişin ön izlemesi yok — önce kaydet."); return; }
-            // The dialog needs a XamlRoot; before the control is in the visual tree there is
-            // nowhere to show it.
-            if (XamlRoot is null) return;
-            var sonuc = await new GidenEPostaPenceresi(Vm.GenelGonderimGecmisi).ShowAsync(XamlRoot);
-            if (sonuc != ContentDialogResult.Primary) return;
-        }
-        catch (Exception ex) { CrashLog.Handle('E', ex.GetBaseException().Message, "GidenEPosta.EpostaGonder (async void handler)", ex); }
-    }
-
-    private async void NumaraOnay_Click(object sender, RoutedEventArgs e)
-    {
-        try
-        {
-            var gelen = BelitMetni(BarkodA.Text);
-            Vm.EpostaSatir = null;
-            if (!OnayDurumu.OnaylaKapisi(BelgeTip.SES, "SO", "CR", true, gelen)) { await Hata.HataliSayimAsync(BarkodA); return; }
-            await Hata.BasariliSayimAsync();
-            await BaglantiFaturaOnayiAsync(gelen);
-        }
-        catch (Exception ex) { CrashLog.Handle('E', ex.GetBaseException().Message); }
+        // Kuyruk modunda kuyruk aksiyonu, değilse doğrudan gönderim; bitince sayfaya bildirilir.
+        if (Vm.KuyrukModu)
+            await Vm.GibKuyrukAksiyonuAsync();
+        else
+            await Vm.GibGonderAsync();
+        GibGonderimBitti?.Invoke(this, EventArgs.Empty);
     }
 }

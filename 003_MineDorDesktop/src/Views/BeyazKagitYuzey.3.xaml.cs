@@ -3,7 +3,6 @@ using Windows.Foundation;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using MineDor.Desktop.Services.Media;
 using MineDor.Desktop.ViewModels;
 
 namespace MineDor.Desktop.Views;

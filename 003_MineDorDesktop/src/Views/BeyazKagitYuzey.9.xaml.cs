@@ -3,7 +3,6 @@ using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using MineDor.Core.Kategoriler;
 using MineDor.Desktop.ViewModels;
 using MineDor.Desktop.Views;
 using Windows.System;
@@ -12,47 +11,7 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class BeyazKagitYuzey : UserControl
 {
-    private UIElement belgeYokAlani;
-    private UIElement ilkYuklemeAlani;
-    private UIElement icerikAlani;
-    private UIElement sistemeGonderildiUyarisi;
-    private UIElement lavaboUyarisi;
-    private UIElement baglantiUyarisi;
-    private UIElement markaIskontoUyarisi;
-    private UIElement evrakAciklamaAlani;
-    private UIElement kagitParcasi1;
-    private UIElement kagitParcasi2;
-    private UIElement kagitParcasi3;
-    private UIElement bilgiMesajiAlani;
-    private UIElement belgeAraclari;
-    private Border durumRozeti;
-    private Border gibNumaraCipi;
-    private UIElement onaylaButonu;
-    private UIElement numaraOnayButonu;
-    private UIElement gibGonderButonu;
-    private UIElement gibGonderKirmiziButonu;
-    private UIElement gibGonderMaviButonu;
-    private IconElement gibNumaraCipIkonu;
-    private TextBlock gibNumaraCipMetni;
-    private TextBlock durumRozetMetni;
-    private UIElement aksiyonYokMetni;
-    private Border mikroyaYazildiUyarisi;
-    private Border yazilmamisUyarisi;
-    private Border gibSonucBasariAlani;
-    private Border gibSonucUyariAlani;
-    private IconElement uyariIkonu1;
-    private TextBlock uyariMetni1;
-    private TextBlock basariMetni1;
-    private IconElement uyariIkonu2;
-    private TextBlock uyariMetni2;
-    private TextBlock basariMetni2;
-    private UIElement kaydetOnaylaAlani1;
-    private UIElement kaydetOnaylaAlani2;
-    private UIElement kaydetOnaylaAlani3;
-    private UIElement kaydetOnaylaAlani4;
-    private UIElement pdfYukleniyorGostergesi;
-    private UIElement kaydediliyorGostergesi;
-    private UIElement degisiklikYokMetni;
+    // Adı verilen öğeler (belgeYokAlani … degisiklikYokMetni) BeyazKagitYuzey.xaml'de tanımlıdır.
 
     /// <summary>
     /// Uses .Value, so the header expects BelgeTarih to hold a date; reading it without one throws.

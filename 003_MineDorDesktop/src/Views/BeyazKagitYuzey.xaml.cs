@@ -308,7 +308,7 @@ public sealed partial class BeyazKagitYuzey : UserControl
             return;
         // An empty or null KartUnvan falls back to the fixed title.
         var args = new PdfViewArg(Vm.KartUnvan is { Length: > 0 } u ? u : "Beyaz Kağıt", pdf,
-            dosyaAdi: Vm.PdfDosyaAdi(revizyon));
+            Filename: Vm.PdfDosyaAdi(revizyon));
         App.Services.GetRequiredService<INavigationService>().Navigate<PdfViewerPage>(args);
     }
 

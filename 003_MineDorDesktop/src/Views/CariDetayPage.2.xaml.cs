@@ -93,7 +93,7 @@ namespace MineDor.Desktop.Views
                 if (_detayli) BildirimGoster("Hazırlanıyor…", "Detaylı ekstre oluşturuluyor.", InfoBarSeverity.Informational);
                 var pdf = await EkstreBytesAlAsync(SeciliYil, _detayli);
                 BildirimGoster("Yazdırılıyor…", "Ekstre varsayılan yazıcıya gönderiliyor.", InfoBarSeverity.Informational);
-                var ok = await PdfYazdir.YazdirAsync(PrintWebView, pdf, cleanup: true);
+                var ok = await PdfYazdir.YazdirAsync(PrintWebView, pdf);
                 BildirimGoster(ok ? "Yazdırıldı" : "Yazdırılamadı", ok ? "Ekstre varsayılan yazıcıya gönderildi." : "Yazıcıya gönderilemedi. Varsayılan yazıcıyı kontrol edin.", ok ? InfoBarSeverity.Success : InfoBarSeverity.Error);
             }
             catch (Exception ex) { BildirimGoster("Yazdırılamadı", HataBildir.Mesaj(ex, "EkstreYazdir_Click"), InfoBarSeverity.Error); }
@@ -127,8 +127,8 @@ namespace MineDor.Desktop.Views
                 // The viewer's quick rebuild for another year always makes the plain statement and
                 // re-reads the movements each time. The detailed choice goes through
                 // BuildBytesAsync, which can fail or be cancelled.
-                var arg = new PdfViewArg($"{cari.Unvan} — Ekstre", pdf, $"Ekstre-{cari.Kod}.pdf", ViewModel.EkstreYillari, seciliYil, y => pdfSvc.BuildCariEkstre(cari, ViewModel.Hareketler.ToList(), y, null, taslaklar), true, BuildBytesAsync: (y, d, ct) => EkstreBytesAlAsync(y, d, ct), ShowYil: true, Detayli: _detayli, DetayliGoster: true,
-                    DetayliBaslik: "Detaylı");
+                var arg = new PdfViewArg($"{cari.Unvan} — Ekstre", pdf, $"Ekstre-{cari.Kod}.pdf", ViewModel.EkstreYillari, seciliYil, y => pdfSvc.BuildCariEkstre(cari, ViewModel.Hareketler.ToList(), y, null, taslaklar), EnAltaKaydir: true, PdfUretAsync: (y, d, ct) => EkstreBytesAlAsync(y, d, ct), DetayliBaslangic: _detayli, DetayliDestekli: true,
+                    IkinciSecenekEtiket: "Detaylı");
                 App.Services.GetRequiredService<INavigationService>().Navigate<PdfViewerPage>(arg);
             }
             catch (Exception ex) { BildirimGoster("PDF üretilemedi", HataBildir.Mesaj(ex, "EkstrePdf_Click"), InfoBarSeverity.Error); }

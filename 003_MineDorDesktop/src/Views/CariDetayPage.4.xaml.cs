@@ -14,24 +14,6 @@ public sealed partial class CariDetayPage : Page
     private INotifyPropertyChanged? _izlenenHesapOzeti;
     private INotifyPropertyChanged? _izlenenBaglanti;
 
-    public CariDetayPage()
-    {
-        InitializeComponent();
-        BaglamalariKur();
-    }
-
-    protected override void OnNavigatedTo(NavigationEventArgs e)
-    {
-        base.OnNavigatedTo(e);
-
-        // Reloads each time the page is navigated to. The CanExecute check skips the call when the
-        // command is disabled, for example while a load is still running.
-        if (ViewModel.LoadCommand.CanExecute(null))
-        {
-            ViewModel.LoadCommand.Execute(null);
-        }
-    }
-
     private void BaglamalariKur()
     {
         // Tek seferlik bağlamalar
@@ -47,10 +29,10 @@ public sealed partial class CariDetayPage : Page
         Bagla(deftereIslenmisText, TextBlock.TextProperty, "DeftereIslenmisMetni");
         Bagla(guncelBakiyeBaslikText, TextBlock.TextProperty, "GuncelBakiyeBasligi");
         Bagla(guncelBakiyeText, TextBlock.TextProperty, "FormatlanmisGuncelBakiye");
-        Bagla(hareketGrid, DataGrid.ItemsSourceProperty, "HareketRows");
+        Bagla(HareketGrid, DataGrid.ItemsSourceProperty, "HareketRows");
         Bagla(taslakBolumBaslikText, TextBlock.TextProperty, "TaslakBolumBasligi");
         Bagla(hataText, TextBlock.TextProperty, "ErrorMessage");
-        Bagla(baslangicSecici, Selector.SelectedItemProperty, "SeciliBaslangic");
+        Bagla(baslangicSecici, Selector.SelectedItemProperty, "SeciliBaslangic", BindingMode.TwoWay);
 
         // İlgili cariler ve bağlantı notu
         Bagla(ilgiliCariEtiketText, TextBlock.TextProperty, "IlgiliCariEtiketi");
@@ -155,7 +137,7 @@ public sealed partial class CariDetayPage : Page
 
         // While movements are loading, the grid and its summary are hidden and only the ring is
         // shown.
-        hareketGrid.Visibility = InverseBoolToVisibility(vm.IsLoadingHareketler);
+        HareketGrid.Visibility = InverseBoolToVisibility(vm.IsLoadingHareketler);
         hareketOzetiPaneli.Visibility = InverseBoolToVisibility(vm.IsLoadingHareketler);
         hareketlerYukleniyorRing.Visibility = BoolToVisibility(vm.IsLoadingHareketler);
 

@@ -48,6 +48,7 @@ public sealed partial class CariDetayPage : Page
     {
         ViewModel = App.Services.GetRequiredService<CariDetayViewModel>();
         InitializeComponent();
+        BaglamalariKur();
         _aksiyonOverlay = new DataGridSatirAksiyonOverlay(HareketGrid, TabloAlani, SatirAksiyonOverlay, OverlayTransform);
         // Grid sağ tıkı kendisi işlese de olay alınsın diye handledEventsToo ile eklenir.
         HareketGrid.AddHandler(
@@ -648,7 +649,7 @@ public sealed partial class CariDetayPage : Page
             BildirimGoster("Yazdırılıyor…", SatirBelgeAd(row) + " varsayılan yazıcıya gönderiliyor.", InfoBarSeverity.Informational);
             // The PDF is printed in the background through PrintWebView to the default printer,
             // one copy. A false return shows an error, while an exception goes to the catch block.
-            var basarili = await PdfYazdir.YazdirAsync(PrintWebView, bytes, 1, arkaPlanYazici: true);
+            var basarili = await PdfYazdir.YazdirAsync(PrintWebView, bytes, 1);
             BildirimGoster(
                 basarili ? "Yazdırıldı" : "Yazdırılamadı",
                 basarili ? SatirBelgeAd(row) + " varsayılan yazıcıya gönderildi." : "Yazıcıya gönderilemedi. Varsayılan yazıcıyı kontrol edin.",

@@ -151,12 +151,12 @@ public sealed partial class CekSenetPage : Page
 
     /// <summary>
     /// Must stay the inverse of the index mapping in TarihTipi_SelectionChanged and match the
-    /// ComboBox item order: 0 VadeTarihi, 1 KeyifliAlinanTarihi, 2 KeyifliVadeTarihi.
+    /// ComboBox item order: 0 Vade, 1 Duzenleme, 2 Verilme.
     /// </summary>
     public int TarihTipiIndex(CekSenetTarihTipi t) => t switch
     {
-        CekSenetTarihTipi.KeyifliAlinanTarihi => 1,
-        CekSenetTarihTipi.KeyifliVadeTarihi => 2,
+        CekSenetTarihTipi.Duzenleme => 1,
+        CekSenetTarihTipi.Verilme => 2,
         _ => 0,
     };
 
@@ -166,9 +166,9 @@ public sealed partial class CekSenetPage : Page
             return;
         ViewModel.TarihTipi = cb.SelectedIndex switch
         {
-            1 => CekSenetTarihTipi.KeyifliAlinanTarihi,
-            2 => CekSenetTarihTipi.KeyifliVadeTarihi,
-            _ => CekSenetTarihTipi.VadeTarihi,
+            1 => CekSenetTarihTipi.Duzenleme,
+            2 => CekSenetTarihTipi.Verilme,
+            _ => CekSenetTarihTipi.Vade,
         };
     }
 
@@ -265,7 +265,7 @@ public sealed partial class CekSenetPage : Page
         // code and title so navigation still works without the cache.
         var cari = cariService.CachedCariler?
                        .FirstOrDefault(c => c.Kod == hedef.CariKod)
-                   ?? new Cari(hedef.CariKod, hedef.CariUnvan);
+                   ?? new Cari(hedef.CariKod, hedef.CariUnvan, null, null, null, null, null, null, null, 0m, null, null, 0m);
 
         var arg = new CariDetayArg(cari, hedef.EvrakTip, hedef.Seri, hedef.Sira);
         App.Services.GetRequiredService<INavigationService>().Navigate<CariDetayPage>(arg);

@@ -106,13 +106,13 @@ namespace MineDor.Desktop.Views
             if (kdv.GrMu && kdv.SrmrkKodu?.Trim() is { Length: > 0 } srmrk)
             {
                 var grCariUnvan = kdv.CariUnvan?.Trim() is { Length: > 0 } u ? u : kod;
-                nav.Navigate<GRHareketlerPage>(new GRHareketArg(kod, srmrk, $"{grCariUnvan} — {srmrk}", grCariUnvan));
+                nav.Navigate<GRHareketlerPage>(new GRHareketArg(kod, srmrk, $"{grCariUnvan} — {srmrk}", grCariUnvan, null));
                 return;
             }
 
             // Cari önbellekte yoksa kod ve unvanla minimal bir kayıt kurulup Cari Detay'a gidilir.
             var cari = App.Services.GetRequiredService<global::MineDor.Core.Abstractions.ICariService>().CachedCariler?.FirstOrDefault(c => string.Equals(c.Kod, kod, global::System.StringComparison.OrdinalIgnoreCase))
-                       ?? new global::MineDor.Core.Models.Cari(kod, string.IsNullOrEmpty(kdv.CariUnvan) ? kod : kdv.CariUnvan);
+                       ?? new global::MineDor.Core.Models.Cari(kod, string.IsNullOrEmpty(kdv.CariUnvan) ? kod : kdv.CariUnvan, null, null, null, null, null, null, null, 0m, null, null, 0m);
             nav.Navigate<CariDetayPage>(cari);
         }
 

@@ -16,13 +16,13 @@ public sealed partial class FirmaFaturaBilgileriPage : Page
         // follow it.
         InitializeComponent();
 
-        UnvanText.Text   = LorrelinStaticInfo.Unvan;
-        AdresText.Text   = LorrelinStaticInfo.Adres;
+        UnvanText.Text   = LorrelinStaticInfo.FirmaUnvan;
+        AdresText.Text   = LorrelinStaticInfo.FirmaAdres1 + "\n" + LorrelinStaticInfo.FirmaAdres2;
 
-        VergiDairesiText.Text = LorrelinStaticInfo.VergiDairesi;
-        VergiNoText.Text      = LorrelinStaticInfo.VergiNo;
-        EpostaText.Text       = LorrelinStaticInfo.Eposta;
-        TelefonText.Text      = LorrelinStaticInfo.Telefon;
+        VergiDairesiText.Text = LorrelinStaticInfo.FirmaVergiDairesi;
+        VergiNoText.Text      = LorrelinStaticInfo.FirmaVergiNo;
+        EpostaText.Text       = LorrelinStaticInfo.FirmaEposta;
+        TelefonText.Text      = LorrelinStaticInfo.FirmaTelefon;
 
     }
 

@@ -13,7 +13,7 @@ public sealed partial class FirmaIbanBilgileriPage : Page
     {
         InitializeComponent();
 
-        UnvanText.Text = LorrelinStaticInfo.Unvan;
+        UnvanText.Text = LorrelinStaticInfo.FirmaUnvan;
         IbanList.ItemsSource = LorrelinStaticInfo.LorrelinIbanlar;
     }
 

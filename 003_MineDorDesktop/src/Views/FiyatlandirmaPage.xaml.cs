@@ -349,6 +349,33 @@ public sealed partial class FiyatlandirmaPage : Page, IGeriIsteyenSayfa
         finally { _pencereYukleniyor = false; }
     }
 
+    /// <summary>
+    /// Görünen aralığın en üstteki kâğıdını aktif sayar; üst çubuktaki seri-sıra, unvan, sayaç
+    /// ve önceki/sonraki düğmeleri ona göre yenilenir.
+    /// </summary>
+    private void AktifiGuncelle()
+    {
+        if (_slotlar.Count == 0)
+        {
+            AktifSeriSira.Text = string.Empty;
+            AktifUnvan.Text = string.Empty;
+            Sayac.Text = string.Empty;
+            OncekiButon.IsEnabled = false;
+            SonrakiButon.IsEnabled = false;
+            return;
+        }
+
+        var (ust, _) = GorunurAralik();
+        if (ust >= 0) _aktif = ust;
+        _aktif = Math.Clamp(_aktif, 0, _slotlar.Count - 1);
+        var slot = _slotlar[_aktif];
+        AktifSeriSira.Text = $"{slot.Arg.Seri}-{slot.Arg.Sira}";
+        AktifUnvan.Text = string.IsNullOrEmpty(slot.Arg.GosterimUnvan) ? slot.Arg.Cari : slot.Arg.GosterimUnvan;
+        Sayac.Text = $"{slot.GunIndex + 1} / {_gun.Count}";
+        OncekiButon.IsEnabled = KomsuGun(slot.GunIndex, -1) is not null;
+        SonrakiButon.IsEnabled = KomsuGun(slot.GunIndex, +1) is not null;
+    }
+
     private (int Ust, int Alt) GorunurAralik()
     {
         if (_slotlar.Count == 0) return (-1, -1);
@@ -793,7 +820,7 @@ public sealed partial class FiyatlandirmaPage : Page, IGeriIsteyenSayfa
             case ContentDialogResult.Primary:
                 // When confirmation fails, the dialog closes and the page stays open. The list
                 // message is set only on success.
-                if (await vm.OnaylaVeSonucAsync(fiyatlariDegistir: false, notuKupeyeYaz: false))
+                if (await vm.OnaylaVeSonucAsync())
                 {
                     FiyatlandirmaListeViewModel.SonrakiListeMesaji = vm.BilgiMesaji;
                     GeriDon();

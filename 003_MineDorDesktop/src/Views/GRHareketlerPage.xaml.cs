@@ -340,7 +340,7 @@ public sealed partial class GRHareketlerPage : Page
             BildirimGoster("Yazdırılıyor…", $"{SatirBelgeAd(row)} varsayılan yazıcıya gönderiliyor.", InfoBarSeverity.Informational);
             // Prints one copy silently to the default printer. A false result reports failure
             // without throwing.
-            var ok = await PdfYazdir.YazdirAsync(PrintWebView, bytes, copies: 1, sessiz: true);
+            var ok = await PdfYazdir.YazdirAsync(PrintWebView, bytes, kopyaSayisi: 1);
             BildirimGoster(ok ? "Yazdırıldı" : "Yazdırılamadı",
                 ok ? $"{SatirBelgeAd(row)} varsayılan yazıcıya gönderildi." : "Yazıcıya gönderilemedi. Varsayılan yazıcıyı kontrol edin.",
                 ok ? InfoBarSeverity.Success : InfoBarSeverity.Error);
@@ -498,7 +498,7 @@ public sealed partial class GRHareketlerPage : Page
         {
             var bytes = await EkstreBytesAlAsync(SeciliYil, _detayli);
             BildirimGoster("Yazdırılıyor…", $"{ViewModel.FirmaAdi} ekstresi varsayılan yazıcıya gönderiliyor.", InfoBarSeverity.Informational);
-            var ok = await PdfYazdir.YazdirAsync(PrintWebView, bytes, copies: 1, sessiz: true);
+            var ok = await PdfYazdir.YazdirAsync(PrintWebView, bytes, kopyaSayisi: 1);
             BildirimGoster(ok ? "Yazdırıldı" : "Yazdırılamadı",
                 ok ? $"{ViewModel.FirmaAdi} ekstresi varsayılan yazıcıya gönderildi." : "Yazıcıya gönderilemedi. Varsayılan yazıcıyı kontrol edin.",
                 ok ? InfoBarSeverity.Success : InfoBarSeverity.Error);

@@ -17,7 +17,7 @@ public sealed partial class GeriBildirimListePage : Page
     public GeriBildirimListePage()
     {
         InitializeComponent();
-        ViewModel.Initialize(yalnizTemsilci: false);
+        ViewModel.Initialize(yonetim: false);
     }
 
     private async void Page_Loaded(object sender, RoutedEventArgs e)
@@ -68,7 +68,7 @@ public sealed partial class GeriBildirimListePage : Page
         if ((sender as Button)?.Tag is not GeriBildirimOzet ozet)
             return;
         var navigation = App.Services.GetRequiredService<INavigationService>();
-        navigation.Navigate<GeriBildirimThreadPage>(new GeriBildirimThreadArg(ozet.Id));
+        navigation.Navigate<GeriBildirimThreadPage>(new GeriBildirimThreadArg(ozet.Id, false));
     }
 
     private void Back_Click(object sender, RoutedEventArgs e)

@@ -1,6 +1,5 @@
 using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml.Controls;
-using MineDor.Api.Client.Models;
 using MineDor.Desktop.ViewModels;
 using DataGridRowEventArgs = CommunityToolkit.WinUI.UI.Controls.DataGridRowEventArgs;
 

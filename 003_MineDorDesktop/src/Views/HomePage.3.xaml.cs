@@ -3,13 +3,11 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media.Animation;
+using MineDor.Core.Abstractions;
 using MineDor.Core.Auth;
-using MineDor.Core.Models.Entities;
 using MineDor.Core.Patron;
-using MineDor.Data.Repositories;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
-using MineDor.Desktop.WinUI.Controls;
 
 namespace MineDor.Desktop.Views;
 
@@ -168,9 +166,9 @@ public sealed partial class HomePage : Page
     /// </summary>
     private async void LogoutButton_Click(object sender, RoutedEventArgs e)
     {
-        var session = App.Services.GetRequiredService<ISessionService>();
+        var session = App.Services.GetRequiredService<IAuthService>();
         await session.LogoutAsync();
-        App.Shell?.GoToLogin();
+        App.Services.GetRequiredService<INavigationService>().NavigateAndClearStack<LoginPage>();
     }
 
     /// <summary>
@@ -179,9 +177,9 @@ public sealed partial class HomePage : Page
     /// </summary>
     private async void ForgetButton_Click(object sender, RoutedEventArgs e)
     {
-        var session = App.Services.GetRequiredService<ISessionService>();
-        await session.FullLogoutAsync();
-        App.Shell?.GoToLogin();
+        var session = App.Services.GetRequiredService<IAuthService>();
+        await session.ForgetThisDeviceAsync();
+        App.Services.GetRequiredService<INavigationService>().NavigateAndClearStack<LoginPage>();
     }
 
     private void CariFiltreSifirla_Click(object sender, RoutedEventArgs e)
@@ -206,12 +204,12 @@ public sealed partial class HomePage : Page
             return;
 
         var item = gorunum.Kalem;
-        var hedef = MineDor.Desktop.ViewModels.PatronSayfaYardimcisi.DetayHedefi(item.Tur, item.Anahtar, item.Baslik);
+        var hedef = PatronSayfaYardimcisi.DetayHedefi(item.Tur, item.Anahtar, item.Baslik, null);
         // DetayHedefi may return no target for a card; in that case nothing happens.
         if (hedef is { } d)
         {
             var loader = App.Services.GetRequiredService<MineDor.Desktop.Services.INavigationService>();
-            loader.Navigate(d.Sayfa, d.Arg);
+            loader.Navigate(d.Hedef, d.Girdi);
         }
     }
 
@@ -250,30 +248,6 @@ public sealed partial class HomePage : Page
             if ((s as Border)?.Tag is Storyboard st) st.Stop();
         };
         sb.Begin();
-    }
-
-    private async void Tile_Click(object sender, ItemClickEventArgs e)
-    {
-        if (e.ClickedItem is not TileItem tile) return;
-
-        // Special tags are handled here and return early; every other tag is treated as a generic
-        // list key and passed to the shell.
-        switch (tile.NavTag)
-        {
-            case "logout":
-                // Reuses the button handlers so tile and header actions run the same logout path.
-                // The handlers are async void, so they are not awaited and this method returns
-                // right away.
-                LogoutButton_Click(this, new RoutedEventArgs());
-                return;
-            case "forget":
-                ForgetButton_Click(this, new RoutedEventArgs());
-                return;
-            case "command":
-                await ViewModel.OpenCommandPaletteAsync();
-                return;
-        }
-        App.Shell?.NavigateToGenericList(tile.NavTag);
     }
 
     // 4 sekme — seçime göre panel Visibility'leri.

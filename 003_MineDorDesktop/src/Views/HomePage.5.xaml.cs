@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
@@ -43,6 +44,18 @@ public sealed partial class HomePage : Page
         // get applied once per binding update.
         ApplyPatronOzetiGorunur();
         ApplyOzetFiltreGorunur();
+    }
+
+    private void ApplyPatronOzetiGorunur()
+    {
+        PatronOzetiPanel.Visibility = XamlHelpers.BoolToVisibility(ViewModel?.PatronOzetiGorunur == true);
+    }
+
+    private void ApplyOzetFiltreGorunur()
+    {
+        OzetFiltreBorder.Visibility = ViewModel is { } vm
+            ? XamlHelpers.BoolAndToVisibility(vm.CariFiltreAktif, vm.OzetKartlariGorunur)
+            : Visibility.Collapsed;
     }
 
     private void IzlemeyiDegistir(HomeViewModel viewModel, KagitBittiIzleyici izleyici)

@@ -18,30 +18,11 @@ namespace MineDor.Desktop.Views;
 /// </summary>
 public sealed partial class HomePage : Page
 {
-    /// <summary>
-    /// Services are resolved as the page is built, so they are ready before the constructor calls
-    /// Aac and Baslat.
-    /// </summary>
-    public HomeViewModel ViewModel { get; } = App.Services.GetRequiredService<HomeViewModel>();
-
-    public KagitBittiIzleyici Izleyici { get; } =
-        App.Services.GetRequiredService<KagitBittiIzleyici>();
-
-    public HomePage()
-    {
-        InitializeComponent();
-        ViewModel.Aac();
-        Izleyici.Baslat();
-
-        // Yenilik turu ve portal lansmanı: sayfa yüklendiğinde, her biri bir kez.
-        Loaded += YeniBakimTuruniGoster;
-    }
-
-    private bool _yenilikDialoguAcik;
-    private bool _lansmanGosteriliyor;
-
     private async void YeniBakimTuruniGoster(object sender, RoutedEventArgs e)
     {
+        // Sürüm notları önce; yardım katmanı sayfayı asla patlatmamalı.
+        try { await YenilikleriGosterAsync(); }
+        catch (Exception) { }
         await YeniBakimTuruniGosterAsync();
         // The tour runs first and is awaited, so when the launch check runs the tour dialog has
         // already closed and the two never overlap.
@@ -91,20 +72,6 @@ public sealed partial class HomePage : Page
             // Yardım katmanı sayfayı asla patlatmamalı.
         }
         finally { _lansmanGosteriliyor = false; }
-    }
-
-    /// <summary>Lansman denetlendikten sonra özellik açılırsa, sayfa hâlâ
-    /// yaşıyorsa lansman hemen gösterilir. Sayfa navigasyonla
-    /// uzaklaşmışsa gösterilmez — aksi halde başka bir iş sırasında
-    /// beklenmedik diyalog açılırdı.</summary>
-    private void PortalDurumuDegisti(object? s, EventArgs e)
-    {
-        // The handler removes itself before showing the notice, so the notice is only ever retried
-        // once per subscription.
-        MusteriHesapErisim.Degisti -= PortalDurumuDegisti;
-        // XamlRoot is null once the page has left the visual tree; the launch notice is then
-        // skipped rather than shown over another screen.
-        if (XamlRoot != null) _ = PortalLansmaniGosterAsync();
     }
 
     /// <summary>Yenilik turu: Core'un kararıyla bir kez gösterilir;

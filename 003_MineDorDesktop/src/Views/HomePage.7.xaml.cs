@@ -83,8 +83,10 @@ public sealed partial class HomePage : Page
         finally { _yenilikDialoguAcik = false; }
 
         GuncelleSurumYenilikleriLinki();
-        await PortalLansmaniniGosterAsync();
+        await PortalLansmaniGosterAsync();
     }
+
+    private void SurumYenilikleri_Click(object sender, RoutedEventArgs e) => YenilikleriGosterElleAsync();
 
     private async void Kart_ItemClick(object sender, Microsoft.UI.Xaml.Controls.ItemClickEventArgs e)
     {
@@ -130,7 +132,7 @@ public sealed partial class HomePage : Page
 
         // The item is only marked as seen after the user is authorized and the card is active,
         // just before navigating.
-        if (tile.IslemId == IslemId.BeyazEmeklilikKagidi)
+        if (tile.IslemId == IslemId.Fiyatlandirma)
             ViewModel.BeyazKagitGorulduIsaretle();
 
         App.Services.GetRequiredService<INavigationService>().Navigate(tile.TargetPage);

@@ -27,10 +27,16 @@ public sealed partial class HomePage : Page
         ViewModel = App.Services.GetRequiredService<HomeViewModel>();
         Izleyici = App.Services.GetRequiredService<KagitBittiIzleyici>();
         InitializeComponent();
+        UpdateBindings();
+        ViewModel.Aac();
+        Izleyici.Baslat();
         UpdateThemeIcon();
         BrandLogoLoader.Apply(BrandLogo, ActualTheme);
         ActualThemeChanged += (_, _) => BrandLogoLoader.Apply(BrandLogo, ActualTheme);
         Loaded += HomePage_Loaded;
+
+        // Yenilik turu ve portal lansmanı: sayfa yüklendiğinde, her biri bir kez.
+        Loaded += YeniBakimTuruniGoster;
     }
 
     private async void KagitBittiFlyout_Opening(object sender, object e)
@@ -62,9 +68,12 @@ public sealed partial class HomePage : Page
     /// </summary>
     private void HomePage_Loaded(object sender, RoutedEventArgs e)
     {
-        // This subscription runs on every Loaded and is never removed in this file.
-        ViewModel.ManuelSenkronIstendi += ViewModel_OturumDustu;
-        _ = PortalLansmaniniGosterAsync();
+        if (!_oturumDustuBagli)
+        {
+            _oturumDustuBagli = true;
+            ViewModel.OturumDustu += ViewModel_OturumDustu;
+        }
+        _ = PortalLansmaniGosterAsync();
         // This static flag limits the update check to one per process. The page's Loaded event
         // fires again on every return to the home page.
         if (!_updateCheckedThisSession)
@@ -89,13 +98,22 @@ public sealed partial class HomePage : Page
     }
 
 
+    /// <summary>Lansman denetlendikten sonra özellik açılırsa, sayfa hâlâ
+    /// yaşıyorsa lansman hemen gösterilir. Sayfa navigasyonla
+    /// uzaklaşmışsa gösterilmez — aksi halde başka bir iş sırasında
+    /// beklenmedik diyalog açılırdı.</summary>
     private void PortalDurumuDegisti(object? sender, EventArgs e)
     {
+        // The handler removes itself before showing the notice, so the notice is only ever retried
+        // once per subscription.
+        MusteriHesapErisim.Degisti -= PortalDurumuDegisti;
         _ = DispatcherQueue.TryEnqueue(async () =>
         {
             try
             {
-                await PortalLansmaniniGosterAsync();
+                // XamlRoot is null once the page has left the visual tree; the launch notice is then
+                // skipped rather than shown over another screen.
+                if (XamlRoot != null) await PortalLansmaniGosterAsync();
             }
             catch (Exception)
             {
@@ -165,7 +183,7 @@ public sealed partial class HomePage : Page
     {
         try
         {
-            await PortalLansmaniniGosterAsync();
+            await PortalLansmaniGosterAsync();
         }
         catch (Exception)
         {
@@ -201,7 +219,7 @@ public sealed partial class HomePage : Page
             {
                 try
                 {
-                    await PromptRestartAsync(svc, update);
+                    await GuncellemeHazirDiyaloguAsync(update, svc);
                 }
                 catch (Exception)
                 {

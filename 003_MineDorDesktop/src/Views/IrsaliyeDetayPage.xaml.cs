@@ -145,7 +145,7 @@ namespace MineDor.Desktop.Views
                 var pdfService = App.Services.GetRequiredService<IIrsaliyePdfService>();
                 // A null account code is sent as an empty string rather than skipping the request.
                 byte[] bytes = Irsaliye.IadeMi
-                    ? await pdfService.GetIadeTalimatPdfAsync(Irsaliye.CariKodu ?? string.Empty, srmrkKodu: Irsaliye.SrmrkKodu)
+                    ? await pdfService.GetIadeTalimatPdfAsync(Irsaliye.CariKodu ?? string.Empty, srmrk: Irsaliye.SrmrkKodu)
                     : await pdfService.GetIrsaliyePdfAsync(Irsaliye.Seri, Irsaliye.Sira);
 
                 var arg = Irsaliye.IadeMi

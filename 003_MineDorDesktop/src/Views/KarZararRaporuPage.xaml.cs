@@ -84,10 +84,11 @@ public sealed partial class KarZararRaporuPage : Page
             "Fatura",
             satir.Etiket,
             satir.AltEtiket,
-            Miktar: 0m,
-            Tutar: 0m,
-            KdvToplami: 0m,
-            GenelToplam: 0m);
+            ToplamTutar: 0m,
+            IskontoTutar: 0m,
+            KdvTutar: 0m,
+            GenelToplam: 0m,
+            SatirSayisi: 0);
 
         App.Services.GetRequiredService<INavigationService>().Navigate<FaturaKalemleriPage>(
             FaturaKalemleriArg.RaporBelgesi(belge));

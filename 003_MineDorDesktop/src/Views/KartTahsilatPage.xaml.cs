@@ -10,7 +10,6 @@ using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
 using Windows.UI.Text;
 using CommunityToolkit.Mvvm.Messaging;
-using MineDor.Desktop.Messages;
 
 namespace MineDor.Desktop.Views;
 

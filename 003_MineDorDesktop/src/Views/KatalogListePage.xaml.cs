@@ -211,7 +211,7 @@ namespace MineDor.Desktop.Views
 
             var args = new PdfViewArg(satir.Ad, null, $"{satir.Ad}.pdf")
             {
-                OnbellekYolu = yollanmis
+                YerelDosyaYolu = yollanmis
             };
             App.Services.GetRequiredService<MineDor.Desktop.Services.INavigationService>()
                .Navigate<PdfViewerPage>(args);

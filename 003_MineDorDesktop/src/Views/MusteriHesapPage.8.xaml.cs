@@ -36,7 +36,7 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
             };
             DiyalogStili.ButonDili(onay, DiyalogRol.Yikici, DiyalogRol.Notr, DiyalogRol.Vazgec);
             if (await onay.ShowAsync() == ContentDialogResult.Primary)
-                await ViewModel.AktiflikDegistirAsync(satir, etkin: false);
+                await ViewModel.AktiflikDegistirAsync(satir, aktif: false);
         }
     }
 
@@ -87,35 +87,25 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
         };
         var sureli = new ToggleButton { Content = "24 saat", FontSize = 12 };
         var suresiz = new ToggleButton { Content = "Süresiz", FontSize = 12 };
-        sureli.Click += (_, _) => ViewModel.TavanSureyiSec(false);
-        suresiz.Click += (_, _) => ViewModel.TavanSureyiSec(true);
 
         var cipler = new List<ToggleButton>();
-        ContentDialog? dialog = null;
-        // Every scope click goes through here so the view model stays the single source of the
-        // selected bank: chips are re-checked from TavanBankaKodu rather than from the clicked
-        // button, so exactly one chip ends up checked.
-        void BankaSec(string? kod)
+        // Seçim, seviye ve süre durumu diyalog durumunda (TavanDialogDurumu) tutulur; görünüm
+        // modeli seçili bankanın tek kaynağıdır.
+        var durum = new TavanDialogDurumu
         {
-            ViewModel.TavanKapsamiSec(kod);
-            foreach (var c in cipler)
-                c.IsChecked = Equals(c.Tag as string, ViewModel.TavanBankaKodu);
-            // The upper-limit note is shown only for a specific bank; null and TavanGenelBanka
-            // both mean the all-banks ceiling.
-            ustSinirNotu.Visibility = ViewModel.TavanBankaKodu is null
-                                      || ViewModel.TavanBankaKodu == PortalViewModel.TavanGenelBanka
-                ? Visibility.Collapsed
-                : Visibility.Visible;
-            ustSinirNotu.Text = ViewModel.TavanBankaUstSinirNotu;
-            SeviyeCiplerIcinde(seviyePanel, hataMetni, sureli, suresiz, sureAciklama);
-            // The first BankaSec(null) call runs after the dialog is built, but the null check
-            // keeps the helper usable before dialog is assigned.
-            if (dialog is not null)
-            {
-                dialog.PrimaryButtonText = ViewModel.TavanKaydetmeAciklamasi;
-                dialog.IsPrimaryButtonEnabled = ViewModel.TavanHazirKayit;
-            }
-        }
+            sayfa = this,
+            seviyePanel = seviyePanel,
+            ustSinirNotu = ustSinirNotu,
+            sureli = sureli,
+            suresiz = suresiz,
+            sureAciklama = sureAciklama,
+            cipler = cipler,
+            hataMetni = hataMetni,
+        };
+        sureli.Click += durum.SureliTiklandi;
+        suresiz.Click += durum.SuresizTiklandi;
+        ContentDialog? dialog = null;
+        void BankaSec(string? kod) => durum.BankaSec(kod);
 
         // Önce genel tavan, sonra banka istisnaları tek listede görünür.
         var genelBtn = new ToggleButton { Content = "Tüm bankalar", FontSize = 12, Tag = null };
@@ -160,35 +150,13 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
             XamlRoot = XamlRoot,
         };
         dialog = DiyalogStili.ButonDili(dialog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
+        durum.dialog = dialog;
         // Initial state is the all-banks scope, which also fills the level chips and sets the
         // primary button text and enabled state before the dialog opens.
         BankaSec(null);
 
-        dialog.PrimaryButtonClick += async (_, args) =>
-        {
-            // Cancel first so the dialog stays open on a missing level or a failed save; it is
-            // hidden only after TavaniKaydetAsync reports success.
-            args.Cancel = true;
-            // The primary button may already be disabled by BankaSec; this check also shows the
-            // reason inline.
-            if (!ViewModel.TavanHazirKayit)
-            {
-                hataMetni.Text = "Önce bir taksit seviyesi seçin.";
-                hataMetni.Visibility = Visibility.Visible;
-                return;
-            }
-            hataMetni.Visibility = Visibility.Collapsed;
-            if (await ViewModel.TavaniKaydetAsync())
-                dialog.Hide();
-            else
-            {
-                // Falls back to a fixed message when the view model left no error text.
-                hataMetni.Text = ViewModel.Hata ?? "Taksit tavanı kaydedilemedi.";
-                hataMetni.Visibility = Visibility.Visible;
-            }
-        };
-        // A secondary click clears the pending-delete flag in the view model.
-        dialog.SecondaryButtonClick += (_, _) => ViewModel.TavanSilmeDurumu = false;
+        dialog.PrimaryButtonClick += durum.KaydetTiklandi;
+        dialog.SecondaryButtonClick += durum.KaldirTiklandi;
 
         await dialog.ShowAsync();
     }

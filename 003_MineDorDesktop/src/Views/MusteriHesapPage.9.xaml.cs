@@ -106,9 +106,8 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
                 // The same digit filter as in validation sends only the digits, e.g. "123 456
                 // 78901" becomes "12345678901".
                 var rakamlar = string.Concat(vknKutusu.Text.Where(char.IsAsciiDigit));
-                var (basarili, mesaj) = await _servis.VergiNumarasiEkleAsync(
-                    app.OturumId!.Value, satir.MusteriId, rakamlar, aciklamaKutusu.Text);
-                if (!basarili)
+                var mesaj = await ViewModel.VergiNoEkleAsync(satir, rakamlar, aciklamaKutusu.Text);
+                if (!string.IsNullOrEmpty(mesaj))
                 {
                     hataMetni.Text = mesaj;
                     hataMetni.Visibility = Visibility.Visible;
@@ -117,7 +116,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
                 d.Hide();
                 // The account reload is started without awaiting, after the dialog has already
                 // been hidden.
-                _ = AnaSayfaAsync();
+                _ = ViewModel.ListeYukleAsync(zorla: true);
             }
             finally { deferral.Complete(); }
         };

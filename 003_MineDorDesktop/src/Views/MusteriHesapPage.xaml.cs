@@ -5,6 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 using MineDor.Api.Client.Dtos;
 using MineDor.Core.Abstractions;
 using MineDor.Core.Models;
+using MineDor.Desktop.Controls;
 using MineDor.Desktop.Models;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
@@ -54,7 +55,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         {
             App.Services.GetRequiredService<INavigationService>()
                 .NavigateAndClearStack<YetkiYokPage>(new YetkiYokArg(
-                    "Henüz açılmadı", MusteriHesapErisim.GorunenMesaj, kilitli: true));
+                    "Henüz açılmadı", MusteriHesapErisim.GorunenMesaj, Bekleme: true));
             return;
         }
 
@@ -66,7 +67,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
     private void Sekme_SelectionChanged(SelectorBar sender, SelectorBarSelectionChangedEventArgs args)
     {
         ViewModel.SekmeSec(ReferenceEquals(sender.SelectedItem, SekmeAcilanlar)
-            ? MusteriHesapSekme.Acilanlarim
+            ? MusteriHesapSekme.AcilanHesaplar
             : MusteriHesapSekme.HesapAc);
     }
 
@@ -84,62 +85,6 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 
     private void HesapKullaniciAdiKopyala_Click(object sender, RoutedEventArgs e)
         => Panoya((sender as FrameworkElement)?.Tag as string);
-
-    private async void HesapSifreYenile_Click(object sender, RoutedEventArgs e)
-    {
-        // The Tag is boxed; "as int?" yields null both for a missing Tag and for a non-int Tag,
-        // and both stop here before any dialog opens.
-        int? id = (sender as FrameworkElement)?.Tag as int?;
-        if (id is null)
-        {
-            return;
-        }
-
-        bool onaylandi = await AnaWindow.XamlRoot.ShowMusteriHesapIslemOnayiAsync(
-            "Yeni bir şifre üretilecek.",
-            "Parola yenilenince eski parolayla giriş yapan mevcut oturumlar da kapanır. Devam edilsin mi?",
-            "Şifre Yenile");
-        if (!onaylandi)
-        {
-            return;
-        }
-
-        bool basarili = await ViewModel.SifreYenileAsync(id.Value);
-        // The new password is revealed in place only when the reset row is the expanded one; for a
-        // collapsed row only a hint is shown, so the password is never displayed in a row the user
-        // is not looking at.
-        if (basarili && ViewModel.AcikHesapId == id.Value)
-        {
-            PortalHesapSatiri? satir = ViewModel.Hesaplar.FirstOrDefault(h => h.Id == id.Value);
-            satir?.YeniSifreyiGoster();
-        }
-        else if (basarili)
-        {
-            ViewModel.BilgiMesajiGoster(MineDor.Desktop.Services.AcilParolaIpucu.Metin(kapaliydi: true, ""));
-        }
-    }
-
-    private async void HesapKapat_Click(object sender, RoutedEventArgs e)
-    {
-        if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir)
-        {
-            return;
-        }
-
-        bool onaylandi = await AnaWindow.XamlRoot.ShowMusteriHesapIslemOnayiAsync(
-            "Bu müşteri temsilcisinin hesabı kapatılacak.",
-            "Açıkken kullanılan parola anında kapatır ve menü üyesi bir daha giriş yapamaz. "
-                + "Hesabı yeniden açmak için parola da yenilenir.",
-            "Hesabı Kapat");
-        if (!onaylandi)
-        {
-            return;
-        }
-
-        // Closing asks for confirmation but reopening below does not, because only closing ends
-        // live sessions at once.
-        await ViewModel.AktiflikDegistirAsync(satir, false);
-    }
 
     private async void HesapAcVeYenidenAc_Click(object sender, RoutedEventArgs e)
     {
@@ -216,146 +161,69 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 
     private async Task GrMusteriDialoguAc(PortalHesapSatiri satir, bool ekleme)
     {
-        string? cariKod = satir.GrMusteriCariKodu;
-        string? srmrkKodu = satir.GrSrmrkKodu;
-        // Without both the customer code and the centre code the dialog cannot target a centre, so
-        // it stops. The message is skipped when the row is the result panel's own object, which
-        // has its own feedback.
-        if (string.IsNullOrWhiteSpace(cariKod) || string.IsNullOrWhiteSpace(srmrkKodu))
+        // GR müşterisi (kova) aranıp seçilir, kovanın sorumluluk merkezlerinden biri hesaba yazılır.
+        var durum = new GrDialogDurumu
         {
-            if (!ReferenceEquals(ViewModel.Sonuc, satir))
+            sayfa = this,
+            satir = satir,
+            ekleme = ekleme,
+            hataMetni = new TextBlock
             {
-                ViewModel.BilgiMesajiGoster("Bu hesabın sorumluluk merkezi bilgisi olmadığı için GR müşteri atanamaz.");
-            }
-            return;
-        }
-
-        bool sonuc = await AnaWindow.XamlRoot.ShowGrMusteriDialogAsync(
-            ekleme ? "GR merkezine müşteri ekle" : "GR müşteri değiştir",
-            ekleme
-                ? $"Bu hesabın SRMRK {srmrkKodu} merkezine o an açıktaki müşteri de temsilci olarak eklenir."
-                : $"Bu hesabın SRMRK {srmrkKodu} merkezinde temsile edilen müşteri seçilir; aynı merkezdeki diğer müşteriler içeri de bırakılmaz. Müşteri kaldırılırsa aynı merkezdeki GR müşteriler toplu olarak da silinir.",
-            ApiConfiguration.BaseUrlOrEmpty,
-            ViewModel.ApiToken ?? string.Empty,
-            cariKod,
-            srmrkKodu,
-            SeciliMassMarket,
-            ekleme);
-        // A false result means cancel or failure; the list is only reloaded with force after a
-        // change.
-        if (sonuc)
+                FontSize = 12,
+                TextWrapping = TextWrapping.Wrap,
+                Foreground = (Microsoft.UI.Xaml.Media.Brush)Application.Current.Resources["SystemFillColorCriticalBrush"],
+                Visibility = Visibility.Collapsed,
+            },
+        };
+        var kovaKutusu = new AutoSuggestBox { PlaceholderText = "GR müşterisi ara (kod / unvan)", DisplayMemberPath = "Unvan" };
+        var merkezListesi = new ListView { SelectionMode = ListViewSelectionMode.Single, MaxHeight = 260, DisplayMemberPath = "SrmrkKodu" };
+        kovaKutusu.TextChanged += async (kutu, a) =>
         {
-            await ViewModel.ListeYukleAsync(zorla: true);
-        }
-    }
-
-    private async void VergiNoEkle_Click(object sender, RoutedEventArgs e)
-    {
-        if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir)
+            if (a.Reason != AutoSuggestionBoxTextChangeReason.UserInput) return;
+            var metin = kutu.Text?.Trim() ?? string.Empty;
+            kutu.ItemsSource = metin.Length < 2 ? null : await ViewModel.GrKovaAraAsync(metin);
+        };
+        kovaKutusu.SuggestionChosen += async (kutu, a) =>
         {
-            return;
-        }
+            if (a.SelectedItem is not CariDto kova) return;
+            durum.kovaKodu = kova.Kod;
+            var (merkezler, hata) = await ViewModel.KovaMerkezleriAsync(kova.Kod);
+            merkezListesi.ItemsSource = merkezler;
+            durum.hataMetni.Text = hata ?? string.Empty;
+            durum.hataMetni.Visibility = hata is null ? Visibility.Collapsed : Visibility.Visible;
+        };
 
-        string vergiNo = ViewModel.VergiNoKutu;
-        // Validation runs on the raw box text, and trimming comes after it, so the same trimmed
-        // value feeds the lookup, the name match and the dialog.
-        if (!ViewModel.VergiNoDegerlendir(vergiNo))
+        var icerik = new StackPanel { Spacing = 10, MinWidth = 420 };
+        icerik.Children.Add(new TextBlock { Text = $"{satir.GorunenAd} ({satir.KullaniciAdi})", FontSize = 12, Opacity = 0.7 });
+        icerik.Children.Add(kovaKutusu);
+        icerik.Children.Add(merkezListesi);
+        icerik.Children.Add(durum.hataMetni);
+
+        durum.dialog = new ContentDialog
         {
-            return;
-        }
-
-        vergiNo = vergiNo.Trim();
-        string? vergiNoKontrol = ViewModel.VergiNoLookupAyiklanmis(vergiNo);
-        // The box is cleared before the dialog opens, so a cancelled add does not leave the number
-        // in place for a second try.
-        ViewModel.VergiNoKutu = string.Empty;
-
-        // A non-empty default name from the view model wins; otherwise the first search hit whose
-        // tax number matches exactly by ordinal comparison supplies it, and with no match the name
-        // stays null.
-        string? varsayilanAd = ViewModel.MusteriVarsayilanAdi is { Length: > 0 } ad
-            ? ad
-            : ViewModel.AramaSonucu.FirstOrDefault(c => string.Equals(c.VergiNo, vergiNo, StringComparison.Ordinal))?.Ad;
-
-        string? kaynak = ViewModel.DestekteAlanAdiKaynagi;
-        string? sorumlulukKodu = ViewModel.DestekteeSorumlulukMerkeziKodu;
-        string? sorumlulukAdi = ViewModel.DestekteeSorumlulukMerkeziAdi;
-
-        bool sonuc = await AnaWindow.XamlRoot.ShowMusteriDialogAsync(
-            "Hesaba müşteri ekle",
-            "Bu mГғВјeynin hesabГ„Вұna aГғВ§Г„Вұkken mГғВјЕҹteri olarak eklenir.",
-            ApiConfiguration.BaseUrlOrEmpty,
-            ViewModel.ApiToken ?? string.Empty,
-            istemciVergiNo: vergiNo,
-            lookupVergiNo: vergiNoKontrol,
-            varsayilanAd: varsayilanAd,
-            destekteGorunur: kaynak is not null,
-            destekteAlanAdiKaynagi: kaynak,
-            sorumlulukMerkeziKodu: sorumlulukKodu,
-            sorumlulukMerkeziAdi: sorumlulukAdi,
-            panoyaEkleUzakHesapIaliIcin: ViewModel.AcikHesapId);
-        // When the dialog stored a tax number for the clipboard flow, the reload and failure
-        // message are both skipped and the flow is left to that path.
-        string? panoyaEklenenVergiNo = sonuc ? Panodan.KayitliVergiNo() : null;
-        if (panoyaEklenenVergiNo is not null)
+            Title = ekleme ? "GR merkezi ekle" : "GR müşteri değiştir",
+            Content = icerik,
+            PrimaryButtonText = "Kaydet",
+            CloseButtonText = "Vazgeç",
+            DefaultButton = ContentDialogButton.Primary,
+            XamlRoot = XamlRoot,
+        };
+        DiyalogStili.ButonDili(durum.dialog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
+        durum.dialog.PrimaryButtonClick += async (_, a) =>
         {
-            return;
-        }
-
-        if (sonuc)
-        {
-            await ViewModel.ListeYukleAsync(zorla: true);
-        }
-        else
-        {
-            // Same rule as in GrMusteriDialoguAc: no info message when the row is the current
-            // result object.
-            if (!ReferenceEquals(ViewModel.Sonuc, satir))
+            // Kayıt bitene dek diyalog açık kalır; başarıda KaydetAsync kapatır.
+            a.Cancel = true;
+            if (durum.kovaKodu is null || merkezListesi.SelectedItem is not SorumlulukMerkezi merkez)
             {
-                ViewModel.BilgiMesajiGoster(
-                    "Bu vergi numarası eklenemedi. Vergi numarası KOBİ Müşterileri kapsamındaki bir müşteriye ait olmalıdır.");
+                durum.hataMetni.Text = "Önce GR müşterisini ve sorumluluk merkezini seçin.";
+                durum.hataMetni.Visibility = Visibility.Visible;
+                return;
             }
-        }
-    }
-
-    private async void TaksitTavani_Click(object sender, RoutedEventArgs e)
-    {
-        if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir)
-        {
-            return;
-        }
-
-        StringBuilder aciklama = new("Bu hesabın yeni satışlarında karttan peşin düşülecek en düşük tutarı ayarlarsınız.");
-        // When the active centre has a default, the text names that fallback formatted with N0,
-        // for example 12500 as "12.500" under a Turkish culture; without one, an empty value means
-        // no limit.
-        if (ViewModel.AktifMerkezi?.DefaultFaizliMinTaksitTutari is decimal merkezTavani)
-        {
-            aciklama.Append(" Müşteri üzerinde tavan yoksa sorumluluk merkezinin ")
-                . Append(merkezTavani.ToString("N0", TRCulture.Yeni))
-                . Append(" ₺ değeri kullanılır.");
-        }
-        else
-        {
-            aciklama.Append(" Boş bırakılırsa tavan hiç uygulanmaz.");
-        }
-
-        bool sonuc = await AnaWindow.XamlRoot.ShowTaksitTavaniDialoguAsync(
-            apiBaseUrl: ApiConfiguration.BaseUrlOrEmpty,
-            authToken: ViewModel.ApiToken ?? string.Empty,
-            target: new MineDor.Desktop.Models.TaksitTavaniHedefi(
-                MineDor.Desktop.Models.TaksitTavaniHedefTipi.Musteri,
-                satir.Id,
-                satir.Ad,
-                hesabaSorManuel: true,
-                aciklamaMetni: aciklama.ToString(),
-                varsayilanTutar: ViewModel.GecerliTaksitTavani(satir.FaizliMinTaksitTutari)),
-            gecerliKayitEditor: false,
-            musteriSecUi: null);
-        if (sonuc)
-        {
-            await ViewModel.ListeYukleAsync(zorla: true);
-        }
+            var erteleme = a.GetDeferral();
+            try { await durum.KaydetAsync(merkez.SrmrkKodu, ragmen: durum.cakisanMerkez == merkez.SrmrkKodu); }
+            finally { erteleme.Complete(); }
+        };
+        await durum.dialog.ShowAsync();
     }
 
     // ---------------------------------------------------------------- hesap aç
@@ -496,7 +364,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
     {
         // While a result is shown, Back closes it and goes to the opened-accounts tab instead of
         // leaving the page, matching ListeyeDon_Click.
-        if (ViewModel.SonucGoruntuleniyor)
+        if (ViewModel.SonucVar)
         {
             ViewModel.SonucuKapat();
             SekmeCubugu.SelectedItem = SekmeAcilanlar;

@@ -113,7 +113,7 @@ public sealed partial class PatronKrediTaksitPage : Page
     private void HataSeridi_Kapat(InfoBar sender, object args) => ViewModel.HatayiKapat();
 
     private async void Yenile_Click(object sender, RoutedEventArgs e)
-        => await GuvenliAsync(() => ViewModel.YukleAsync(zorla: true));
+        => await GuvenliAsync(() => ViewModel.YukleAsync(yenile: true));
 
     private async void TekrarDene_Click(object sender, RoutedEventArgs e)
         => await GuvenliAsync(() => ViewModel.YukleAsync());

@@ -67,7 +67,7 @@ public sealed partial class PatronNakitAkisPage : Page
         => ViewModel.HatayiKapat();
 
     private async void Yenile_Click(object sender, RoutedEventArgs e)
-        => await GuvenliAsync(() => ViewModel.YukleAsync(temizle: true));
+        => await GuvenliAsync(() => ViewModel.YukleAsync(yenile: true));
 
     private async void TekrarDene_Click(object sender, RoutedEventArgs e)
         => await GuvenliAsync(() => ViewModel.YukleAsync());

@@ -375,8 +375,8 @@ public sealed partial class PatronOdemelerPage : Page
 
         if (kalem.BelgeNo is { } belge)
         {
-            // For weekly instalments the document number is labelled as an instalment number.
-            Satir(kalem.Kaynak == OdemeKaynagi.TaksitHaftalik ? "Taksit no" : "Belge no", belge);
+            // For credit instalments the document number is labelled as an instalment number.
+            Satir(kalem.Kaynak == OdemeKaynagi.MikroKredi ? "Taksit no" : "Belge no", belge);
         }
 
         if (kalem.BorcluFirma is { } firma)
@@ -443,8 +443,8 @@ public sealed partial class PatronOdemelerPage : Page
                 Text = PatronOdemelerDurumu.CikarmaOnayMetni(kalem),
                 TextWrapping = TextWrapping.Wrap,
             },
-            PrimaryButtonText = PatronOdemeKodlari.Etiket(OdemeCikarmaDurumu.Tabloyla),
-            SecondaryButtonText = PatronOdemeKodlari.Etiket(OdemeCikarmaDurumu.Mikroda),
+            PrimaryButtonText = PatronOdemeKodlari.Etiket(OdemeCikarmaDurumu.Odendi),
+            SecondaryButtonText = PatronOdemeKodlari.Etiket(OdemeCikarmaDurumu.Iptal),
             CloseButtonText = "Vazgeç",
             DefaultButton = ContentDialogButton.Close,
         };
@@ -456,14 +456,14 @@ public sealed partial class PatronOdemelerPage : Page
             .ShowAsync();
 
         // Any answer other than the two removal buttons, including closing the dialog, maps to
-        // Gorunur and leaves the item untouched.
+        // Hicbiri and leaves the item untouched.
         OdemeCikarmaDurumu durum = secim switch
         {
-            ContentDialogResult.Primary => OdemeCikarmaDurumu.Tabloyla,
-            ContentDialogResult.Secondary => OdemeCikarmaDurumu.Mikroda,
-            _ => OdemeCikarmaDurumu.Gorunur,
+            ContentDialogResult.Primary => OdemeCikarmaDurumu.Odendi,
+            ContentDialogResult.Secondary => OdemeCikarmaDurumu.Iptal,
+            _ => OdemeCikarmaDurumu.Hicbiri,
         };
-        if (durum == OdemeCikarmaDurumu.Gorunur)
+        if (durum == OdemeCikarmaDurumu.Hicbiri)
         {
             return;
         }

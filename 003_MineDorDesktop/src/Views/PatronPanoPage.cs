@@ -27,7 +27,7 @@ namespace MineDor.Desktop.Views {
                 App.Services.GetRequiredService<IPatronRepository>(),
                 new PatronOzellikleri(
                     OdemelerGorunur: true, FirmaSecilebilir: true,
-                    VeriDurumuGorunur: true, KonsolideGorunur: true),
+                    VeriDurumu: true, Konsolide: true),
                 App.Services.GetService<IOdemePlaniRepository>());
         }
 

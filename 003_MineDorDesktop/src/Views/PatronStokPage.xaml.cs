@@ -75,7 +75,7 @@ public sealed partial class PatronStokPage : Page
     private void HataSeridi_Kapat(InfoBar sender, object args) => ViewModel.HatayiKapat();
 
     private async void Yenile_Click(object sender, RoutedEventArgs e)
-        => await GuvenliAsync(() => ViewModel.YukleAsync(tazele: true));
+        => await GuvenliAsync(() => ViewModel.YukleAsync(yenile: true));
 
     private async void TekrarDene_Click(object sender, RoutedEventArgs e)
         => await GuvenliAsync(() => ViewModel.YukleAsync());

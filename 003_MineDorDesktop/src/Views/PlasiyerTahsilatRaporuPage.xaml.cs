@@ -162,9 +162,9 @@ namespace MineDor.Desktop.Views
                     }
 
                 var arg = new PdfViewArg(
-                    Baslik: baslik,
-                    Pdf: pdf,
-                    DosyaAdi: dosyaAdi);
+                    Title: baslik,
+                    Bytes: pdf,
+                    Filename: dosyaAdi);
 
                 App.Services.GetRequiredService<INavigationService>().Navigate<PdfViewerPage>(arg);
             }

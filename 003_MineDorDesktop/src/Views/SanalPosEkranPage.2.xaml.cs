@@ -8,11 +8,6 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class SanalPosEkranPage : Page
 {
-    public SanalPosEkranPage()
-    {
-        this.InitializeComponent();
-    }
-
     // ==================== TAKSİT SATIRI ŞABLONU ====================
 
     /// <summary>
@@ -89,6 +84,16 @@ public sealed partial class SanalPosEkranPage : Page
         zemin.BorderThickness = XamlHelpers.TaksitKenarKalinlik(secili);
         isaret.Visibility = XamlHelpers.BoolToVisibility(secili);
         secim.IsChecked = secili;
+    }
+
+    /// <summary>Taksit listesinin her satırı TaksitSatiriOlustur ile kurulur; tık Taksit_Click'e gider.</summary>
+    private void TaksitSatirlari_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (args.InRecycleQueue) return;
+        var buton = TaksitSatiriOlustur(args.Item as TaksitSatiriVM);
+        buton.Click += Taksit_Click;
+        args.ItemContainer.Content = buton;
+        args.Handled = true;
     }
 
     // ==================== GEÇİLEN KART ŞABLONU ====================

@@ -185,4 +185,20 @@ public sealed partial class SanalPosEkranPage : Page
         Uygula(oneri);
         return kok;
     }
+
+    /// <summary>Geçilen kart satırı: karta tık makbuz PDF'ini, detay düğmesi tahsilat detayını açar.</summary>
+    private void GecilenKartlar_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (args.InRecycleQueue) return;
+        args.ItemContainer.Content = GecilenKartGorunumuOlustur(args.Item as GecilenKart, MakbuzPdf_Click, Detay_Click);
+        args.Handled = true;
+    }
+
+    /// <summary>Cari önerisi satırı PosCariAramaGorunumuOlustur ile kurulur.</summary>
+    private void CariOnerileri_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (args.InRecycleQueue) return;
+        args.ItemContainer.Content = PosCariAramaGorunumuOlustur(args.Item as PosCariArama);
+        args.Handled = true;
+    }
 }

@@ -5,7 +5,7 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace MineDor.Desktop.Views
 {
-    public sealed partial class SanalPosEkranPage : global::Microsoft.UI.Xaml.Controls.Page, global::Microsoft.UI.Xaml.Markup.IComponentConnector
+    public sealed partial class SanalPosEkranPage : global::Microsoft.UI.Xaml.Controls.Page
     {
         private const uint WDA_NONE = 0;
 

@@ -13,20 +13,6 @@ namespace MineDor.Desktop.Views;
 public sealed partial class SatisAnaliziPage : Page
 {
     /// <summary>
-    /// Resolved once per page instance from the DI container; x:Bind paths read this property, so
-    /// it must not change after construction.
-    /// </summary>
-    public SatisAnaliziViewModel ViewModel { get; }
-
-    public SatisAnaliziPage()
-    {
-        InitializeComponent();
-        // InitializeComponent runs before the view model exists, so bindings evaluated during it
-        // see a null ViewModel.
-        ViewModel = App.Services.GetRequiredService<SatisAnaliziViewModel>();
-    }
-
-    /// <summary>
     /// Sayfa bölümlerinin görünürlüğü görünüm modelinin durumuna bağlıdır.
     /// </summary>
     private void GorunurlukleriUygula(
@@ -56,5 +42,15 @@ public sealed partial class SatisAnaliziPage : Page
             Tag = dugum.Derinlik,
             Content = dugum.Metin
         };
+    }
+
+    /// <summary>Gezinme izinin her düğümü BreadcrumbDugmesiOlustur ile kurulur; tık Breadcrumb_Click'e gider.</summary>
+    private void Breadcrumb_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (args.InRecycleQueue || args.Item is not BreadcrumbDugum dugum) return;
+        var dugme = BreadcrumbDugmesiOlustur(dugum);
+        dugme.Click += Breadcrumb_Click;
+        args.ItemContainer.Content = dugme;
+        args.Handled = true;
     }
 }

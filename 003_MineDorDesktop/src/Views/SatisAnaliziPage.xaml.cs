@@ -37,6 +37,7 @@ public sealed partial class SatisAnaliziPage : Page
         // VM'den elle güncelle.
         ViewModel.PropertyChanged += (_, e) =>
         {
+            GorunurlukleriUygula(DetayKaydirici, SonucKarti, BayatSerit, HataPaneli, BosListeMetni);
             switch (e.PropertyName)
             {
                 case nameof(SatisAnaliziViewModel.KarVar):
@@ -130,10 +131,11 @@ public sealed partial class SatisAnaliziPage : Page
     private async void Eksen_Click(object sender, RoutedEventArgs e)
     {
         if (sender is not ToggleButton { Tag: string tag }) return;
-        // Any tag other than the two known ones, including an empty one, falls back to the
+        // Any tag other than the three known ones, including an empty one, falls back to the
         // document axis.
         var eksen = tag switch
         {
+            "plasiyer" => SatisEkseni.Plasiyer,
             "cari" => SatisEkseni.Cari,
             "urun" => SatisEkseni.Urun,
             _ => SatisEkseni.Belge,
@@ -208,21 +210,20 @@ public sealed partial class SatisAnaliziPage : Page
         // Only the identifying fields are filled from the row; amounts and status are zero because
         // the target page is opened as a report document and reloads the lines by itself.
         var belge = new Fatura(
-            Guid: string.IsNullOrEmpty(satir.FaturaGuid) ? null : satir.FaturaGuid,
-            BagliSiparisGuid: null,
+            FaturaGuid: string.IsNullOrEmpty(satir.FaturaGuid) ? null : satir.FaturaGuid,
+            Ettn: null,
             Seri: satir.Seri ?? string.Empty,
             Sira: satir.Sira ?? 0,
-            TarihText: satir.TarihText,
-            Tip: 0,
-            TipText: "Fatura",
-            Kod: satir.Etiket,
-            Unvan: satir.AltEtiketGoster,
-            Matrah: 0m,
-            Kdv: 0m,
-            Toplam: 0m,
-            Kalan: 0m,
-            TeslimDurumu: 0,
-            TeslimBos: false);
+            Tarih: satir.TarihText,
+            EvrakTip: 0,
+            EvrakTipAdi: "Fatura",
+            BelgeNo: satir.Etiket,
+            Aciklama: satir.AltEtiketGoster,
+            ToplamTutar: 0m,
+            IskontoTutar: 0m,
+            KdvTutar: 0m,
+            GenelToplam: 0m,
+            SatirSayisi: 0);
         App.Services.GetRequiredService<INavigationService>()
             .Navigate<FaturaKalemleriPage>(FaturaKalemleriArg.RaporBelgesi(belge));
     }

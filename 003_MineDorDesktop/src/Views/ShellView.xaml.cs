@@ -1,7 +1,7 @@
 using System.Net.Http.Json;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using MineDor.Data.Services;
+using MineDor.Data;
 using MineDor.Desktop.Services;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -18,4 +18,4 @@ namespace MineDor.Desktop.Views;
 /// Immutable navigation argument: stock code and name identify the item; VurguSipUid and VurguGuid
 /// pick the sales-order entry to highlight.
 /// </summary>
-public sealed record StokHareketVurguArg(string StokKod, string StokIsim, string VurguSipUid, string VurguGuid);
+public sealed record StokHareketVurguArg(string StokKod, string StokIsim, string? VurguSipUid = null, string? VurguGuid = null);

@@ -140,7 +140,7 @@ public sealed partial class StokAcmaPage : Microsoft.UI.Xaml.Controls.Page
             TextWrapping = TextWrapping.Wrap,
             Text = $"{durum.KodTemiz}\n{durum.IsimTemiz}\n{durum.Birim} · KDV %{durum.KdvOrani}"
         });
-        if (durum.KodDurumu == MineDor.Api.Client.Kurallar.StokAcmaKodDurumu.Bos)
+        if (durum.KodDurumu == MineDor.Api.Client.Kurallar.StokAcmaKodDurumu.Hata)
             panel.Children.Add(new TextBlock
             {
                 TextWrapping = TextWrapping.Wrap,

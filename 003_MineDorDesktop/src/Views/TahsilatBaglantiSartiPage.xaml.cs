@@ -95,7 +95,7 @@ public sealed partial class TahsilatBaglantiSartiPage : Page, IGeriIsteyenSayfa
 
         // When the pending change is a deletion, Save is styled as the dangerous action and Exit
         // becomes secondary. Otherwise, Exit is the dangerous one.
-        dialog.ButonDili(mesaj.Silme ? DiyalogRol.Tehlike : DiyalogRol.Birincil, mesaj.Silme ? DiyalogRol.Ikincil : DiyalogRol.Tehlike, DiyalogRol.Vazgec);
+        dialog.ButonDili(mesaj.Silme ? DiyalogRol.Yikici : DiyalogRol.Onay, mesaj.Silme ? DiyalogRol.Notr : DiyalogRol.Yikici, DiyalogRol.Vazgec);
 
         // The flag is reset in finally, so an exception or any dialog result makes exit possible
         // again.
@@ -169,9 +169,9 @@ public sealed partial class TahsilatBaglantiSartiPage : Page, IGeriIsteyenSayfa
         if (pdf is { Length: > 0 } && ViewModel.PdfDosyaAdi is { } dosya)
         {
             yerlesti = nav.NavigateAndRemoveCurrent<PdfViewerPage>(new PdfViewArg(
-                Baslik: "Tahsilat Makbuzu",
+                Title: "Tahsilat Makbuzu",
                 Bytes: pdf,
-                VarsayilanDosyaAdi: dosya));
+                Filename: dosya));
         }
         else
         {

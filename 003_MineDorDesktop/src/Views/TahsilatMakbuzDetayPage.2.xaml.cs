@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Navigation;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
 
@@ -21,14 +22,22 @@ public sealed partial class TahsilatMakbuzDetayPage : Page
         // ViewModel is resolved before InitializeComponent so x:Bind bindings in the XAML find a
         // non-null ViewModel when the component tree is built.
         InitializeComponent();
-        // The dialog XamlRoot is taken on Loaded, since before that the page has no XamlRoot to
-        // host dialogs.
-        Loaded += (_, _) => ViewModel.PreviewIptalContext = WindowBackdrop.GetDialogXamlRoot(this);
+        // Dialogs take the page's XamlRoot when they open (after Loaded); a completed cancel
+        // closes the page (ViewModel_PropertyChanged).
+        ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+    }
+
+    /// <summary>Makbuz anahtarı <see cref="Models.TahsilatMakbuzDetayArg"/> ile gelir.</summary>
+    protected override void OnNavigatedTo(NavigationEventArgs e)
+    {
+        base.OnNavigatedTo(e);
+        if (e.Parameter is Models.TahsilatMakbuzDetayArg arg)
+            SetRouteContext(arg.Id, string.Empty);
     }
 
     public void SetRouteContext(double id, string kesilenFirma)
     {
         // The double id is truncated toward zero to long; fractional parts are dropped.
-        ViewModel.SetRouteContext((long)id, kesilenFirma, MainPage.AktifKurum(this));
+        _ = ViewModel.YukleAsync((long)id);
     }
 }

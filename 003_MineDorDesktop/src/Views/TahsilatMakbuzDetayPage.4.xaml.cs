@@ -73,4 +73,39 @@ public sealed partial class TahsilatMakbuzDetayPage : Page
             await ViewModel.IptalEtAsync();
         }
     }
+
+    private void Back_Click(object sender, RoutedEventArgs e)
+    {
+        INavigationService navigation = App.Services.GetRequiredService<INavigationService>();
+        if (!navigation.GoBack())
+        {
+            navigation.NavigateAndClearStack<HomePage>(null);
+        }
+    }
+
+    private async void TeslimDegistir_Click(object sender, RoutedEventArgs e) => await ViewModel.TeslimDegistirAsync();
+
+    /// <summary>Makbuz PDF'i indirilip PDF görüntüleyicide açılır.</summary>
+    private async void Pdf_Click(object sender, RoutedEventArgs e)
+    {
+        try
+        {
+            byte[]? bytes = await ViewModel.MakbuzPdfIndirAsync();
+            if (bytes is null || ViewModel.Detay is not { } d) return;
+            App.Services.GetRequiredService<INavigationService>().Navigate<PdfViewerPage>(
+                new Models.PdfViewArg("Tahsilat Makbuzu", bytes, Models.MakbuzPdfAdi.Tahsilat(d.Seri, d.Sira)));
+        }
+        catch (Exception ex)
+        {
+            ViewModel.ErrorMessage = "Makbuz PDF alınamadı: " + HataBildir.Mesaj(ex);
+        }
+    }
+
+    /// <summary>Bağlantı şartı ekranı akış dışında (yalnız yaz/düzenle) açılır.</summary>
+    private void BaglantiSarti_Click(object sender, RoutedEventArgs e)
+    {
+        if (ViewModel.Detay is { } d)
+            App.Services.GetRequiredService<INavigationService>().Navigate<TahsilatBaglantiSartiPage>(
+                new Models.TahsilatBaglantiSartiArg(d.Id, Akis: false));
+    }
 }

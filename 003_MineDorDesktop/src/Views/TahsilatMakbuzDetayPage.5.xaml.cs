@@ -16,6 +16,14 @@ namespace MineDor.Desktop.Views;
 /// </summary>
 public sealed partial class TahsilatMakbuzDetayPage : Page
 {
+    /// <summary>Tutarlar sistem dilinden bağımsız Türkçe ayraçlarla yazılır.</summary>
+    private static readonly CultureInfo Tr = CultureInfo.GetCultureInfo("tr-TR");
+
+    /// <summary>Kalemin ISO vadesi (yyyy-MM-dd); boş ya da okunamazsa null.</summary>
+    private static DateOnly? IsoVade(string? iso)
+        => DateOnly.TryParseExact(iso, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var v)
+            ? v : null;
+
     private async void OnKalemDuzeltClick(object sender, RoutedEventArgs e)
     {
         // The row object travels in the button's Tag; clicks from elements without a

@@ -73,4 +73,12 @@ public sealed partial class TahsilatMakbuzPage : Page
 
         return satir;
     }
+
+    /// <summary>Bildirim listesinin her satırı BildirimSatiriOlustur ile kurulur.</summary>
+    private void BildirimListesi_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (args.InRecycleQueue) return;
+        args.ItemContainer.Content = BildirimSatiriOlustur(args.Item as TahsilatBildirimGoruntu);
+        args.Handled = true;
+    }
 }

@@ -13,14 +13,6 @@ namespace MineDor.Desktop.Views;
 /// </summary>
 public sealed partial class TahsilatMakbuzPage : Page
 {
-    public TahsilatMakbuzPage()
-    {
-        // BaglamalariKur must run after InitializeComponent, because the named elements it binds
-        // are created there and would still be null before it.
-        InitializeComponent();
-        BaglamalariKur();
-    }
-
     /// <summary>
     /// Every path starts from the page itself, so each one resolves through a Teslim or Kes
     /// property on this page. A misspelled path raises no exception; the target just stays empty.
@@ -45,19 +37,17 @@ public sealed partial class TahsilatMakbuzPage : Page
 
         // Kasa özeti
         Bagla(SenetTutarMetni, TextBlock.TextProperty, "Teslim.Kasam.FormatlanmisSenet");
-        // Run is not a FrameworkElement and has no SetBinding of its own. The helper therefore
-        // takes a DependencyObject and goes through BindingOperations.
-        Bagla(SenetAdetRun, Run.TextProperty, "Teslim.Kasam.SenetAdet");
+        // Run.Text is no dependency property in WinUI, so the two count runs (SenetAdetRun,
+        // CekAdetRun) take their text by x:Bind in the XAML.
         Bagla(CekTutarMetni, TextBlock.TextProperty, "Teslim.Kasam.FormatlanmisCek");
-        Bagla(CekAdetRun, Run.TextProperty, "Teslim.Kasam.CekAdet");
         Bagla(NetNakitMetni, TextBlock.TextProperty, "Teslim.Kasam.FormatlanmisNetNakit");
         Bagla(NetNakitAciklamaMetni, TextBlock.TextProperty, "Teslim.Kasam.NetNakitAciklama");
 
         // Makbuz kesme formu
         Bagla(TutarKutusu, TextBox.HeaderProperty, "Kes.TutarBaslik");
-        // All bindings are OneWay, so text typed here and the toggle states never write back to
-        // Kes or Teslim through these bindings.
-        Bagla(TutarKutusu, TextBox.TextProperty, "Kes.Tutar");
+        // The amount is TwoWay so typed text reaches Kes.Tutar; every other binding is OneWay, so
+        // the toggle states never write back to Kes or Teslim through these bindings.
+        Bagla(TutarKutusu, TextBox.TextProperty, "Kes.Tutar", BindingMode.TwoWay);
         Bagla(CekTipDugmesi, ToggleButton.IsCheckedProperty, "Kes.CekMi");
         Bagla(DogrulamaHatasiMetni, TextBlock.TextProperty, "Kes.DogrulamaHatasi");
         Bagla(MakbuzKesButonu, ButtonBase.CommandProperty, "Kes.MakbuzKesCommand");
@@ -72,13 +62,13 @@ public sealed partial class TahsilatMakbuzPage : Page
     /// The binding source is this page rather than DataContext, so changing DataContext does not
     /// affect any of these bindings.
     /// </summary>
-    private void Bagla(DependencyObject hedef, DependencyProperty ozellik, string yol)
+    private void Bagla(DependencyObject hedef, DependencyProperty ozellik, string yol, BindingMode mod = BindingMode.OneWay)
     {
         BindingOperations.SetBinding(hedef, ozellik, new Binding
         {
             Source = this,
             Path = new PropertyPath(yol),
-            Mode = BindingMode.OneWay,
+            Mode = mod,
         });
     }
 }

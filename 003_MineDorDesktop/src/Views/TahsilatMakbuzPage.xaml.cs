@@ -26,7 +26,10 @@ public sealed partial class TahsilatMakbuzPage : Page
 
     public TahsilatMakbuzPage()
     {
+        // BaglamalariKur must run after InitializeComponent, because the named elements it binds
+        // are created there and would still be null before it.
         InitializeComponent();
+        BaglamalariKur();
         Kes.PropertyChanged += async (_, e) =>
         {
             if (e.PropertyName == nameof(TahsilatMakbuzKesViewModel.SonYanit))
@@ -101,8 +104,8 @@ public sealed partial class TahsilatMakbuzPage : Page
         if (cekli && yanit.Id > 0)
         {
             App.Services.GetRequiredService<INavigationService>().NavigateHarici<TahsilatBaglantiSartiPage>(
-                new Models.TahsilatBaglantiSartiArg(yanit.Id, Cekli: true,
-                    Kunye: Core.Models.KesimKunyesi.Olustur(yanit.Seri, yanit.Sira, yanit.CariKod)));
+                new Models.TahsilatBaglantiSartiArg(yanit.Id, Akis: true,
+                    Kesim: Core.Models.KesimKunyesi.Olustur(yanit.Seri, yanit.Sira, yanit.CariKod)));
             return;
         }
         var etiket = TahsilatBaglantiSarti.KunyeEtiketi(yanit.Seri, yanit.Sira);

@@ -57,7 +57,7 @@ public sealed partial class TeklifEkraniPage : Page
             // The filter is written to the service before the list page loads, so TeklifListePage
             // picks it up when first created.
             teklif.SonAramaMetni = cariArg.CariKodu;
-            teklif.SonTarihFiltresi = TeklifTarihFiltresi.Tumu;
+            teklif.SonTarihFiltresi = TeklifTarihFiltresi.Hepsi;
             _baslangicSekme = 1;
         }
     }

@@ -227,8 +227,8 @@ namespace MineDor.Desktop.Views
                 "Teklif " + kayit.Id,
                 null, // PDF resimliFactory ile üretilir
                 "Teklif-" + kayit.Id + ".pdf",
-                toggleAcikMi: true, toggleEtiket: "Resimli", toggleBilgi: "Kalem tablosuna ürün resmi kolonu ekle (üretim uzun sürebilir)",
-                resimliFactory: (_, resimli, ct) => PdfBytesAlAsync(kayit, resimli, ct));
+                DetayliDestekli: true, IkinciSecenekEtiket: "Resimli", IkinciSecenekIpucu: "Kalem tablosuna ürün resmi kolonu ekle (üretim uzun sürebilir)",
+                PdfUretAsync: (_, resimli, ct) => PdfBytesAlAsync(kayit, resimli, ct));
             var navService = App.Services.GetRequiredService<INavigationService>();
             navService.Navigate<PdfViewerPage>(arg);
         }

@@ -17,14 +17,6 @@ public sealed partial class TeklifOlusturPage : Page
     /// </summary>
     private TeklifOlusturViewModel? izlenenViewModel;
 
-    public TeklifOlusturPage()
-    {
-        InitializeComponent();
-        XamlTemalari.RozetleriUygula(Resources);
-        Loading += Sayfa_Loading;
-        Unloaded += Sayfa_Unloaded;
-    }
-
     /// <summary>
     /// Loading can fire again after Unloaded when the page is re-entered; dropping the old
     /// subscription first keeps the handler from being attached twice.
@@ -35,7 +27,7 @@ public sealed partial class TeklifOlusturPage : Page
         izlenenViewModel = ViewModel;
         if (izlenenViewModel != null)
         {
-            izlenenViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            izlenenViewModel.PropertyChanged += IzlenenViewModel_PropertyChanged;
         }
         // Applies the current state at once, since no PropertyChanged may arrive before the first
         // render.
@@ -55,7 +47,7 @@ public sealed partial class TeklifOlusturPage : Page
     {
         if (izlenenViewModel != null)
         {
-            izlenenViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            izlenenViewModel.PropertyChanged -= IzlenenViewModel_PropertyChanged;
             izlenenViewModel = null;
         }
     }
@@ -64,7 +56,7 @@ public sealed partial class TeklifOlusturPage : Page
     /// Any property change refreshes every visibility; the property name is not checked, so new
     /// state needs only a line in the refresh method.
     /// </summary>
-    private void ViewModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)
+    private void IzlenenViewModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
         GorunumleriGuncelle();
     }

@@ -41,6 +41,9 @@ public sealed partial class TeklifOlusturPage : Page
     public TeklifOlusturPage()
     {
         InitializeComponent();
+        XamlTemalari.RozetleriUygula(Resources);
+        Loading += Sayfa_Loading;
+        Unloaded += Sayfa_Unloaded;
         // Required keeps this instance alive across navigations, which is why OnNavigatedTo and
         // Page_Loaded must tell a fresh open apart from a return.
         NavigationCacheMode = NavigationCacheMode.Required;
@@ -474,6 +477,38 @@ public sealed partial class TeklifOlusturPage : Page
             return;
         }
         PaketBirimMenusuAc(kaynak, odak);
+    }
+
+    /// <summary>
+    /// Fiyat hücresindeyken satırın liste seçicisini açar; satırda seçilebilir liste yoksa
+    /// paket/koli birim menüsü gösterilir.
+    /// </summary>
+    private void ListeSeciciAc(TeklifSatirGirdi satir, TextBox fiyatHucresi)
+    {
+        ViewModel.SatirAc(satir);
+        DependencyObject? d = fiyatHucresi;
+        while (d is not null && (d as FrameworkElement)?.DataContext == satir && VisualTreeHelper.GetParent(d) is { } ust
+               && (ust as FrameworkElement)?.DataContext == satir)
+            d = ust;
+        var secici = d is null ? null : ListeSeciciBul(d);
+        if (secici is null || !satir.ListeSeciciGoster)
+        {
+            PaketBirimMenusuAc(satir, fiyatHucresi);
+            return;
+        }
+        secici.IsDropDownOpen = true;
+    }
+
+    private static ComboBox? ListeSeciciBul(DependencyObject kok)
+    {
+        var adet = VisualTreeHelper.GetChildrenCount(kok);
+        for (var i = 0; i < adet; i++)
+        {
+            var cocuk = VisualTreeHelper.GetChild(kok, i);
+            if (cocuk is ComboBox kutu && kutu.Tag as string == "liste") return kutu;
+            if (ListeSeciciBul(cocuk) is { } bulunan) return bulunan;
+        }
+        return null;
     }
 
     private void PaketBirimMenusuAc(TeklifSatirGirdi satir, FrameworkElement? odak)

@@ -246,7 +246,7 @@ public sealed partial class TeklifKalemleriPage : Page
                 var anaAd0 = teklif.CariUnvan?.Trim();
                 var bolum0 = string.IsNullOrWhiteSpace(anaAd0) ? kod : anaAd0;
                 nav.Navigate<GRHareketlerPage>(new GRHareketArg(kod, srmrkKodu,
-                    bolum0 + " — " + srmrkKodu, bolum0));
+                    bolum0 + " — " + srmrkKodu, bolum0, null));
                 return;
             }
         }

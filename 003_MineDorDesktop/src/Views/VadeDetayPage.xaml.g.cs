@@ -6,11 +6,6 @@ namespace MineDor.Desktop.Views
             = global::Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions
                 .GetRequiredService<MineDor.Desktop.ViewModels.VadeDetayViewModel>(App.Services);
 
-        public VadeDetayPage()
-        {
-            InitializeComponent();
-        }
-
         protected override void OnNavigatedTo(global::Microsoft.UI.Xaml.Navigation.NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);

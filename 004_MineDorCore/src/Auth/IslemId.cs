@@ -47,4 +47,5 @@ public enum IslemId
     SirketKasaDefteri,
     PatronPano,
     KdvTakip,
+    GelistiriciIrsaliyeFiyatLog,
 }

@@ -52,6 +52,7 @@ public static class IslemIdExtensions
         IslemId.SirketKasaDefteri => "sirket_kasa_defteri",
         IslemId.PatronPano => "patron_pano",
         IslemId.KdvTakip => "kdv_takip",
+        IslemId.GelistiriciIrsaliyeFiyatLog => "gelistirici_irsaliye_fiyat_log",
         _ => throw new ArgumentOutOfRangeException(nameof(id), id, null),
     };
 }

@@ -35,6 +35,9 @@ public sealed record SirketKasaSayfa(
     /// </summary>
     public string KapanisBakiyeMetni => KapanisBakiye is { } x ? TrBicim.Para(x) : string.Empty;
 
+    /// <summary>Açılış ve kapanış bakiyesi ikisi de biliniyor mu (yalnız o zaman "Açılış → Kapanış" gösterilir).</summary>
+    public bool BakiyeUclariVar => AcilisBakiye is not null && KapanisBakiye is not null;
+
     /// <summary>Sayfalamada "daha eski kayıtlar" — bu sayfa ilk değilse anlamlı.</summary>
     public bool DahaEskiVar => Sayfa > 1;
 

@@ -16,6 +16,9 @@ public static class IadeFiyatAktarimi
     public sealed record Karar(string StokKod, decimal BirimFiyat, IReadOnlyList<decimal> Kademeler, bool Birlestirildi)
     {
         public decimal NetBirim => new TeklifFiyatAktarimi.Karar(BirimFiyat, Kademeler, Birlestirildi).NetBirim;
+
+        /// <summary>Kademelerin bileşik iskonto yüzdesi (teklif aktarımındakiyle aynı hesap).</summary>
+        public decimal BilesikYuzde => new TeklifFiyatAktarimi.Karar(BirimFiyat, Kademeler, Birlestirildi).BilesikYuzde;
     }
 
     /// <summary>Fiyatı aktarılamayan stok ve nedeni.</summary>

@@ -9,4 +9,8 @@ public sealed record KollektorSatiri(
     string StokKod,
     string StokIsim,
     int? AgizSayisi,
-    decimal KdvOrani = 20m);
+    decimal KdvOrani = 20m)
+{
+    /// <summary>Addan ağız sayısı okunabildi mi (okunamayan kalem atlanır, elle fiyatlanır).</summary>
+    public bool AgizSayisiBilinir => AgizSayisi is > 0;
+}

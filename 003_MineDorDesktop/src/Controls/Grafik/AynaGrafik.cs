@@ -35,7 +35,7 @@ public sealed class AynaGrafik : EksenliGrafik
 
     public static readonly DependencyProperty EksenProperty =
         DependencyProperty.Register(nameof(Eksen), typeof(SeriEkseni),
-            typeof(AynaGrafik), new PropertyMetadata(SeriEkseni.BirincilEksen, GrafikTabani.Degisti));
+            typeof(AynaGrafik), new PropertyMetadata(SeriEkseni.Zaman, GrafikTabani.Degisti));
 
     /// <summary>Dönemler; iki değer de mutlak değer olarak çizilir (negatif
     /// geçirilse de). Ölçek iki tarafın mutlak değerlerinden kurulur.</summary>

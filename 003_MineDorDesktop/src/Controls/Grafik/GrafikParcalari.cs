@@ -18,7 +18,7 @@ public static class GrafikRenkleri
     /// Series numbers are 1-based. The double modulo also keeps zero and negative inputs in range:
     /// 1→0, 7→0, 0→5 and -1→4.
     /// </summary>
-    public static Brush Seri(int no) => ((no - 1) % 6 + 6) % 6 switch
+    public static Brush Seri(int no) => (((no - 1) % 6 + 6) % 6) switch
     {
         0 => Kaynak("LorrelinGreen", Color.FromArgb(255, 31, 157, 58)),
         1 => Kaynak("LorrelinAmber", Color.FromArgb(255, 245, 158, 11)),

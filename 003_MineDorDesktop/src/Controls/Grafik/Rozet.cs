@@ -18,6 +18,10 @@ public sealed class Rozet : UserControl
         DependencyProperty.Register(nameof(Renk), typeof(Brush), typeof(Rozet),
             new PropertyMetadata(null, (d, _) => ((Rozet)d).Yansit()));
 
+    public static readonly DependencyProperty AnlamProperty =
+        DependencyProperty.Register(nameof(Anlam), typeof(RozetAnlami), typeof(Rozet),
+            new PropertyMetadata(RozetAnlami.Notr, (d, _) => ((Rozet)d).Yansit()));
+
     private readonly TextBlock _metin = new() { FontWeight = FontWeights.SemiBold, TextWrapping = TextWrapping.NoWrap };
     private readonly Border _kap = new() { CornerRadius = new CornerRadius(4), Padding = new Thickness(6, 2, 6, 2) };
 
@@ -44,9 +48,22 @@ public sealed class Rozet : UserControl
         set => SetValue(RenkProperty, value);
     }
 
+    /// <summary>Renk verilmediğinde kullanılan anlam rengi: bilgi mavi, uyarı amber.</summary>
+    public RozetAnlami Anlam
+    {
+        get => (RozetAnlami)GetValue(AnlamProperty);
+        set => SetValue(AnlamProperty, value);
+    }
+
     private void Yansit() {
-        // Without a colour the badge falls back to the secondary text tone for both text and tint.
-        Brush renk = Renk ?? TemaFircalari.YaziIkincil;
+        // Without a colour the badge takes its meaning's colour, and with no meaning the secondary
+        // text tone, for both text and tint.
+        Brush renk = Renk ?? Anlam switch
+        {
+            RozetAnlami.Bilgi => GrafikRenkleri.Seri(3),
+            RozetAnlami.Uyari => GrafikRenkleri.Seri(2),
+            _ => TemaFircalari.YaziIkincil,
+        };
         _metin.Text = Metin ?? string.Empty;
         _metin.Foreground = renk;
         // The background is the same brush at 14 percent alpha, so the pill tint always follows

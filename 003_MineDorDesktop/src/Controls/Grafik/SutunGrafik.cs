@@ -29,7 +29,7 @@ public sealed class SutunGrafik : EksenliGrafik
 
     public static readonly DependencyProperty EksenProperty =
         DependencyProperty.Register(nameof(Eksen), typeof(SeriEkseni),
-            typeof(SutunGrafik), new PropertyMetadata(SeriEkseni.BirincilEksen, GrafikTabani.Degisti));
+            typeof(SutunGrafik), new PropertyMetadata(SeriEkseni.Zaman, GrafikTabani.Degisti));
 
     /// <summary>Dönemler. Boşsa "Bu dönemde hareket yok." gösterilir.</summary>
     public IReadOnlyList<Nokta> Noktalar

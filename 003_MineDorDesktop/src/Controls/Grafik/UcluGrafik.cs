@@ -22,7 +22,7 @@ public sealed class UcluGrafik : EksenliGrafik
 
     public static readonly DependencyProperty EksenProperty =
         DependencyProperty.Register(nameof(Eksen), typeof(SeriEkseni),
-            typeof(UcluGrafik), new PropertyMetadata(SeriEkseni.BirincilEksen, GrafikTabani.Degisti));
+            typeof(UcluGrafik), new PropertyMetadata(SeriEkseni.Zaman, GrafikTabani.Degisti));
 
     public IReadOnlyList<UcluNokta>? Noktalar
     {
