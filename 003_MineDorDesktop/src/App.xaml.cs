@@ -44,6 +44,8 @@ public partial class App : Application
     {
         // Çökme teşhisi: XAML'ın, AppDomain'in ve arka plan task'larının yakalanmamış istisnaları günlüğe yazılır.
         KancalariKur();
+        // WNS push alıcısı erkenden bağlanır; PushKanaliService oturumda kanalı ancak bu kayıt varsa ister.
+        PushKanali.ErkenKur();
 
         // The crash hooks are installed before the container is built, so an exception thrown
         // while building the container is already logged.
@@ -193,7 +195,7 @@ public partial class App : Application
         });
     }
 
-    private static IServiceProvider BuildServiceProvider()
+    internal static IServiceProvider BuildServiceProvider(ServiceCollection? services = null)
     {
         var config = new ConfigurationBuilder()
             .SetBasePath(AppContext.BaseDirectory)
@@ -201,7 +203,7 @@ public partial class App : Application
             .AddJsonFile("appsettings.Development.json", optional: true)
             .Build();
 
-        var services = new ServiceCollection();
+        services ??= new ServiceCollection();
         services.AddSingleton<IConfiguration>(config);
         // Logs go only to the debug output at Information level and above.
         services.AddLogging(b => b.AddDebug().SetMinimumLevel(LogLevel.Information));

@@ -4,6 +4,9 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text.Json.Nodes;
 
+// Tests share the process-wide stand-in, environment variables and local folders: run them one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MineDor.Tests;
 
 /// <summary>

@@ -128,7 +128,7 @@ public sealed partial class HomeViewModel : ObservableObject
         new(HomeTileCategory.Anasayfa, IslemId.Cari, "Cari Hesaplar", "\uE77B", "Bakiyeler, ekstreler, hareketler", typeof(CariListePage)),
         new(HomeTileCategory.Anasayfa, IslemId.Teklif, "Teklifler", "\uE8A5", "Teklif oluştur, listele, siparişe çevir", typeof(TeklifEkraniPage), Renk: "#7C3AED"),
         new(HomeTileCategory.Anasayfa, IslemId.BekleyenSiparis, "Bekleyen Siparişler", "\uE7BF", "Onay, kapatma, sevk", typeof(BekleyenSiparisPage), Renk: "#0891B2"),
-        new(HomeTileCategory.Anasayfa, IslemId.BekleyenIrsaliye, "Bekleyen İrsaliyeler", "\uE806", "Faturalanmayı bekleyen irsaliyeler", typeof(BekleyenIrsaliyePage), Renk: "#0891B2"),
+        new(HomeTileCategory.Anasayfa, IslemId.BekleyenIrsaliye, "Bekleyen İrsaliyeler", "\uE806", "Faturalanmayı bekleyen irsaliyeler", typeof(IrsaliyeEkraniPage), Renk: "#0891B2"),
         new(HomeTileCategory.Anasayfa, IslemId.Fiyatlandirma, "Beyaz Kâğıt", "\uE8EF", "İrsaliye fiyatlandırma ve onay", typeof(FiyatlandirmaListePage), Renk: "#D97706"),
         new(HomeTileCategory.Anasayfa, IslemId.Stok, "Stoklar", "\uE7B8", "Eldeki miktarlar, stok hareketleri", typeof(StokListePage), Renk: "#059669"),
         new(HomeTileCategory.Anasayfa, IslemId.GR, "GR Firmalar", "\uE716", "Sorumluluk merkezi hareketleri", typeof(GRFirmalarPage)),
@@ -168,6 +168,7 @@ public sealed partial class HomeViewModel : ObservableObject
         new(HomeTileCategory.Profil, IslemId.Konum, "Konumlar", "\uE707", "Ofis ve showroom adresleri", typeof(KonumPage)),
         new(HomeTileCategory.Profil, IslemId.GelistiriciNabiz, "Nabız", "\uE95E", "Sistem nabzı", typeof(NabizPage), GelistiriciOnly: true, Renk: "#DC2626"),
         new(HomeTileCategory.Profil, IslemId.GelistiriciSiparisAksiyonLog, "Sipariş Aksiyon Günlüğü", "\uE81C", "Sipariş işlemlerinin kaydı", typeof(SiparisAksiyonLogPage), GelistiriciOnly: true, Renk: "#DC2626"),
+        new(HomeTileCategory.Profil, IslemId.GelistiriciIrsaliyeFiyatLog, "İrsaliye Fiyat Günlüğü", "\uE81C", "İrsaliye fiyat değişikliklerinin kaydı", typeof(IrsaliyeFiyatLogPage), GelistiriciOnly: true, Renk: "#DC2626"),
         new(HomeTileCategory.Profil, IslemId.GeriBildirimYonetim, "Geri Bildirim Yönetimi", "\uED15", "Gelen bildirimleri yanıtla", typeof(GeriBildirimYonetimPage), GelistiriciOnly: true, Renk: "#DC2626"),
         new(HomeTileCategory.Profil, IslemId.GelistiriciBildirimGonder, "Bildirim Gönder", "\uEA8F", "Cihazlara toplu bildirim", typeof(BildirimGonderPage), GelistiriciOnly: true, Renk: "#DC2626"),
     ];

@@ -1,0 +1,341 @@
+using Microsoft.Extensions.DependencyInjection;
+using MineDor.Api.Client;
+using MineDor.Core.Abstractions;
+using MineDor.Core.Auth;
+using MineDor.Core.Models;
+using MineDor.Data;
+using MineDor.Desktop.Services;
+using MineDor.Desktop.ViewModels;
+using Xunit;
+
+namespace MineDor.Tests;
+
+/// <summary>
+/// Satış sayfaları (issue 10): cariler, teklifler, irsaliyeler, siparişler, stok açma, raporlar.
+/// Her iş sayfanın view-model'i + gerçek servis + gerçek API istemcisi ile, API stand-in'ine testin koyduğu
+/// veriye karşı yürür; plasiyer (P01) olarak oturum açılır.
+/// </summary>
+public sealed class SatisSayfalariTests : IAsyncLifetime
+{
+    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-satis-" + Guid.NewGuid().ToString("N"));
+    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+    private ServiceProvider _sp = null!;
+
+    private T Al<T>() where T : notnull => _sp.GetRequiredService<T>();
+
+    public async Task InitializeAsync()
+    {
+        Directory.CreateDirectory(_kok);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
+        var s = new ServiceCollection();
+        s.AddLorrelinDataServices();
+        // DPAPI yalnız Windows'ta çalışır; kimlik bellekte tutulur.
+        s.AddSingleton<ICredentialStore, BellekKimlikDeposu>();
+        s.AddLorrelinApiClient(o => { o.BaseUrl = ApiSunucusu.Adres; o.ApiKey = "test"; o.AppId = "pritelix_windows"; });
+        s.AddSingleton<IAuthService, AuthService>();
+        s.AddSingleton<ICariService, CariService>();
+        s.AddSingleton<IGelenBelgeService, GelenBelgeService>();
+        s.AddSingleton<ITeklifService, TeklifService>();
+        s.AddSingleton<ITeklifTaslakService, TeklifTaslakService>();
+        s.AddSingleton<IIrsaliyeService, IrsaliyeService>();
+        s.AddSingleton<ISiparisService, SiparisService>();
+        s.AddSingleton<IStokService, StokService>();
+        s.AddSingleton<IPosService, PosService>();
+        s.AddSingleton<IGelistiriciService, GelistiriciService>();
+        s.AddTransient<CariDetayViewModel>();
+        s.AddTransient<CariAcmaViewModel>();
+        s.AddTransient<StokAcmaViewModel>();
+        s.AddTransient<TeklifListeViewModel>();
+        s.AddTransient<TeklifOlusturViewModel>();
+        s.AddTransient<BekleyenIrsaliyeViewModel>();
+        s.AddTransient<IrsaliyeOlusturViewModel>();
+        s.AddTransient<BekleyenSiparisViewModel>();
+        s.AddTransient<MutabakatViewModel>();
+        _sp = s.BuildServiceProvider();
+        var giris = await Al<IAuthService>().LoginAsync("plasiyer", "plasiyer123");
+        Assert.True(giris.Success, giris.ErrorMessage);
+    }
+
+    public async Task DisposeAsync()
+    {
+        await _sp.DisposeAsync();
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
+        try { Directory.Delete(_kok, true); } catch { }
+    }
+
+    /// <summary>
+    /// İşi tek iş parçacıklı bir bağlamda (UI iş parçacığı gibi) yürütür: view-model'in ConfigureAwait(true)
+    /// devamları sırayla çalışır, eşzamanlı sorgu yanıtları durumu birbirinin üstüne yazmaz.
+    /// </summary>
+    private static Task UiUzerinde(Func<Task> iş)
+    {
+        var bitti = new TaskCompletionSource();
+        var kuyruk = new System.Collections.Concurrent.BlockingCollection<(SendOrPostCallback, object?)>();
+        new Thread(() =>
+        {
+            SynchronizationContext.SetSynchronizationContext(new KuyrukBaglami(kuyruk));
+            kuyruk.Add((async _ =>
+            {
+                try { await iş(); bitti.SetResult(); }
+                catch (Exception ex) { bitti.SetException(ex); }
+                finally { kuyruk.CompleteAdding(); }
+            }, null));
+            foreach (var (d, durum) in kuyruk.GetConsumingEnumerable()) d(durum);
+        }) { IsBackground = true }.Start();
+        return bitti.Task;
+    }
+
+    private sealed class KuyrukBaglami(System.Collections.Concurrent.BlockingCollection<(SendOrPostCallback, object?)> kuyruk) : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback d, object? state)
+        {
+            if (!kuyruk.TryAdd((d, state))) ThreadPool.QueueUserWorkItem(_ => d(state));
+        }
+    }
+
+    private static async Task Bekle(Func<bool> kosul)
+    {
+        for (var i = 0; i < 100 && !kosul(); i++) await Task.Delay(50);
+        Assert.True(kosul());
+    }
+
+    private static object CariDto(string kod, string unvan, double bakiye) =>
+        new { kod, unvan, plasiyer = "P01", bakiye, grupKodu = "PEŞİN" };
+
+    // ── Cariler ──
+
+    [Fact]
+    public async Task CariListe_plasiyerin_carileri_yuklenir()
+    {
+        // CariListeViewModel kurulurken DispatcherQueue ister (Linux'ta yok): liste servisi üzerinden.
+        await ApiSunucusu.KoyAsync("GET /cariler?temsilciKodu=P01&bekleyenIrsaliyeler=true",
+            new[] { CariDto("120.05.001", "Liste Yapı A.Ş.", 500), CariDto("120.05.002", "Kuzey Ltd.", -20) });
+
+        var cariler = await Al<ICariService>().RefreshCarilerAsync();
+
+        Assert.Equal(new[] { "120.05.001", "120.05.002" }, cariler.Select(c => c.Kod));
+        Assert.Same(cariler, Al<ICariService>().CachedCariler);
+    }
+
+    [Fact]
+    public async Task CariDetay_acilan_carinin_hareketleri_gosterilir()
+    {
+        string Gun(int once) => DateTime.Today.AddDays(-once).ToString("yyyy-MM-dd");
+        await ApiSunucusu.KoyAsync("GET /cariler/120.06.001/hareketler", new[]
+        {
+            new { tarih = Gun(20), evrakTip = 63, seri = "A", sira = 7, belgeNo = "A-7", aciklama = "Satış faturası", meblag = 1000.0, tip = 0, borc = 1000.0, alacak = 0.0 },
+            new { tarih = Gun(5), evrakTip = 1, seri = "", sira = 8, belgeNo = "T-8", aciklama = "Tahsilat", meblag = 400.0, tip = 1, borc = 0.0, alacak = 400.0 },
+        });
+        var vm = Al<CariDetayViewModel>();
+        vm.Initialize(new Cari("120.06.001", "Detay Ticaret", "", "", "", "", "", "", "P01", 600m, "", "PEŞİN"));
+
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        Assert.Equal(2, vm.Hareketler.Count);
+        Assert.Contains(vm.HareketRows, r => r.Hareket.Sira == 8);
+    }
+
+    /// <summary>Cari açma formunu (il, temsilci seçili) eksiksiz doldurur; ünvan verilmezse boş kalır.</summary>
+    private async Task<CariAcmaViewModel> CariAcmaFormu(string unvan, string adres)
+    {
+        await ApiSunucusu.KoyAsync("GET /cariler/iller", new { acmaAcik = true, iller = new[] { new { plaka = "34", ad = "İstanbul", mikroAdi = "İSTANBUL" } } });
+        var vm = Al<CariAcmaViewModel>();
+        await vm.BaslatAsync();
+        vm.Vkn = "1234567890";
+        await Bekle(() => vm.Durum.KaydetEngeli is null);
+        vm.Unvan = unvan;
+        vm.IlSecildi(vm.Iller.Single());
+        vm.Ilce = "Kadıköy";
+        vm.Adres = adres;
+        vm.VdaireAdi = "Kadıköy";
+        vm.PostaKodu = "34710";
+        return vm;
+    }
+
+    [Fact]
+    public Task CariAcma_kaydet_formu_sunucuya_gonderir() => UiUzerinde(async () =>
+    {
+        await ApiSunucusu.KoyAsync("POST /cariler", new { basarili = true, cariKod = "120.34.900", uyarilar = new[] { "E-fatura sorgulanamadı" } });
+        var vm = await CariAcmaFormu("yeni cari ltd", "Moda Cad. 1");
+        Assert.True(vm.Kaydedilebilir, vm.EngelMetni);
+
+        await vm.KaydetAsync();
+
+        Assert.Null(vm.HataMesaji);
+        Assert.Equal("• E-fatura sorgulanamadı", vm.UyariMetni);
+        var govde = (await ApiSunucusu.SonGovdeAsync("POST /cariler"))!;
+        Assert.Equal("1234567890", (string?)govde["vknTckn"]);
+        Assert.Equal("YENİ CARİ LTD", (string?)govde["unvan"]);
+        Assert.Equal("34", (string?)govde["plakaKodu"]);
+        Assert.Equal("P01", (string?)govde["temsilciKodu"]);
+    });
+
+    [Fact]
+    public Task CariAcma_unvan_bossa_kaydetmez_ve_eksigi_soyler() => UiUzerinde(async () =>
+    {
+        var vm = await CariAcmaFormu("", "Ünvansız Sok. 9");
+
+        Assert.False(vm.Kaydedilebilir);
+        Assert.Equal("Ünvan zorunlu", vm.EngelMetni);
+        await vm.KaydetAsync();
+
+        Assert.Null(vm.Sonuc);
+        var son = await ApiSunucusu.SonGovdeAsync("POST /cariler");
+        Assert.NotEqual("ÜNVANSIZ SOK. 9", (string?)son?["adres"]);
+    });
+
+    // ── Teklifler ──
+
+    [Fact]
+    public async Task TeklifListe_teklifler_yuklenir()
+    {
+        await ApiSunucusu.KoyAsync("GET /teklifler/senkron", new
+        {
+            sunucuZamani = "2026-12-13T10:00:00Z",
+            tamYukleme = true,
+            degisenler = new[] { new { seri = "TK", sira = 41, tarih = "2026-12-10", belgeNo = "TK-41", cariKodu = "120.05.001", cariUnvan = "Liste Yapı A.Ş.", plasiyer = "P01", genelToplam = 1180.0, satirSayisi = 2 } },
+        });
+        var vm = Al<TeklifListeViewModel>();
+
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        var t = Assert.Single(vm.Teklifler);
+        Assert.Equal(41, t.Sira);
+        Assert.Equal("Teklifler (1)", vm.Baslik);
+    }
+
+    [Fact]
+    public async Task TeklifOlustur_kaydet_teklifi_sunucuya_gonderir()
+    {
+        await ApiSunucusu.KoyAsync("GET /stoklar/STK-10/fiyat", new { stokKod = "STK-10", fiyatBulundu = true, birimFiyat = 250.0, kdvOrani = 20.0, birimAdi = "ADET" });
+        await ApiSunucusu.KoyAsync("GET /stoklar/STK-10/fiyat-listeleri", Array.Empty<object>());
+        await ApiSunucusu.KoyAsync("POST /teklifler", new { seri = "TK", sira = 42, satirSayisi = 1, genelToplam = 600.0 });
+        var vm = Al<TeklifOlusturViewModel>();
+        vm.CariSec(new PosCariArama("cari", "120.05.001", "Liste Yapı A.Ş.", ""));
+        await vm.StokEkleAsync(new Stok("STK-10", "Vana 1/2", "ADET", 5m));
+        vm.Satirlar[0].MiktarText = "2";
+
+        await vm.KaydetCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.Mesaj);
+        Assert.Equal(42, vm.Olusturulan?.Sira);
+        var govde = (await ApiSunucusu.SonGovdeAsync("POST /teklifler"))!;
+        Assert.Equal("120.05.001", (string?)govde["cariKod"]);
+        var satir = govde["satirlar"]![0]!;
+        Assert.Equal("STK-10", (string?)satir["stokKod"]);
+        Assert.Equal(2m, (decimal)satir["miktar"]!);
+        Assert.Equal(250m, (decimal)satir["birimFiyat"]!);
+    }
+
+    // ── İrsaliyeler ve siparişler ──
+
+    [Fact]
+    public async Task BekleyenIrsaliye_liste_yuklenir()
+    {
+        await ApiSunucusu.KoyAsync("GET /irsaliyeler/bekleyen", new[]
+        {
+            new { seri = "IR", sira = 5, tarih = "2026-12-01", belgeNo = "IR-5", cariKodu = "120.05.001", cariUnvan = "Liste Yapı A.Ş.", plasiyer = "P01", genelToplam = 300.0, satirSayisi = 1 },
+            new { seri = "IR", sira = 6, tarih = "2026-12-02", belgeNo = "IR-6", cariKodu = "120.05.002", cariUnvan = "Kuzey Ltd.", plasiyer = "P01", genelToplam = 200.0, satirSayisi = 3 },
+        });
+        var vm = Al<BekleyenIrsaliyeViewModel>();
+
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        Assert.Equal(2, vm.ToplamAdet);
+        Assert.Equal(500m, vm.Irsaliyeler.Sum(i => i.GenelToplam));
+    }
+
+    [Fact]
+    public async Task IrsaliyeOlustur_kaydet_irsaliyeyi_sunucuya_gonderir()
+    {
+        await ApiSunucusu.KoyAsync("POST /irsaliyeler", new { seri = "IR", sira = 77, satirSayisi = 1 });
+        var vm = Al<IrsaliyeOlusturViewModel>();
+        vm.CariSec(new PosCariArama("cari", "120.05.002", "Kuzey Ltd.", ""));
+        vm.StokEkle(new Stok("STK-20", "Dirsek", "ADET", 40m));
+        vm.StokEkle(new Stok("STK-20", "Dirsek", "ADET", 40m));
+
+        await vm.KaydetCommand.ExecuteAsync(null);
+
+        Assert.Equal("İrsaliye IR-77 kaydedildi (1 kalem).", vm.Mesaj);
+        var govde = (await ApiSunucusu.SonGovdeAsync("POST /irsaliyeler"))!;
+        Assert.Equal("120.05.002", (string?)govde["cariKod"]);
+        var satir = govde["satirlar"]![0]!;
+        Assert.Equal("STK-20", (string?)satir["stokKod"]);
+        Assert.Equal(2m, (decimal)satir["miktar"]!);
+    }
+
+    [Fact]
+    public async Task BekleyenSiparis_satirlar_yuklenir()
+    {
+        await ApiSunucusu.KoyAsync("GET /bekleyen-siparisler", new[]
+        {
+            new { seri = "SP", sira = 9, satirNo = 0, tarih = "2026-12-05", belgeNo = "SP-9", cariKodu = "120.05.001", cariUnvan = "Liste Yapı A.Ş.", plasiyer = "P01", stokKodu = "STK-10", stokIsim = "Vana 1/2", birimAdi = "ADET", miktar = 10.0, teslimMiktar = 4.0, acikMiktar = 6.0, birimFiyat = 250.0, kdvOrani = 20.0 },
+        });
+        var vm = Al<BekleyenSiparisViewModel>();
+
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        var s = Assert.Single(vm.Satirlar);
+        Assert.Equal("STK-10", s.StokKodu);
+        Assert.Equal(6m, s.AcikMiktar);
+    }
+
+    // ── Stok ──
+
+    [Fact]
+    public async Task StokAcma_kaydet_yeni_stogu_sunucuya_gonderir()
+    {
+        await ApiSunucusu.KoyAsync("GET /stoklar/acma-secenekleri", new
+        {
+            acmaAcik = true,
+            birimler = new[] { "ADET", "METRE" },
+            kdvSecenekleri = new[] { new { oran = 20, vergiPntr = 4, muhGrupKodu = "G20", muhGrupAdi = "KDV 20", muhKod = "153" } },
+        });
+        await ApiSunucusu.KoyAsync("GET /stoklar/kod-musait", new { kod = "X", musait = true });
+        await ApiSunucusu.KoyAsync("POST /stoklar", new { basarili = true, kod = "TEST" });
+        var vm = Al<StokAcmaViewModel>();
+        await vm.BaslatAsync();
+        vm.Kod = "PRZ-100";
+        vm.Isim = "Priz Beyaz";
+        await Bekle(() => vm.Kaydedilebilir);
+
+        Assert.True(await vm.KaydetAsync());
+
+        var govde = (await ApiSunucusu.SonGovdeAsync("POST /stoklar"))!;
+        Assert.Equal("PRZ-100", (string?)govde["kod"]);
+        Assert.Equal("Priz Beyaz", (string?)govde["isim"]);
+    }
+
+    // ── Raporlar ──
+
+    [Fact]
+    public async Task Mutabakat_plasiyerin_carileri_yuklenir()
+    {
+        await ApiSunucusu.KoyAsync("GET /raporlar/mutabakat/cariler", new[]
+        {
+            new { kod = "120.05.001", unvan = "Liste Yapı A.Ş.", bakiye = 2500L },
+            new { kod = "120.05.002", unvan = "Kuzey Ltd.", bakiye = 0L },
+        });
+        var vm = Al<MutabakatViewModel>();
+        vm.Initialize("P01");
+
+        await vm.YukleCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        Assert.Equal("120.05.001", Assert.Single(vm.Cariler).Kod);
+        Assert.Equal(1, vm.Esik2000Adet);
+    }
+
+    /// <summary>Test oturumu: kimlik bellekte (DPAPI yerine).</summary>
+    private sealed class BellekKimlikDeposu : ICredentialStore
+    {
+        private StoredCredentials? _kayit;
+        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(_kayit);
+        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { _kayit = credentials; return Task.CompletedTask; }
+        public Task ClearAsync(CancellationToken ct = default) { _kayit = null; return Task.CompletedTask; }
+    }
+}
