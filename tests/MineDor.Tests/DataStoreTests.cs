@@ -9,22 +9,8 @@ namespace MineDor.Tests;
 /// Veri depoları (002): ayar dosyası, stok metadata önbelleği, token ve zorunlu güncelleme yolu.
 /// Depolar yolu LocalApplicationData'dan alır; Linux'ta bu XDG_DATA_HOME'dur, her test geçici bir klasöre yönlendirir.
 /// </summary>
-public sealed class DataStoreTests : IDisposable
+public sealed class DataStoreTests() : YerelKlasorluTest("minedor-ds-")
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-ds-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-
-    public DataStoreTests()
-    {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
-        try { Directory.Delete(_kok, true); } catch { }
-    }
 
     private string Dosya(string ad) =>
         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MineDor", ad);

@@ -16,23 +16,14 @@ namespace MineDor.Tests;
 /// ve API istemcisiyle, testin koyduğu veriyi tutan API yedeğine karşı. Fırça (PatronFircalari) ve DispatcherQueue
 /// Linux'ta açılmadığından satırlarında fırça kuran ekranlar fırçasız veriyle sürülür.
 /// </summary>
-public sealed class PatronYonetimTests : IDisposable
+public sealed class PatronYonetimTests() : YerelKlasorluTest("minedor-t12-")
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-t12-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
     private ServiceProvider? _sp;
 
-    public PatronYonetimTests()
-    {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         _sp?.Dispose();
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
-        try { Directory.Delete(_kok, true); } catch { }
+        base.Dispose();
     }
 
     /// <summary>App'in kaydettiği servisler; DPAPI kimlik deposu (yalnız Windows) yerine bellekte bir depo. patron olarak girer.</summary>
@@ -40,10 +31,7 @@ public sealed class PatronYonetimTests : IDisposable
     {
         var s = new ServiceCollection();
         s.AddLogging();
-        s.AddLorrelinDataServices();
-        s.AddSingleton<ICredentialStore, BellekKimlikDeposu>();
-        s.AddLorrelinApiClient(o => { o.BaseUrl = ApiSunucusu.Adres; o.ApiKey = "test"; o.AppId = "pritelix_windows"; });
-        s.AddSingleton<IAuthService, AuthService>();
+        s.ApiKabi();
         s.AddSingleton<IGelistiriciService, GelistiriciService>();
         s.AddSingleton<IGeriBildirimService, GeriBildirimService>();
         s.AddSingleton<IMesajlasmaService, MesajlasmaService>();
@@ -53,8 +41,7 @@ public sealed class PatronYonetimTests : IDisposable
         s.AddSingleton<IOdemePlaniRepository>(sp => new ApiOdemePlaniRepository(sp.GetRequiredService<IOdemePlaniApi>(), ApiHata.Mesaj));
         s.AddSingleton(sp => new GrCariHavuzu(sp.GetRequiredService<IFirmaService>(), null));
         _sp = s.BuildServiceProvider();
-        var giris = await _sp.GetRequiredService<IAuthService>().LoginAsync("patron", "patron123");
-        Assert.True(giris.Success, giris.ErrorMessage);
+        await TestOrtami.GirisAsync(_sp, "patron", "patron123");
         return _sp;
     }
 
@@ -323,13 +310,5 @@ public sealed class PatronYonetimTests : IDisposable
         Assert.Null(vm.ErrorMessage);
         Assert.Equal(new[] { "Fatura", "Havale" }, vm.Hareketler.Select(h => h.Aciklama));
         Assert.Equal(new decimal?[] { 500m, 300m }, vm.Hareketler.Select(h => h.Bakiye));
-    }
-
-    private sealed class BellekKimlikDeposu : ICredentialStore
-    {
-        private StoredCredentials? _kayit;
-        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(_kayit);
-        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { _kayit = credentials; return Task.CompletedTask; }
-        public Task ClearAsync(CancellationToken ct = default) { _kayit = null; return Task.CompletedTask; }
     }
 }

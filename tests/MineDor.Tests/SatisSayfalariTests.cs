@@ -15,24 +15,16 @@ namespace MineDor.Tests;
 /// Her iş sayfanın view-model'i + gerçek servis + gerçek API istemcisi ile, API stand-in'ine testin koyduğu
 /// veriye karşı yürür; plasiyer (P01) olarak oturum açılır.
 /// </summary>
-public sealed class SatisSayfalariTests : IAsyncLifetime
+public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"), IAsyncLifetime
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-satis-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
     private ServiceProvider _sp = null!;
 
     private T Al<T>() where T : notnull => _sp.GetRequiredService<T>();
 
     public async Task InitializeAsync()
     {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
         var s = new ServiceCollection();
-        s.AddLorrelinDataServices();
-        // DPAPI yalnız Windows'ta çalışır; kimlik bellekte tutulur.
-        s.AddSingleton<ICredentialStore, BellekKimlikDeposu>();
-        s.AddLorrelinApiClient(o => { o.BaseUrl = ApiSunucusu.Adres; o.ApiKey = "test"; o.AppId = "pritelix_windows"; });
-        s.AddSingleton<IAuthService, AuthService>();
+        s.ApiKabi();
         s.AddSingleton<ICariService, CariService>();
         s.AddSingleton<IGelenBelgeService, GelenBelgeService>();
         s.AddSingleton<ITeklifService, TeklifService>();
@@ -52,16 +44,11 @@ public sealed class SatisSayfalariTests : IAsyncLifetime
         s.AddTransient<BekleyenSiparisViewModel>();
         s.AddTransient<MutabakatViewModel>();
         _sp = s.BuildServiceProvider();
-        var giris = await Al<IAuthService>().LoginAsync("plasiyer", "plasiyer123");
-        Assert.True(giris.Success, giris.ErrorMessage);
+        await TestOrtami.GirisAsync(_sp, "plasiyer", "plasiyer123");
     }
 
-    public async Task DisposeAsync()
-    {
-        await _sp.DisposeAsync();
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
-        try { Directory.Delete(_kok, true); } catch { }
-    }
+    /// <summary>xUnit DisposeAsync'ten sonra Dispose'u çağırır: yerel klasör kap kapandıktan sonra bırakılır.</summary>
+    public async Task DisposeAsync() => await _sp.DisposeAsync();
 
     /// <summary>
     /// İşi tek iş parçacıklı bir bağlamda (UI iş parçacığı gibi) yürütür: view-model'in ConfigureAwait(true)
@@ -328,14 +315,5 @@ public sealed class SatisSayfalariTests : IAsyncLifetime
         Assert.Null(vm.ErrorMessage);
         Assert.Equal("120.05.001", Assert.Single(vm.Cariler).Kod);
         Assert.Equal(1, vm.Esik2000Adet);
-    }
-
-    /// <summary>Test oturumu: kimlik bellekte (DPAPI yerine).</summary>
-    private sealed class BellekKimlikDeposu : ICredentialStore
-    {
-        private StoredCredentials? _kayit;
-        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(_kayit);
-        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { _kayit = credentials; return Task.CompletedTask; }
-        public Task ClearAsync(CancellationToken ct = default) { _kayit = null; return Task.CompletedTask; }
     }
 }

@@ -13,24 +13,10 @@ namespace MineDor.Tests;
 /// NavigationService bir WinUI Frame ister (geçmiş ve geri yığını Frame'in kendisindedir); burada çalışmaz.
 /// Ayarlar LocalApplicationData'ya (Linux'ta XDG_DATA_HOME) yazılır: her test geçici bir klasöre yönlendirir.
 /// </summary>
-public sealed class ServiceTests : IDisposable
+public sealed class ServiceTests() : YerelKlasorluTest("minedor-svc-")
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-svc-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-
-    public ServiceTests()
-    {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
-        // Çökme günlüğünün klasörü süreç boyunca bir kez seçilir; bu klasörün altındaysa sonraki testler için kalır.
-        if (CokmeGunlugu.Klasor?.StartsWith(_kok, StringComparison.Ordinal) == true) return;
-        try { Directory.Delete(_kok, true); } catch { }
-    }
+    // Çökme günlüğünün klasörü süreç boyunca bir kez seçilir; bu klasörün altındaysa sonraki testler için kalır.
+    protected override bool KlasorKalsin => CokmeGunlugu.Klasor?.StartsWith(_kok, StringComparison.Ordinal) == true;
 
     // ── Tema ──
     [Fact]
@@ -160,26 +146,16 @@ public sealed class ServiceTests : IDisposable
     private static ServiceProvider Kur()
     {
         var s = new ServiceCollection();
-        s.AddLorrelinDataServices();
-        // DPAPI yalnız Windows'ta var; "bu cihazı hatırla" burada bellekte tutulur.
-        s.AddSingleton<ICredentialStore, BellekKimlikDeposu>();
-        s.AddLorrelinApiClient(o =>
-        {
-            o.BaseUrl = ApiSunucusu.Adres;
-            o.ApiKey = "test";
-            o.AppId = "pritelix_windows";
-        });
+        s.ApiKabi();
         s.AddSingleton<OturumIzi>();
         s.AddSingleton<CokmeRaporlayici>();
-        s.AddSingleton<IAuthService, AuthService>();
         return s.BuildServiceProvider();
     }
 
     private static async Task<ServiceProvider> OturumAcAsync()
     {
         var sp = Kur();
-        var giris = await sp.GetRequiredService<IAuthService>().LoginAsync("patron", "patron123");
-        Assert.True(giris.Success, giris.ErrorMessage);
+        await TestOrtami.GirisAsync(sp, "patron", "patron123");
         IzKlasorunuBosalt();
         return sp;
     }
@@ -198,13 +174,5 @@ public sealed class ServiceTests : IDisposable
         var yol = Path.Combine(IzKlasoru, iz.Pid + ".json");
         File.WriteAllBytes(yol, System.Text.Json.JsonSerializer.SerializeToUtf8Bytes(iz));
         return yol;
-    }
-
-    private sealed class BellekKimlikDeposu : ICredentialStore
-    {
-        private StoredCredentials? _kayit;
-        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(_kayit);
-        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { _kayit = credentials; return Task.CompletedTask; }
-        public Task ClearAsync(CancellationToken ct = default) { _kayit = null; return Task.CompletedTask; }
     }
 }

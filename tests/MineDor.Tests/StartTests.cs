@@ -19,16 +19,12 @@ namespace MineDor.Tests;
 /// her kayıt çözülür, açılış yolu (splash → giriş → ana sayfa → çıkış) ve App'in başlattığı arka plan
 /// işleri gerçek sınıflarla çalışır. Yerel dosyalar geçici bir XDG_DATA_HOME altına yazılır.
 /// </summary>
-public sealed class StartTests : IDisposable
+public sealed class StartTests : YerelKlasorluTest
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-start-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
     private readonly string _gelistirmeAyari = Path.Combine(AppContext.BaseDirectory, "appsettings.Development.json");
 
-    public StartTests()
+    public StartTests() : base("minedor-start-")
     {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
         // App ayarları programın klasöründen okur: API adresi stand-in'e, anahtar bir test değerine.
         File.WriteAllText(_gelistirmeAyari, JsonSerializer.Serialize(new
         {
@@ -36,11 +32,10 @@ public sealed class StartTests : IDisposable
         }));
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
         try { File.Delete(_gelistirmeAyari); } catch { }
-        try { Directory.Delete(_kok, true); } catch { }
+        base.Dispose();
     }
 
     /// <summary>
@@ -124,7 +119,7 @@ public sealed class StartTests : IDisposable
     {
         var (sp, gezinme, _) = AcilisKabi();
         var auth = sp.GetRequiredService<IAuthService>();
-        await GirisAsync(sp, "patron", "patron123");
+        await TestOrtami.GirisAsync(sp, "patron", "patron123");
 
         await auth.LogoutAsync();
         Assert.Null(auth.CurrentUser);
@@ -189,7 +184,7 @@ public sealed class StartTests : IDisposable
         var dosya = Path.Combine(CokmeGunlugu.Klasor!, "oturum", Environment.ProcessId + ".json");
 
         izler.Baslat();
-        await GirisAsync(sp, "plasiyer", "plasiyer123");
+        await TestOrtami.GirisAsync(sp, "plasiyer", "plasiyer123");
         var iz = JsonSerializer.Deserialize<OturumIzi.Iz>(File.ReadAllBytes(dosya))!;
         Assert.Equal("plasiyer", iz.Kullanici);
         Assert.Equal(Environment.ProcessId, iz.Pid);
@@ -202,7 +197,7 @@ public sealed class StartTests : IDisposable
     public async Task Cokme_raporlayici_sahipsiz_oturumu_gunlukle_gonderir_izi_kapatir()
     {
         var (sp, _, _) = AcilisKabi();
-        await GirisAsync(sp, "patron", "patron123");
+        await TestOrtami.GirisAsync(sp, "patron", "patron123");
         var klasor = Path.Combine(CokmeGunlugu.Klasor!, "oturum");
         Directory.CreateDirectory(klasor);
         foreach (var eski in Directory.EnumerateFiles(klasor, "*.json")) File.Delete(eski);
@@ -235,12 +230,6 @@ public sealed class StartTests : IDisposable
         Assert.Equal(new Uri(ApiSunucusu.Adres), rota.AktifBase);
     }
 
-    private static async Task GirisAsync(IServiceProvider sp, string ad, string sifre)
-    {
-        var sonuc = await sp.GetRequiredService<IAuthService>().LoginAsync(ad, sifre);
-        Assert.True(sonuc.Success, sonuc.ErrorMessage);
-    }
-
     /// <summary>
     /// Stand-in'de geliştirici kullanıcı yok: patron girer, kayıtlı oturumun rolü "gelistirici" yapılır
     /// ve otomatik giriş (geçerli token) onu yükler. Kağıt-bitti zili yalnız geliştiriciye açıktır.
@@ -249,7 +238,7 @@ public sealed class StartTests : IDisposable
     /// </summary>
     private static async Task GelistiriciOturumuAsync(IServiceProvider sp, BellekKimlikDeposu kimlik)
     {
-        await GirisAsync(sp, "patron", "patron123");
+        await TestOrtami.GirisAsync(sp, "patron", "patron123");
         kimlik.Kayit = kimlik.Kayit! with { User = kimlik.Kayit.User! with { Rol = "gelistirici" } };
         var sonuc = await sp.GetRequiredService<IAuthService>().TryAutoLoginSonucAsync();
         Assert.True(sonuc.User?.IsGelistirici);
@@ -284,14 +273,5 @@ public sealed class StartTests : IDisposable
         public bool NavigateHarici<TPage>(object? parameter = null) where TPage : Microsoft.UI.Xaml.Controls.Page => Navigate(typeof(TPage), parameter);
         public bool NavigateAndRemoveCurrent<TPage>(object? parameter = null) where TPage : Microsoft.UI.Xaml.Controls.Page => Navigate(typeof(TPage), parameter);
         public bool GoBack() => false;
-    }
-
-    /// <summary>DPAPI yerine bellekte tutulan kimlik.</summary>
-    private sealed class BellekKimlikDeposu : ICredentialStore
-    {
-        public StoredCredentials? Kayit { get; set; }
-        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(Kayit);
-        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { Kayit = credentials; return Task.CompletedTask; }
-        public Task ClearAsync(CancellationToken ct = default) { Kayit = null; return Task.CompletedTask; }
     }
 }

@@ -15,48 +15,20 @@ namespace MineDor.Tests;
 /// Tahsilat, kart/POS, kasa ve rapor ekranları (003): her iş kendi view model'i, gerçek servisi ve API
 /// istemcisiyle, testin koyduğu verileri tutan API stand-in'ine karşı çalışır.
 /// </summary>
-public sealed class TahsilatKasaTests : IDisposable
+public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
 {
-    private readonly string _kok = Path.Combine(Path.GetTempPath(), "minedor-tk-" + Guid.NewGuid().ToString("N"));
-    private readonly string? _eskiXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-
-    public TahsilatKasaTests()
-    {
-        Directory.CreateDirectory(_kok);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _kok);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", _eskiXdg);
-        try { Directory.Delete(_kok, true); } catch { }
-    }
-
-    /// <summary>DPAPI yalnız Windows'ta çalışır; girişteki "bu cihazı hatırla" kaydı burada bellekte kalır.</summary>
-    private sealed class BellekKimlikDeposu : ICredentialStore
-    {
-        private StoredCredentials? _kayit;
-        public Task<StoredCredentials?> LoadAsync(CancellationToken ct = default) => Task.FromResult(_kayit);
-        public Task SaveAsync(StoredCredentials credentials, CancellationToken ct = default) { _kayit = credentials; return Task.CompletedTask; }
-        public Task ClearAsync(CancellationToken ct = default) { _kayit = null; return Task.CompletedTask; }
-    }
-
     /// <summary>Programın kurduğu gibi: veri depoları, API istemcisi, gerçek servisler; sonra gerçek girişle oturum.</summary>
     private static async Task<ServiceProvider> KurAsync(string kullanici = "plasiyer")
     {
         var s = new ServiceCollection();
-        s.AddLorrelinDataServices();
-        s.AddLorrelinApiClient(o => { o.BaseUrl = ApiSunucusu.Adres; o.ApiKey = "test"; o.AppId = "pritelix_windows"; });
-        s.AddSingleton<ICredentialStore, BellekKimlikDeposu>();
-        s.AddSingleton<IAuthService, AuthService>();
+        s.ApiKabi();
         s.AddSingleton<ITahsilatMakbuzService, TahsilatMakbuzService>();
         s.AddSingleton<IPosService, PosService>();
         s.AddSingleton<IRaporService, RaporService>();
         s.AddSingleton<IGelistiriciService, GelistiriciService>();
         s.AddSingleton<ISirketKasaService, SirketKasaService>();
         var sp = s.BuildServiceProvider();
-        var giris = await sp.GetRequiredService<IAuthService>().LoginAsync(kullanici, kullanici + "123");
-        Assert.True(giris.Success, giris.ErrorMessage);
+        await TestOrtami.GirisAsync(sp, kullanici, kullanici + "123");
         return sp;
     }
 
