@@ -18,6 +18,26 @@ public sealed class ServiceTests() : YerelKlasorluTest("minedor-svc-")
     // Çökme günlüğünün klasörü süreç boyunca bir kez seçilir; bu klasörün altındaysa sonraki testler için kalır.
     protected override bool KlasorKalsin => CokmeGunlugu.Klasor?.StartsWith(_kok, StringComparison.Ordinal) == true;
 
+    // ── PDF raporu ──
+    [Fact]
+    public void Cari_ekstresi_iki_hareketle_tek_sayfalik_pdf_uretir()
+    {
+        var cari = new MineDor.Core.Models.Cari("120.01.001", "Deneme Ticaret Ltd.", "", "", "", "1234567890", "Kadıköy", "",
+            "P01", 250m, "", "A");
+        var yil = DateTime.Today.Year;
+        var hareketler = new List<MineDor.Core.Models.CariHareket>
+        {
+            new(null, $"05.01.{yil}", 63, "A", 1, "F-1", "Satış", null, 1000m, 1, 1000m, true, 1000m, null, true),
+            new(null, $"10.01.{yil}", 1, "T", 2, "M-1", "Tahsilat", "0", 750m, 0, 250m, false, null, 750m, null),
+        };
+
+        var pdf = new QuestPdfReportService().BuildCariEkstre(cari, hareketler, yil);
+
+        var metin = System.Text.Encoding.Latin1.GetString(pdf);
+        Assert.StartsWith("%PDF-", metin);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(metin, @"/Type\s*/Page\b"));
+    }
+
     // ── Tema ──
     [Fact]
     public void Tema_secimi_ayarlara_yazilir_ve_sonraki_acilista_okunur()
