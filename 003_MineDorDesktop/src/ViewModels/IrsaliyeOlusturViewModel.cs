@@ -346,19 +346,8 @@ public sealed partial class IrsaliyeOlusturViewModel : ObservableObject
     /// Katalogda arar: barkod/kod tam eşleşmesi önce, sonra tüm kelimeleri içerenler. Boş
     /// metin boş liste verir.
     /// </summary>
-    public IReadOnlyList<Stok> StokAra(string? metin, int limit, bool sadeceStoktakiler)
-    {
-        var tokenlar = TurkceArama.Tokenize(metin);
-        if (tokenlar.Length == 0) return Array.Empty<Stok>();
-        var katalog = _stok.CachedStoklar ?? Array.Empty<Stok>();
-        var aranan = TurkceArama.Normalize((metin ?? string.Empty).Trim());
-        return katalog
-            .Where(s => !sadeceStoktakiler || s.StokVar)
-            .Where(s => s.AramaIndeksiKod == aranan || TurkceArama.IcerirHepsi(s.AramaIndeksi, tokenlar))
-            .OrderByDescending(s => s.AramaIndeksiKod == aranan)
-            .Take(limit)
-            .ToList();
-    }
+    public IReadOnlyList<Stok> StokAra(string? metin, int limit, bool sadeceStoktakiler) =>
+        TurkceArama.StokAra(_stok.CachedStoklar ?? Array.Empty<Stok>(), metin, limit, sadeceStoktakiler);
 
     /// <summary>Katalog sunucudan yenilenir; bittiğinde <see cref="StokKataloguYenilendi"/> ateşlenir.</summary>
     public async Task StokKataloguTazeleAsync()

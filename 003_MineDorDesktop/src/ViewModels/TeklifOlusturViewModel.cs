@@ -364,19 +364,8 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
     /// <summary>
     /// Katalogda arar: kod tam eşleşmesi önce, sonra bütün kelimeleri içerenler; boş metin boş liste.
     /// </summary>
-    private IReadOnlyList<Stok> StokAra(string? metin, int limit, bool sadeceStoktakiler)
-    {
-        var tokenlar = TurkceArama.Tokenize(metin);
-        if (tokenlar.Length == 0) return Array.Empty<Stok>();
-        var katalog = _stok.CachedStoklar ?? Array.Empty<Stok>();
-        var aranan = TurkceArama.Normalize((metin ?? string.Empty).Trim());
-        return katalog
-            .Where(s => !sadeceStoktakiler || s.StokVar)
-            .Where(s => s.AramaIndeksiKod == aranan || TurkceArama.IcerirHepsi(s.AramaIndeksi, tokenlar))
-            .OrderByDescending(s => s.AramaIndeksiKod == aranan)
-            .Take(limit)
-            .ToList();
-    }
+    private IReadOnlyList<Stok> StokAra(string? metin, int limit, bool sadeceStoktakiler) =>
+        TurkceArama.StokAra(_stok.CachedStoklar ?? Array.Empty<Stok>(), metin, limit, sadeceStoktakiler);
 
     /// <summary>Katalog eskiyse sunucudan tazelenir; arama sonuçları yeni katalogla yenilenir.</summary>
     private async Task StoklariTazeleAsync()

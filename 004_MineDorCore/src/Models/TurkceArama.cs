@@ -106,4 +106,20 @@ public static class TurkceArama
 
         return true;
     }
+
+    /// <summary>
+    /// Stok kataloğunda arar: kod tam eşleşmesi önce, sonra bütün kelimeleri içerenler; boş metin boş liste.
+    /// </summary>
+    public static IReadOnlyList<Stok> StokAra(IReadOnlyList<Stok> katalog, string? metin, int limit, bool sadeceStoktakiler)
+    {
+        var tokenlar = Tokenize(metin);
+        if (tokenlar.Length == 0) return Array.Empty<Stok>();
+        var aranan = Normalize((metin ?? string.Empty).Trim());
+        return katalog
+            .Where(s => !sadeceStoktakiler || s.StokVar)
+            .Where(s => s.AramaIndeksiKod == aranan || IcerirHepsi(s.AramaIndeksi, tokenlar))
+            .OrderByDescending(s => s.AramaIndeksiKod == aranan)
+            .Take(limit)
+            .ToList();
+    }
 }
