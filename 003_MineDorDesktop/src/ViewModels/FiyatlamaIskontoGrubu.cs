@@ -1,3 +1,5 @@
+using MineDor.Core.Models;
+
 namespace MineDor.Desktop.ViewModels;
 
 /// <summary>
@@ -8,4 +10,7 @@ public sealed record FiyatlamaIskontoGrubu(string Etiket, IReadOnlyList<string> 
 {
     /// <summary>Çip metni: "Marka (n)".</summary>
     public string CipEtiket => $"{Etiket} ({KalemSayisi})";
+
+    /// <summary>Grubun rolü: normalize marka adı (ör. "Poşetli" → "posetli").</summary>
+    public string Rol => OnEkler.Select(TurkceArama.Normalize).Min(StringComparer.Ordinal) ?? string.Empty;
 }

@@ -162,10 +162,6 @@ public sealed partial class BeyazKagitYuzey : UserControl
         return await DiyalogStili.ButonDili(diyalog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec).ShowAsync() == ContentDialogResult.Primary;
     }
 
-    /// <summary>Liste bölümünün yeniden kurulması gerekip gerekmediğini ayırt eden anahtar.</summary>
-    private static string ListeDurumAnahtari(TopluIskontoListe.Durum d)
-        => d.Bekleyen + "|" + string.Join("|", d.Secenekler.Select(x => x.ListeAdi));
-
     private async void TopluIskontoTıklandı(object sender, RoutedEventArgs e)
     {
         var gruplar = Vm.TopluIskontoGruplari;
@@ -232,80 +228,84 @@ public sealed partial class BeyazKagitYuzey : UserControl
         {
             // Rebuilt from scratch on every group change and timer tick, so old radio buttons
             // never stay attached.
-            var listeDurumu = Vm.TopluListeDurumu(secili.OnEkler);
-            // Must be computed with the same expression the timer uses, or the timer would
-            // rebuild on every tick.
-            durum = ListeDurumAnahtari(listeDurumu);
-            iskontoNotu.Visibility = Visibility.Visible;
-            TopluListeBolumunuCiz(listeBolumu, listeDurumu, seciliListeNo, no => seciliListeNo = no);
+            listeBolumu.Children.Clear();
+
+            var tarifeli = Vm.TopluIskontoTarifeliRolu(secili.Rol);
+            // The note about keeping the existing discount is hidden only for the "posetli" role.
+            iskontoNotu.Visibility = secili.Rol == "posetli"
+                ? Visibility.Collapsed
+                : Visibility.Visible;
+
+            if (tarifeli)
+            {
+                listeBolumu.Children.Add(new TextBlock
+                {
+                    Text = "Fiyat listesi:",
+                    FontSize = 12,
+                    Opacity = 0.75
+                });
+
+                var cipSirasi = new StackPanel
+                {
+                    Orientation = Orientation.Horizontal,
+                    Spacing = 6
+                };
+                listeBolumu.Children.Add(cipSirasi);
+
+                var etiketler = Vm.TopluIskontoAyracOzet(secili.Rol, seciliListeNo);
+                // Must be computed with the same expression the timer uses, or the timer would
+                // rebuild on every tick.
+                durum = string.Join("|", etiketler.Select(x => x.Ad));
+
+                foreach (var etiket in etiketler)
+                {
+                    var kod = etiket.Kod;
+                    var bare = kod is { } bareKodu ? Vm.TopluIskontoBareMetni(bareKodu) : null;
+                    var radio = new RadioButton
+                    {
+                        GroupName = "TopluIskontoListe",
+                        Content = bare == null ? etiket.Ad : $"{etiket.Ad}: R.{bare}",
+                        Tag = kod,
+                        FontSize = 12,
+                        MinHeight = 26,
+                        IsChecked = kod == seciliListeNo
+                    };
+                    // Only Checked is handled; a radio button that is not clicked leaves
+                    // seciliListeNo unchanged, including null when no list was chosen.
+                    radio.Checked += (_, _) => seciliListeNo = kod;
+                    cipSirasi.Children.Add(radio);
+                }
+            }
+            else
+            {
+                // A group without price lists must not carry over a list number picked for a
+                // previous group.
+                seciliListeNo = null;
+            }
         }
 
         // Initial build for the first group; after this it runs again only on chip clicks and
         // timer ticks.
         GrupBolumleriniDoldur();
 
-        // İskonto 1 starts empty on purpose: empty means null, which keeps each item's current
-        // discount, while İskonto 2 and 3 default to 0.
-        var iskonto1Kutusu = new TextBox
+        var ustBolumler = new UIElement[]
         {
-            Header = "İskonto 1 (%)",
-            Text = string.Empty,
-            PlaceholderText = "0"
-        };
-        var iskonto2Kutusu = new TextBox
-        {
-            Header = "İskonto 2 (%)",
-            Text = "0"
-        };
-        var iskonto3Kutusu = new TextBox
-        {
-            Header = "İskonto 3 (%)",
-            Text = "0"
-        };
-        foreach (var kutu in new[] { iskonto1Kutusu, iskonto2Kutusu, iskonto3Kutusu })
-        {
-            // Select-all on focus lets a new value overwrite "0" instead of being appended to it.
-            kutu.GotFocus += (s, _) => ((TextBox)s).SelectAll();
-        }
-
-        var iskontoSatiri = new Grid { ColumnSpacing = 8 };
-        for (var sutun = 0; sutun < 3; sutun++)
-        {
-            iskontoSatiri.ColumnDefinitions.Add(new ColumnDefinition());
-        }
-        for (var sutun = 0; sutun < 3; sutun++)
-        {
-            var kutu = sutun switch
+            new TextBlock
             {
-                0 => iskonto1Kutusu,
-                1 => iskonto2Kutusu,
-                _ => iskonto3Kutusu
-            };
-            Grid.SetColumn(kutu, sutun);
-            iskontoSatiri.Children.Add(kutu);
-        }
-
-        var iskontoDiyalog = new StackPanel
-        {
-            Spacing = NotBosluk,
-            MinWidth = 360
+                Text = "Kalem grubu seçin (stok adının ilk kelimesine göre):",
+                FontSize = 12,
+                Opacity = 0.75,
+                TextWrapping = TextWrapping.Wrap
+            },
+            gruplarPaneli,
+            listeBolumu
         };
-        iskontoDiyalog.Children.Add(new TextBlock
-        {
-            Text = "Kalem grubu seçin (stok adının ilk kelimesine göre):",
-            FontSize = 12,
-            Opacity = 0.75,
-            TextWrapping = TextWrapping.Wrap
-        });
-        iskontoDiyalog.Children.Add(gruplarPaneli);
-        iskontoDiyalog.Children.Add(listeBolumu);
-        iskontoDiyalog.Children.Add(iskontoSatiri);
-        iskontoDiyalog.Children.Add(iskontoNotu);
+        var altBolumler = new System.Collections.Generic.List<UIElement> { iskontoNotu };
 
         var haricSayisi = Vm.TopluIskontoHaricSayisi;
         if (haricSayisi > 0)
         {
-            iskontoDiyalog.Children.Add(new TextBlock
+            altBolumler.Add(new TextBlock
             {
                 Text = $"Ağız başı fiyat yazılmış {haricSayisi} kalem hariç — iskonto ve liste onlara yazılmaz.",
                 FontSize = 12,
@@ -317,7 +317,7 @@ public sealed partial class BeyazKagitYuzey : UserControl
         var setLavaboSayisi = Vm.TopluIskontoSetLavaboSayisi;
         if (setLavaboSayisi > 0)
         {
-            iskontoDiyalog.Children.Add(new TextBlock
+            altBolumler.Add(new TextBlock
             {
                 Text = $"Dolap setine dahil {setLavaboSayisi} lavabo (0,10) hariç — toplu işlem onlara yazmaz.",
                 FontSize = 12,
@@ -326,17 +326,6 @@ public sealed partial class BeyazKagitYuzey : UserControl
             });
         }
 
-        var diyalog = new ContentDialog
-        {
-            Title = "Toplu İskonto",
-            Content = new ScrollViewer { Content = iskontoDiyalog, VerticalScrollBarVisibility = ScrollBarVisibility.Auto },
-            PrimaryButtonText = "Uygula",
-            CloseButtonText = "Vazgeç",
-            DefaultButton = ContentDialogButton.Primary,
-            XamlRoot = XamlRoot
-        };
-        diyalog = DiyalogStili.ButonDili(diyalog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
-
         // Eksik fiyat listeleri geldikçe liste bölümü yeniden kurulur.
         var kenarTimer = DispatcherQueue.CreateTimer();
         kenarTimer.Interval = TimeSpan.FromMilliseconds(500);
@@ -344,16 +333,19 @@ public sealed partial class BeyazKagitYuzey : UserControl
         {
             // Rebuilds only when the list names change, so a user's radio selection is not reset
             // on every tick.
-            if (ListeDurumAnahtari(Vm.TopluListeDurumu(secili.OnEkler)) != durum)
+            if (Vm.TopluIskontoTarifeliRolu(secili.Rol)
+                && string.Join("|", Vm.TopluIskontoAyracOzet(secili.Rol, seciliListeNo).Select(x => x.Ad)) != durum)
             {
                 GrupBolumleriniDoldur();
             }
         };
 
         kenarTimer.Start();
+        TopluIskontoDiyalogu.Oranlar? oranlar;
         try
         {
-            if (await diyalog.ShowAsync() != ContentDialogResult.Primary)
+            oranlar = await TopluIskontoDiyalogu.SorAsync(XamlRoot, ustBolumler, altBolumler);
+            if (oranlar is null)
             {
                 return;
             }
@@ -365,17 +357,8 @@ public sealed partial class BeyazKagitYuzey : UserControl
         }
 
         var ekler = secili.OnEkler;
-        // Blank İskonto 1 becomes null, not 0; for example an empty box with 5 and 0 in the others
-        // leaves the first discount untouched and applies 5 as the second.
-        var iskonto1 = string.IsNullOrWhiteSpace(iskonto1Kutusu.Text)
-            ? (decimal?)null
-            : MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto1Kutusu.Text);
-
-        var iskonto2 = MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto2Kutusu.Text);
-        var iskonto3 = MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto3Kutusu.Text);
-
         // A null seciliListeNo means only the discounts are applied, without a price list.
-        var iskonto = new TopluIskontoListe.Karar(ekler, iskonto1, iskonto2, iskonto3, seciliListeNo);
+        var iskonto = new TopluIskontoListe.Karar(ekler, oranlar.Isk1, oranlar.Isk2, oranlar.Isk3, seciliListeNo);
         var sonuc = Vm.TopluIskonto(iskonto);
         Vm.BilgiMesaji = TopluIskontoListe.Mesaj(secili.Etiket, iskonto, sonuc);
     }
