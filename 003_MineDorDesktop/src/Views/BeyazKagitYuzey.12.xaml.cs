@@ -21,84 +21,15 @@ public sealed partial class BeyazKagitYuzey : UserControl
     /// </summary>
     private async void KollektorAgizFiyati_Click(object sender, RoutedEventArgs e)
     {
-        var durum = new KollektorDiyalogu { satirlar = Vm.KollektorSatirlari };
+        var satirlar = Vm.KollektorSatirlari;
         // With no collector rows there is nothing to price, so no dialog is shown.
-        if (durum.satirlar.Count == 0)
+        if (satirlar.Count == 0)
             return;
 
-        durum.fiyatKutusu = new TextBox { Header = "Ağız başı fiyat (₺)", PlaceholderText = "0,00", MinWidth = 150 };
-        // Selecting all on focus lets a new amount replace the old one instead of being appended
-        // to it.
-        durum.fiyatKutusu.GotFocus += (s, _) => ((TextBox)s).SelectAll();
-        // "+KDV" starts checked; the two toggles are wired to handlers on the dialog state, which
-        // keeps their choice and the preview in step.
-        durum.artiKdv = new ToggleButton
-        {
-            Content = "+KDV",
-            IsChecked = true,
-            MinWidth = 0,
-            Padding = new Thickness(NotBosluk, 4, NotBosluk, 4)
-        };
-        durum.kdvDahil = new ToggleButton
-        {
-            Content = "KDV dahil",
-            MinWidth = 0,
-            Padding = new Thickness(NotBosluk, 4, NotBosluk, 4)
-        };
-        var ozet = new TextBlock { FontSize = 12, FontWeight = FontWeights.SemiBold, Opacity = 0.85 };
-        durum.onizleme = new StackPanel { Spacing = 2 };
-
-        int yazilacak = durum.satirlar.Count(k => k.AgizSayisiBilinir);
-        int atlanacak = durum.satirlar.Count - yazilacak;
-        ozet.Text = atlanacak != 0
-            ? $"{yazilacak} kalem yazılacak · {atlanacak} kalem atlanacak"
-            : $"{yazilacak} kollektör kalemi";
-
-        durum.artiKdv.Click += durum.ArtiKdv_Click;
-        durum.kdvDahil.Click += durum.KdvDahil_Click;
-        durum.fiyatKutusu.TextChanged += durum.FiyatKutusu_TextChanged;
-        // Builds the preview once before the dialog opens, so it is filled even if the user never
-        // types.
-        durum.Onizle();
-
-        var fiyatSatiri = new StackPanel
-        {
-            Orientation = Orientation.Horizontal,
-            Spacing = 6,
-            VerticalAlignment = VerticalAlignment.Bottom,
-            Children = { durum.fiyatKutusu, durum.artiKdv, durum.kdvDahil }
-        };
-        var icerik = new StackPanel { Spacing = NotBosluk, MinWidth = 420 };
-        icerik.Children.Add(new TextBlock
-        {
-            Text = "Yazdığın tutar her kalemin ağız sayısıyla çarpılır ve birim fiyat olarak yazılır.",
-            FontSize = 12,
-            Opacity = 0.75,
-            TextWrapping = TextWrapping.Wrap
-        });
-        icerik.Children.Add(fiyatSatiri);
-        icerik.Children.Add(ozet);
-        icerik.Children.Add(new ScrollViewer
-        {
-            MaxHeight = 240,
-            VerticalScrollBarVisibility = ScrollBarVisibility.Auto,
-            Content = durum.onizleme
-        });
-
-        var pencere = new ContentDialog
-        {
-            Title = "Kollektör — Ağız Başı Fiyat",
-            Content = icerik,
-            PrimaryButtonText = "Uygula",
-            CloseButtonText = "Vazgeç",
-            DefaultButton = ContentDialogButton.Primary,
-            XamlRoot = XamlRoot
-        };
-        var sonuc = await DiyalogStili.ButonDili(pencere, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec).ShowAsync();
-        if (sonuc != ContentDialogResult.Primary)
+        var karar = await KollektorDiyalogu.SorAsync(XamlRoot, satirlar, KollektorOnizlemeSatiri);
+        if (karar is null)
             return;
 
-        var karar = durum.Karar();
         // A zero, negative or unparsed amount writes nothing; the user is told instead of getting
         // rows priced at zero.
         if (karar.AgizBasiFiyat <= 0m)

@@ -11,45 +11,6 @@ public sealed partial class BeyazKagitYuzey : UserControl
     /// <summary>Diyaloglardaki not satırlarının ve düğmelerin yatay boşluğu.</summary>
     private const double NotBosluk = 10;
 
-    /// <summary>Kollektör ağız başı fiyat diyaloğunun durumu: girilen tutar, KDV seçimi ve önizleme.</summary>
-    private sealed class KollektorDiyalogu
-    {
-        public IReadOnlyList<KollektorSatiri> satirlar = null!;
-        public TextBox fiyatKutusu = null!;
-        public ToggleButton artiKdv = null!;
-        public ToggleButton kdvDahil = null!;
-        public StackPanel onizleme = null!;
-
-        /// <summary>Girilen tutar ve "KDV dahil" seçimi; okunamayan tutar sıfırdır.</summary>
-        internal KollektorFiyatKarari Karar()
-            => new(TutarGirdi.Ayristir(fiyatKutusu.Text) ?? 0m, kdvDahil.IsChecked == true);
-
-        // İki düğme birbirini dışlar; biri seçilince öteki bırakılır.
-        internal void ArtiKdv_Click(object sender, RoutedEventArgs e)
-        {
-            artiKdv.IsChecked = true;
-            kdvDahil.IsChecked = false;
-            Onizle();
-        }
-
-        internal void KdvDahil_Click(object sender, RoutedEventArgs e)
-        {
-            kdvDahil.IsChecked = true;
-            artiKdv.IsChecked = false;
-            Onizle();
-        }
-
-        internal void FiyatKutusu_TextChanged(object sender, TextChangedEventArgs e) => Onizle();
-
-        internal void Onizle()
-        {
-            var karar = Karar();
-            onizleme.Children.Clear();
-            foreach (var k in satirlar)
-                onizleme.Children.Add(KollektorOnizlemeSatiri(k, karar));
-        }
-    }
-
     /// <summary>Maliyet + % diyaloğunun durumu: girilen yüzde ve önizleme.</summary>
     private sealed class MaliyetUstuDiyalogu
     {
