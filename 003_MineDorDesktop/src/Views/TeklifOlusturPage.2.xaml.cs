@@ -14,6 +14,7 @@ using MineDor.Api.Client.Dtos;
 using MineDor.Core.Abstractions;
 using MineDor.Core.Models;
 using MineDor.Core.Util;
+using MineDor.Desktop.Controls;
 using MineDor.Desktop.Models;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
@@ -206,6 +207,47 @@ public sealed partial class TeklifOlusturPage : Page
             }
             nav.NavigateAndRemoveCurrent<TeklifKalemleriPage>(arg);
         });
+    }
+
+    /// <summary>
+    /// Kollektör kalemlerine ağız başı fiyat: kâğıttaki diyalogla tutar sorulur, tutar her kalemin
+    /// ağız sayısıyla çarpılıp birim fiyat olarak yazılır; ağız sayısı okunamayan kalem atlanır.
+    /// </summary>
+    private async void Kollektor_Click(object sender, RoutedEventArgs e)
+    {
+        var satirlar = ViewModel.KollektorSatirlari().Select(x => x.Kalem).ToList();
+        // With no collector lines there is nothing to price, so no dialog is shown.
+        if (satirlar.Count == 0) return;
+        var karar = await KollektorDiyalogu.SorAsync(XamlRoot, satirlar, KollektorOnizlemeSatiri);
+        if (karar is null) return;
+
+        var yazilan = ViewModel.KollektorFiyatUygula(karar);
+        ViewModel.Mesaj = karar.AgizBasiFiyat <= 0m
+            ? "Ağız başı fiyat girilmedi — hiçbir kaleme yazılmadı."
+            : yazilan <= 0
+                ? "Ağız sayısı okunabilen kollektör kalemi bulunamadı."
+                : $"{yazilan} kollektör kalemine ağız başı fiyat yazıldı" + (karar.KdvDahil ? " (KDV ayrıldı)." : ".");
+    }
+
+    /// <summary>
+    /// Fiyatı girilmiş bütün kalemlere aynı üç iskonto kademesi: kâğıttaki toplu iskonto diyaloğunun
+    /// kademe kutuları sorulur; boş kutu sıfır sayılır.
+    /// </summary>
+    private async void TopluIskonto_Click(object sender, RoutedEventArgs e)
+    {
+        if (!ViewModel.TopluIskontoVar) return;
+        var aciklama = new TextBlock
+        {
+            Text = "Fiyatı girilmiş bütün kalemlere yazılır; boş ya da sıfır kademe kalemden silinir.",
+            FontSize = 12,
+            Opacity = 0.75,
+            TextWrapping = TextWrapping.Wrap,
+        };
+        var oranlar = await TopluIskontoDiyalogu.SorAsync(XamlRoot, new UIElement[] { aciklama }, Array.Empty<UIElement>());
+        if (oranlar is null) return;
+
+        var yazilan = ViewModel.TopluIskontoUygula(oranlar.Isk1 ?? 0m, oranlar.Isk2, oranlar.Isk3);
+        ViewModel.Mesaj = $"{yazilan} kaleme toplu iskonto yazıldı.";
     }
 
     private static StackPanel KollektorOnizlemeSatiri(KollektorSatiri k, KollektorFiyatKarari karar)
