@@ -108,10 +108,43 @@ public sealed class StartTests : YerelKlasorluTest
         Assert.Null(login.ErrorMessage);
         Assert.Equal(typeof(HomePage), gezinme.Sayfalar.Last());
         Assert.Equal("Mehmet Kaya", home.UserName);
-        Assert.Equal("Plasiyer", home.RolEtiketi);
+    }
+
+    /// <summary>
+    /// Hedef sayfaların rol kapıları (ilk commit'in sayfaları açılışta RolGuard'a sorar; kapı geri çevirirse
+    /// "Yetkiniz Yok"). Kapısı olmayan sayfa her role açıktır.
+    /// </summary>
+    private static readonly Dictionary<Type, Func<User, bool>> SayfaKapilari = new()
+    {
+        [typeof(PosAnaPage)] = u => u.IsGelistirici,
+        [typeof(KrediKartiListePage)] = u => u.IsGelistirici,
+        [typeof(FaturaSubePage)] = u => u.IsGelistirici,
+        [typeof(KdvTakipPage)] = u => u.IsGelistirici,
+        [typeof(IrsaliyeFiyatLogPage)] = u => u.IsGelistirici,
+        [typeof(CekSenetPage)] = u => RolKapilari.CekSenetErisimi(u.Rol),
+        [typeof(PatronPanoPage)] = u => RolKapilari.PatronPanoErisimi(u.Rol),
+        [typeof(SirketKasaDefteriPage)] = u => RolKapilari.SirketKasaDefteriErisimi(u.Rol),
+        [typeof(MusteriHesapPage)] = u => RolKapilari.MusteriHesabiErisimi(u.Rol),
+        [typeof(SanalPosEkranPage)] = u => u.IsPosRolu,
+    };
+
+    [Theory]
+    [InlineData("patron", "Yönetici", IslemId.PatronPano)]
+    [InlineData("plasiyer", "Plasiyer", IslemId.SanalPos)]
+    [InlineData("gelistirici", "Geliştirici", IslemId.KdvTakip)]
+    public async Task Ana_sayfa_kullaniciya_rolunun_actigi_kutucuklari_gosterir_yetkisiz_sayfaya_goturmez(
+        string kullanici, string rolEtiketi, IslemId rolununKutusu)
+    {
+        var (sp, _, _) = AcilisKabi();
+        var home = sp.GetRequiredService<HomeViewModel>();
+        await TestOrtami.GirisAsync(sp, kullanici, kullanici + "123");
+        var u = sp.GetRequiredService<IAuthService>().CurrentUser!;
+
+        Assert.Equal(rolEtiketi, home.RolEtiketi);
         var kutular = home.AnasayfaTiles.Concat(home.AraclarTiles).Concat(home.RaporlarTiles).Concat(home.ProfilTiles).ToList();
-        Assert.Contains(kutular, k => k.IslemId == IslemId.Cari);
-        Assert.DoesNotContain(kutular, k => k.YoneticiOnly || k.GelistiriciOnly);
+        Assert.Contains(rolununKutusu, kutular.Select(k => k.IslemId));
+        // Kutucuk kaydı yazdırılmaz (fırçaları WinRT ister): başlıklar karşılaştırılır.
+        Assert.Empty(kutular.Where(k => SayfaKapilari.TryGetValue(k.TargetPage!, out var kapi) && !kapi(u)).Select(k => k.Title));
     }
 
     [Fact]
@@ -126,9 +159,10 @@ public sealed class StartTests : YerelKlasorluTest
         Assert.Null(auth.CurrentToken);
         Assert.Null(sp.GetRequiredService<ITokenProvider>().Token);
 
-        // Çıkış kayıtlı kimliği bırakır: sonraki açılışta splash oturumu kendisi açar.
+        // Çıkış kayıtlı kimliği bırakır: sonraki açılışta splash oturumu kendisi açar (yöneticiye patron
+        // paneli ayrıca açılır).
         await sp.GetRequiredService<SplashViewModel>().InitializeAsync();
-        Assert.Equal(typeof(HomePage), gezinme.Sayfalar.Last());
+        Assert.Equal(typeof(HomePage), gezinme.Sayfalar.First());
         Assert.Equal("patron", auth.CurrentUser?.KullaniciAdi);
     }
 
@@ -149,8 +183,8 @@ public sealed class StartTests : YerelKlasorluTest
     [Fact]
     public async Task Kagit_bitti_izleyicisi_baslayinca_bildirimleri_ceker()
     {
-        var (sp, _, kimlik) = AcilisKabi();
-        await GelistiriciOturumuAsync(sp, kimlik);
+        var (sp, _, _) = AcilisKabi();
+        await GelistiriciOturumuAsync(sp);
         await ApiSunucusu.KoyAsync("GET /bildirimler/kagit-bitti", KagitBittiListesi(2, okunmamis: 3));
 
         using var izleyici = sp.GetRequiredService<KagitBittiIzleyici>();
@@ -164,8 +198,8 @@ public sealed class StartTests : YerelKlasorluTest
     [Fact]
     public async Task Kagit_push_i_izleyiciyi_sunucudan_yeniler()
     {
-        var (sp, _, kimlik) = AcilisKabi();
-        await GelistiriciOturumuAsync(sp, kimlik);
+        var (sp, _, _) = AcilisKabi();
+        await GelistiriciOturumuAsync(sp);
         await ApiSunucusu.KoyAsync("GET /bildirimler/kagit-bitti", KagitBittiListesi(1, okunmamis: 1));
         using var izleyici = sp.GetRequiredService<KagitBittiIzleyici>();
 
@@ -231,18 +265,12 @@ public sealed class StartTests : YerelKlasorluTest
     }
 
     /// <summary>
-    /// Stand-in'de geliştirici kullanıcı yok: patron girer, kayıtlı oturumun rolü "gelistirici" yapılır
-    /// ve otomatik giriş (geçerli token) onu yükler. Kağıt-bitti zili yalnız geliştiriciye açıktır.
+    /// Kağıt-bitti zili yalnız geliştiriciye açıktır: stand-in'in geliştirici kullanıcısı girer.
     /// KagitBittiIzleyici bundan sonra çözülür: oturum olayını App.DispatcherQueue'ya verir, o da
     /// Linux'ta (OnLaunched yok) null'dır.
     /// </summary>
-    private static async Task GelistiriciOturumuAsync(IServiceProvider sp, BellekKimlikDeposu kimlik)
-    {
-        await TestOrtami.GirisAsync(sp, "patron", "patron123");
-        kimlik.Kayit = kimlik.Kayit! with { User = kimlik.Kayit.User! with { Rol = "gelistirici" } };
-        var sonuc = await sp.GetRequiredService<IAuthService>().TryAutoLoginSonucAsync();
-        Assert.True(sonuc.User?.IsGelistirici);
-    }
+    private static Task GelistiriciOturumuAsync(IServiceProvider sp) =>
+        TestOrtami.GirisAsync(sp, "gelistirici", "gelistirici123");
 
     private static object KagitBittiListesi(int adet, int okunmamis) => new
     {

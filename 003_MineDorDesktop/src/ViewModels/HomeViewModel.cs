@@ -118,10 +118,12 @@ public sealed partial class HomeViewModel : ObservableObject
     public ObservableCollection<HomeTile> RaporlarTiles { get; } = new();
     public ObservableCollection<HomeTile> ProfilTiles { get; } = new();
 
-    /// <summary>Bölüm, işlem, başlık, ikon, açıklama, hedef sayfa ve rol kısıtı.</summary>
+    /// <summary>Bölüm, işlem, başlık, ikon, açıklama, hedef sayfa ve rol kısıtı. Rol kısıtı hedef sayfanın
+    /// rol kapısıdır (RolGuard): sayfanın "Yetkiniz Yok"a gönderdiği kullanıcıya kutucuk gösterilmez.</summary>
     private sealed record KutuTanimi(
         HomeTileCategory Bolum, IslemId Islem, string Baslik, string Ikon, string Aciklama, Type Sayfa,
-        bool YoneticiOnly = false, bool GelistiriciOnly = false, string Renk = "#2563EB");
+        bool YoneticiOnly = false, bool GelistiriciOnly = false, string Renk = "#2563EB",
+        Func<string, bool>? RolKapisi = null);
 
     private static readonly KutuTanimi[] Kutular =
     [
@@ -135,22 +137,22 @@ public sealed partial class HomeViewModel : ObservableObject
         new(HomeTileCategory.Anasayfa, IslemId.TahsilatMakbuzu, "Tahsilat Makbuzu", "\uE8C7", "Makbuz kes, kasa teslimi", typeof(TahsilatMakbuzPage), Renk: "#059669"),
         new(HomeTileCategory.Anasayfa, IslemId.CekSenet, "Çek / Senet", "\uE8C7", "Portföy, verilenler, firma çekleri", typeof(CekSenetPage), YoneticiOnly: true),
         new(HomeTileCategory.Anasayfa, IslemId.Mesajlar, "Mesajlar", "\uE8BD", "Ekip içi yazışma", typeof(KonusmaListePage), Renk: "#7C3AED"),
-        new(HomeTileCategory.Anasayfa, IslemId.MusteriHesap, "Müşteri Hesabı", "\uE779", "Portal hesabı aç, açılanları yönet", typeof(MusteriHesapPage)),
+        new(HomeTileCategory.Anasayfa, IslemId.MusteriHesap, "Müşteri Hesabı", "\uE779", "Portal hesabı aç, açılanları yönet", typeof(MusteriHesapPage), RolKapisi: RolKapilari.MusteriHesabiErisimi),
         new(HomeTileCategory.Anasayfa, IslemId.PatronPano, "Patron Paneli", "\uE9D2", "Kasa, banka, çek, cari özetleri", typeof(PatronPanoPage), YoneticiOnly: true, Renk: "#1E3A8A"),
         new(HomeTileCategory.Anasayfa, IslemId.SirketKasaDefteri, "Şirket Kasa Defteri", "\uE825", "Kasa hareketleri ve kişi ekstreleri", typeof(SirketKasaDefteriPage), YoneticiOnly: true),
 
         new(HomeTileCategory.Araclar, IslemId.Katalog, "Kataloglar", "\uE8F1", "Marka katalogları", typeof(KatalogListePage)),
-        new(HomeTileCategory.Araclar, IslemId.SanalPos, "Kart Geç", "\uE8C7", "Sanal POS ile kartla tahsilat", typeof(SanalPosEkranPage), Renk: "#059669"),
-        new(HomeTileCategory.Araclar, IslemId.Pos, "POS İşlemleri", "\uE8C7", "POS tahsilatları ve bankalar", typeof(PosAnaPage)),
+        new(HomeTileCategory.Araclar, IslemId.SanalPos, "Kart Geç", "\uE8C7", "Sanal POS ile kartla tahsilat", typeof(SanalPosEkranPage), Renk: "#059669", RolKapisi: RolKapilari.PosGecilenErisimi),
+        new(HomeTileCategory.Araclar, IslemId.Pos, "POS İşlemleri", "\uE8C7", "POS tahsilatları ve bankalar", typeof(PosAnaPage), GelistiriciOnly: true),
         new(HomeTileCategory.Araclar, IslemId.KartTahsilat, "Kart Tahsilat", "\uE8C7", "Günlük / aylık kart tahsilatları", typeof(KartTahsilatPage)),
-        new(HomeTileCategory.Araclar, IslemId.KrediKarti, "Kredi Kartları", "\uE8C7", "Firma kartları", typeof(KrediKartiListePage), YoneticiOnly: true),
+        new(HomeTileCategory.Araclar, IslemId.KrediKarti, "Kredi Kartları", "\uE8C7", "Firma kartları", typeof(KrediKartiListePage), GelistiriciOnly: true),
         new(HomeTileCategory.Araclar, IslemId.Valormatik, "Valörmatik", "\uE8EF", "Ortalama vade hesabı", typeof(ValormatikPage)),
         new(HomeTileCategory.Araclar, IslemId.Iskonto, "İskonto Hesapla", "\uE8EF", "Net fiyattan satış fiyatı", typeof(IskontoHesaplamaPage)),
         new(HomeTileCategory.Araclar, IslemId.MuadilYonetim, "Muadiller", "\uE8AB", "Muadil stok grupları", typeof(MuadilListePage)),
-        new(HomeTileCategory.Araclar, IslemId.FaturaSubeDegistir, "Fatura Şubesi", "\uE8AB", "Faturanın şubesini değiştir", typeof(FaturaSubePage), YoneticiOnly: true),
+        new(HomeTileCategory.Araclar, IslemId.FaturaSubeDegistir, "Fatura Şubesi", "\uE8AB", "Faturanın şubesini değiştir", typeof(FaturaSubePage), GelistiriciOnly: true),
         new(HomeTileCategory.Araclar, IslemId.GelenBelgeler, "Gelen Belgeler", "\uE8A5", "Gelen e-fatura ve e-irsaliyeler", typeof(GelenBelgelerPage)),
         new(HomeTileCategory.Araclar, IslemId.EBelgeXml, "e-Belge XML", "\uE8A5", "e-Belge XML indir", typeof(EBelgeXmlPage), YoneticiOnly: true),
-        new(HomeTileCategory.Araclar, IslemId.KdvTakip, "KDV Takip", "\uE8EF", "Aylık KDV görünümü", typeof(KdvTakipPage), YoneticiOnly: true),
+        new(HomeTileCategory.Araclar, IslemId.KdvTakip, "KDV Takip", "\uE8EF", "Aylık KDV görünümü", typeof(KdvTakipPage), GelistiriciOnly: true),
 
         new(HomeTileCategory.Raporlar, IslemId.TahsilatRaporu, "Tahsilat Raporu", "\uE9D2", "Plasiyer bazında tahsilatlar", typeof(TahsilatRaporuPage)),
         new(HomeTileCategory.Raporlar, IslemId.SatisAnalizi, "Satış Analizi", "\uE9D2", "Ciro, kâr, kırılımlar", typeof(SatisAnaliziPage)),
@@ -226,6 +228,7 @@ public sealed partial class HomeViewModel : ObservableObject
             // "no permission" page when clicked.
             if (k.YoneticiOnly && !yonetici) continue;
             if (k.GelistiriciOnly && !gelistirici) continue;
+            if (k.RolKapisi?.Invoke(u?.Rol) == false) continue;
             hedefler[k.Bolum].Add(new HomeTile(
                 k.Baslik, k.Ikon, k.Aciklama, k.Islem, k.Sayfa,
                 YoneticiOnly: k.YoneticiOnly, GelistiriciOnly: k.GelistiriciOnly,
