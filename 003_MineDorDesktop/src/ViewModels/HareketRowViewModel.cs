@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using MineDor.Core.Bicim;
 using MineDor.Core.Models;
-using MineDor.Core.Util;
 
 namespace MineDor.Desktop.ViewModels;
 
@@ -78,7 +77,7 @@ public sealed partial class HareketRowViewModel : ObservableObject
         if (!satir.BakiyeyeGirdi && b.Tutar is { } tutar && b.DovizKodu is { Length: > 0 } kod)
             belgeNo += $" ({TrBicim.ParaSade(tutar)} {kod})";
         // EvrakTip -2 keeps the synthetic row out of IsFatura and MakbuzMu, so it never shows a
-        // PDF button; Alacak stays 0 unless the document entered the balance.
+        // PDF button; Meblag, and so Alacak, stays 0 unless the document entered the balance.
         return new HareketRowViewModel(new CariHareket(
             FaturaGuid: null,
             FormatlanmisTarih: b.TarihMetni,
@@ -123,7 +122,7 @@ public sealed partial class HareketRowViewModel : ObservableObject
                                            && !Hareket.BekleyenIadeMi && !DevirMi && !GelenTaslakMi;
 
     /// <summary>Hareket bir makbuz veya bordro mu (evrak tipine göre).</summary>
-    public bool MakbuzMu => Makbuz.EvrakTipleri.Contains(Hareket.EvrakTip);
+    public bool MakbuzMu => MakbuzEvrakTipleri.Contains(Hareket.EvrakTip);
 
     /// <summary>Satırda belge PDF düğmesi gösterilsin mi: fatura (FaturaGuid dolu) veya makbuz.</summary>
     public bool BelgePdfVar =>
@@ -132,7 +131,30 @@ public sealed partial class HareketRowViewModel : ObservableObject
     /// <summary>
     /// Titles are keyed by evrak tipi; any code not listed falls back to "Makbuz".
     /// </summary>
-    public string MakbuzBaslik => Makbuz.Baslik(Hareket.EvrakTip);
+    public string MakbuzBaslik => Hareket.EvrakTip switch
+    {
+        1  => "Tahsilat Makbuzu",
+        64 => "Tediye Makbuzu",
+        34 => "Gelen Havale Makbuzu",
+        35 => "Gönderilen Havale Makbuzu",
+        43 => "Çek İade Giriş Bordrosu",
+        66 => "Senet Çıkış Bordrosu",
+        44 => "Senet İade Giriş Bordrosu",
+        48 => "Senet İade Çıkış Bordrosu",
+        80 => "Çek İade Bordrosu",
+        86 => "Karşılıksız Çek İade Bordrosu",
+        84 => "Protestolu Senet İade Bordrosu",
+        78 => "Senet İade Bordrosu",
+        81 => "Teminat Çek İade Bordrosu",
+        _  => "Makbuz",
+    };
+
+    /// <summary>
+    /// Must list the same evrak tipleri as the MakbuzBaslik switch; a type added to only one of
+    /// them either gets the generic "Makbuz" title or never shows the PDF button.
+    /// </summary>
+    private static readonly HashSet<int> MakbuzEvrakTipleri =
+        [1, 64, 34, 35, 43, 66, 44, 48, 80, 86, 84, 78, 81];
 }
 
 public sealed record YilSecenek(int Yil, string Ad)
