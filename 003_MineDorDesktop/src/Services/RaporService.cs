@@ -59,14 +59,14 @@ public sealed class RaporService : IRaporService
     /// are sent only when onceki is given, and the argument passed as null is never set from the
     /// query.
     /// </summary>
-    public async Task<SatisAnaliziSonuc> GetSatisAnaliziAsync(SatisAnaliziSorgu sorgu, (DateOnly, DateOnly)? onceki = null, CancellationToken ct = default)
+    public async Task<SatisAnaliziSonuc> GetSatisAnaliziAsync(SatisAnaliziSorgu sorgu, (DateOnly bas, DateOnly bit)? onceki = null, CancellationToken ct = default)
         => DtoMapping.ToDomain(await _pdfApi.GetSatisAnaliziAsync(
             ServiceHelpers.ToApiDate(sorgu.Baslangic), ServiceHelpers.ToApiDate(sorgu.Bitis),
             SatisAnaliziEnumlari.Deger(sorgu.Eksen),
             Liste(sorgu.Plasiyerler), Bos(sorgu.Cari), Liste(sorgu.AnaGruplar), Liste(sorgu.Markalar),
             Bos(sorgu.StokArama), Bos(sorgu.StokKodu), SatisAnaliziEnumlari.Deger(sorgu.Siralama),
-            null, onceki?.Item1 is null ? null : ServiceHelpers.ToApiDate(onceki.Value.Item1),
-            onceki?.Item2 is null ? null : ServiceHelpers.ToApiDate(onceki.Value.Item2), ct).ConfigureAwait(false));
+            null, onceki?.bas is null ? null : ServiceHelpers.ToApiDate(onceki.Value.bas),
+            onceki?.bit is null ? null : ServiceHelpers.ToApiDate(onceki.Value.bit), ct).ConfigureAwait(false));
 
     public async Task<SatisAnaliziFiltreler> GetSatisAnaliziFiltreleriAsync(CancellationToken ct = default)
         => DtoMapping.ToDomain(await _api.GetSatisAnaliziFiltreleriAsync(ct).ConfigureAwait(false));

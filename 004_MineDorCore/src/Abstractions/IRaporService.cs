@@ -41,7 +41,7 @@ public interface IRaporService
     Task<KarZararKirilim> GetKarZararKirilimAsync(DateOnly baslangic, DateOnly bitis, string? plasiyer = null, string? cari = null, CancellationToken ct = default);
 
     // Satış Analizi.
-    Task<SatisAnaliziSonuc> GetSatisAnaliziAsync(SatisAnaliziSorgu sorgu, (DateOnly, DateOnly)? onceki = null, CancellationToken ct = default);
+    Task<SatisAnaliziSonuc> GetSatisAnaliziAsync(SatisAnaliziSorgu sorgu, (DateOnly bas, DateOnly bit)? onceki = null, CancellationToken ct = default);
     /// <summary>
     /// Loads the filter choices to offer in the sales analysis query.
     /// </summary>
