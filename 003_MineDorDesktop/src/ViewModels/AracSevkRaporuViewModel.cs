@@ -189,7 +189,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
         {
             "BuAy"  => AracRaporDonemi.BuAy,
             "BuYil" => AracRaporDonemi.BuYil,
-            _       => AracRaporDonemi.Bugun
+            _       => AracRaporDonemi.Gunluk
         };
         if (SecimDonem != yeni) SecimDonem = yeni;
     }
@@ -199,7 +199,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
     {
         switch (SecimDonem)
         {
-            case AracRaporDonemi.Bugun:
+            case AracRaporDonemi.Gunluk:
                 SeciliGun = SeciliGun.AddDays(-1); break;
             case AracRaporDonemi.BuAy:
             {
@@ -226,7 +226,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
         if (!SonrakiyeGidilebilir) return;
         switch (SecimDonem)
         {
-            case AracRaporDonemi.Bugun:
+            case AracRaporDonemi.Gunluk:
                 SeciliGun = SeciliGun.AddDays(1); break;
             case AracRaporDonemi.BuAy:
             {
@@ -424,7 +424,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
         // April..30 April.
         return SecimDonem switch
         {
-            AracRaporDonemi.Bugun =>
+            AracRaporDonemi.Gunluk =>
                 (SeciliGun, SeciliGun),
 
             AracRaporDonemi.BuAy =>
@@ -473,7 +473,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
 
         switch (SecimDonem)
         {
-            case AracRaporDonemi.Bugun:
+            case AracRaporDonemi.Gunluk:
                 SeciliDonemEtiket    = SeciliGun.ToDateTime(TimeOnly.MinValue).ToString("d MMMM yyyy", TrCulture);
                 // Forward is allowed only while the selected day is before today, so stepping
                 // never goes past today.

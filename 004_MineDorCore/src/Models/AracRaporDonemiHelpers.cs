@@ -8,7 +8,7 @@ public static class AracRaporDonemiHelpers
 	/// </summary>
 	public static string Label(this AracRaporDonemi d) => d switch
 	{
-		AracRaporDonemi.Bugun => "Bugün",
+		AracRaporDonemi.Gunluk => "Bugün",
 		AracRaporDonemi.BuAy => "Bu Ay",
 		AracRaporDonemi.BuYil => "Bu Yıl",
 		_ => d.ToString()

@@ -1,7 +1,7 @@
 namespace MineDor.Core.Models;
 
 /// <summary>Araç sevk raporunun dönemi: Bugün, Bu Ay, Bu Yıl.</summary>
-public enum AracRaporDonemi { Bugun, BuAy, BuYil }
+public enum AracRaporDonemi { Gunluk, BuAy, BuYil }
 
 /// <summary>Bekleyen irsaliye türü: Satış / Ürün İadesi.</summary>
 public enum BekleyenIrsaliyeTuru { Satis, Iade }
