@@ -158,4 +158,11 @@ public static class GeriBildirimSabit
         "cozuldu" => "#64748B",
         _ => "#64748B",
     };
+
+    /// <summary>Çözülen talebe yeni mesaj yazılmaz.</summary>
+    public static bool CozulduMu(string durum) => durum == "cozuldu";
+
+    /// <summary>Boş başlık "(Başlıksız)" gösterilir.</summary>
+    public static string BaslikGoster(string baslik) =>
+        string.IsNullOrWhiteSpace(baslik) ? "(Başlıksız)" : baslik.Trim();
 }

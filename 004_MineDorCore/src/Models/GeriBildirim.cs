@@ -13,10 +13,10 @@ public sealed record GeriBildirimOzet(
     string? GonderenAd,
     string? GonderenRol)
 {
-    public string KategoriEtiket => GeriBildirimMetinleri.KategoriEtiket(Kategori);
-    public string DurumEtiket => GeriBildirimMetinleri.DurumEtiket(Durum);
-    public string DurumHex => GeriBildirimMetinleri.DurumHex(Durum);
-    public string BaslikGoster => GeriBildirimMetinleri.BaslikGoster(Baslik);
+    public string KategoriEtiket => GeriBildirimSabit.KategoriEtiket(Kategori);
+    public string DurumEtiket => GeriBildirimSabit.DurumEtiket(Durum);
+    public string DurumHex => GeriBildirimSabit.DurumHex(Durum);
+    public string BaslikGoster => GeriBildirimSabit.BaslikGoster(Baslik);
     public bool OkunmamisVar => OkunmamisSayisi > 0;
     public string OkunmamisText => OkunmamisSayisi.ToString(System.Globalization.CultureInfo.InvariantCulture);
     public bool GonderenVar => !string.IsNullOrWhiteSpace(GonderenAd);
@@ -45,50 +45,10 @@ public sealed record GeriBildirimDetay(
     string? GonderenRol,
     IReadOnlyList<GeriBildirimMesaj> Mesajlar)
 {
-    public string KategoriEtiket => GeriBildirimMetinleri.KategoriEtiket(Kategori);
-    public string DurumEtiket => GeriBildirimMetinleri.DurumEtiket(Durum);
-    public string DurumHex => GeriBildirimMetinleri.DurumHex(Durum);
-    public string BaslikGoster => GeriBildirimMetinleri.BaslikGoster(Baslik);
+    public string KategoriEtiket => GeriBildirimSabit.KategoriEtiket(Kategori);
+    public string DurumEtiket => GeriBildirimSabit.DurumEtiket(Durum);
+    public string DurumHex => GeriBildirimSabit.DurumHex(Durum);
+    public string BaslikGoster => GeriBildirimSabit.BaslikGoster(Baslik);
     /// <summary>Çözülen talebe yeni mesaj yazılmaz.</summary>
-    public bool Cozuldu => GeriBildirimMetinleri.CozulduMu(Durum);
-}
-
-/// <summary>Geri bildirim kategorisi ve durumunun ekran metinleri.</summary>
-public static class GeriBildirimMetinleri
-{
-    public const string CozulduDurumu = "cozuldu";
-
-    private static string Anahtar(string? ham) => (ham ?? string.Empty).Trim().ToLowerInvariant();
-
-    /// <summary>Tanınmayan kategori olduğu gibi gösterilir.</summary>
-    public static string KategoriEtiket(string? kategori) => Anahtar(kategori) switch
-    {
-        "oneri" => "Öneri",
-        "sikayet" => "Şikayet",
-        "hata" => "Hata",
-        "diger" => "Diğer",
-        _ => kategori ?? string.Empty,
-    };
-
-    public static string DurumEtiket(string? durum) => Anahtar(durum) switch
-    {
-        "acik" => "Açık",
-        "yanitlandi" => "Yanıtlandı",
-        CozulduDurumu => "Çözüldü",
-        _ => durum ?? string.Empty,
-    };
-
-    public static string DurumHex(string? durum) => Anahtar(durum) switch
-    {
-        "acik" => "#2563EB",
-        "yanitlandi" => "#D97706",
-        CozulduDurumu => "#16A34A",
-        _ => "#64748B",
-    };
-
-    public static bool CozulduMu(string? durum) => Anahtar(durum) == CozulduDurumu;
-
-    /// <summary>Boş başlık "(Başlıksız)" gösterilir.</summary>
-    public static string BaslikGoster(string? baslik) =>
-        string.IsNullOrWhiteSpace(baslik) ? "(Başlıksız)" : baslik.Trim();
+    public bool Cozuldu => GeriBildirimSabit.CozulduMu(Durum);
 }
