@@ -383,7 +383,7 @@ public sealed partial class CariAcmaViewModel : ObservableObject
         _ = SorgulariBaslatAsync(temiz);
     }
 
-    /// <summary>"Dene" düğmesi (YenidenDene gösterge durumu) — mevcut VKN yeniden sorgulanır.</summary>
+    /// <summary>"Dene" düğmesi (Hata gösterge durumu) — mevcut VKN yeniden sorgulanır.</summary>
     public void SorgulariYenidenDene()
     {
         // A retry is allowed only for a number that passes validation. The in-flight pair is

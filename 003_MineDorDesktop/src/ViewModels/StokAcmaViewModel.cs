@@ -172,7 +172,7 @@ public sealed partial class StokAcmaViewModel : ObservableObject
         _kodCts = new CancellationTokenSource();
         var ct = _kodCts.Token;
         var kod = Durum.KodTemiz;
-        // An empty or too-long code gets no check and stays Bilinmiyor, because KodYaz has already
+        // An empty or too-long code gets no check and stays Yok, because KodYaz has already
         // reset the status.
         if (kod.Length == 0 || Durum.KodUzun) return;
         _ = Sorgula();

@@ -126,7 +126,7 @@ namespace MineDor.Desktop.Views
                     : await Task.Run(() => pdfSvc.BuildCariEkstre(cari, kronolojik, seciliYil, null, taslaklar));
                 // The viewer's quick rebuild for another year always makes the plain statement and
                 // re-reads the movements each time. The detailed choice goes through
-                // BuildBytesAsync, which can fail or be cancelled.
+                // PdfUretAsync, which can fail or be cancelled.
                 var arg = new PdfViewArg($"{cari.Unvan} — Ekstre", pdf, $"Ekstre-{cari.Kod}.pdf", ViewModel.EkstreYillari, seciliYil, y => pdfSvc.BuildCariEkstre(cari, ViewModel.Hareketler.ToList(), y, null, taslaklar), EnAltaKaydir: true, PdfUretAsync: (y, d, ct) => EkstreBytesAlAsync(y, d, ct), DetayliBaslangic: _detayli, DetayliDestekli: true,
                     IkinciSecenekEtiket: "Detaylı");
                 App.Services.GetRequiredService<INavigationService>().Navigate<PdfViewerPage>(arg);

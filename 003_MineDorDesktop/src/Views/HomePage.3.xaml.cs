@@ -161,8 +161,7 @@ public sealed partial class HomePage : Page
     }
 
     /// <summary>
-    /// Waits for the session to close before showing the login page; if Shell is null, the session
-    /// still ends but no navigation happens.
+    /// Waits for the session to close before showing the login page; the back stack is cleared.
     /// </summary>
     private async void LogoutButton_Click(object sender, RoutedEventArgs e)
     {
@@ -172,7 +171,7 @@ public sealed partial class HomePage : Page
     }
 
     /// <summary>
-    /// FullLogoutAsync is used for the forget-me action, as opposed to LogoutAsync for a plain
+    /// ForgetThisDeviceAsync is used for the forget-me action, as opposed to LogoutAsync for a plain
     /// logout.
     /// </summary>
     private async void ForgetButton_Click(object sender, RoutedEventArgs e)

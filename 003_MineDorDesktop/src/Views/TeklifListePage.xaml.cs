@@ -225,7 +225,7 @@ namespace MineDor.Desktop.Views
             if (_seciliKayit is not { } kayit) return;
             var arg = new PdfViewArg(
                 "Teklif " + kayit.Id,
-                null, // PDF resimliFactory ile üretilir
+                null, // PDF PdfUretAsync ile üretilir
                 "Teklif-" + kayit.Id + ".pdf",
                 DetayliDestekli: true, IkinciSecenekEtiket: "Resimli", IkinciSecenekIpucu: "Kalem tablosuna ürün resmi kolonu ekle (üretim uzun sürebilir)",
                 PdfUretAsync: (_, resimli, ct) => PdfBytesAlAsync(kayit, resimli, ct));
