@@ -24,7 +24,7 @@ public sealed record CariVirmanOnizlemeDto(
     [property: JsonPropertyName("musteriBakiyeSonra")] decimal MusteriBakiyeSonra,
     [property: JsonPropertyName("tedarikciBakiyeSonra")] decimal TedarikciBakiyeSonra,
     [property: JsonPropertyName("tutar")] decimal Tutar,
-    [property: JsonPropertyName("tarih")] DateTime Tarih,
+    [property: JsonPropertyName("tarih")] DateTime? Tarih,
     [property: JsonPropertyName("aciklama")] string? Aciklama = null,
     [property: JsonPropertyName("seri")] string? Seri = null,
     [property: JsonPropertyName("uygulanabilir")] bool Uygulanabilir = false,
