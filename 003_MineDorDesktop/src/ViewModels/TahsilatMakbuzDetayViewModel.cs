@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using Microsoft.UI.Xaml;
 using MineDor.Core.Abstractions;
 using MineDor.Core.Models;
 using MineDor.Desktop.Services;
@@ -165,6 +166,23 @@ public sealed partial class TahsilatMakbuzDetayViewModel : ObservableObject
     /// This is shown only when a term text exists, so an author line never appears on its own.
     /// </summary>
     public bool BaglantiSartiAltSatirVar => BaglantiSartiVar && BaglantiSartiAltSatir.Length > 0;
+
+    /// <summary>Makbuzu kesen firma; sayfanın rota bağlamından gelir.</summary>
+    public string KesilenFirma { get; private set; } = string.Empty;
+
+    /// <summary>Sayfanın açıldığı penceredeki etkin kurum.</summary>
+    public string AktifKurum { get; private set; } = string.Empty;
+
+    /// <summary>İptal diyaloglarının XamlRoot'u; sayfa Loaded'da verir.</summary>
+    public XamlRoot? PreviewIptalContext { get; set; }
+
+    /// <summary>Rota bağlamını (kesen firma, etkin kurum) alır ve makbuzu yükler.</summary>
+    public Task SetRouteContext(long id, string kesilenFirma, string aktifKurum)
+    {
+        KesilenFirma = kesilenFirma;
+        AktifKurum = aktifKurum;
+        return YukleAsync(id);
+    }
 
     partial void OnDetayChanged(TahsilatMakbuzDetay? value)
     {

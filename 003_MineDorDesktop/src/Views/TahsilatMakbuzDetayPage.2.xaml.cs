@@ -22,8 +22,10 @@ public sealed partial class TahsilatMakbuzDetayPage : Page
         // ViewModel is resolved before InitializeComponent so x:Bind bindings in the XAML find a
         // non-null ViewModel when the component tree is built.
         InitializeComponent();
-        // Dialogs take the page's XamlRoot when they open (after Loaded); a completed cancel
-        // closes the page (ViewModel_PropertyChanged).
+        // The dialog XamlRoot is taken on Loaded, since before that the page has no XamlRoot to
+        // host dialogs.
+        Loaded += (_, _) => ViewModel.PreviewIptalContext = WindowBackdrop.GetDialogXamlRoot(this);
+        // A completed cancel closes the page (ViewModel_PropertyChanged).
         ViewModel.PropertyChanged += ViewModel_PropertyChanged;
     }
 
@@ -38,6 +40,6 @@ public sealed partial class TahsilatMakbuzDetayPage : Page
     public void SetRouteContext(double id, string kesilenFirma)
     {
         // The double id is truncated toward zero to long; fractional parts are dropped.
-        _ = ViewModel.YukleAsync((long)id);
+        ViewModel.SetRouteContext((long)id, kesilenFirma, MainPage.AktifKurum(this));
     }
 }
