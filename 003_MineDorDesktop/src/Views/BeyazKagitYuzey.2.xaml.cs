@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using MineDor.Core.Fiyatlama;
+using MineDor.Desktop.Controls;
 using MineDor.Desktop.ViewModels;
 
 namespace MineDor.Desktop.Views;
@@ -69,9 +70,9 @@ public sealed partial class BeyazKagitYuzey : UserControl
     private Task UzunBasmaIsiGorAsync()
     {
         if (Vm.OnayIptalEdilebilir)
-            return OnayIptalSorAsync();
+            return OnayIptaliSorAsync();
         if (Vm.OnaylamadanYazilabilir)
-            return OnaylamadanYazTiklandi(this, new RoutedEventArgs());
+            return OnaylamadanYazSorAsync();
         return Task.CompletedTask;
     }
 
@@ -119,9 +120,27 @@ public sealed partial class BeyazKagitYuzey : UserControl
         _uzunBasmaSayaci = null;
     }
 
-    private async void GibGonder_Click(object sender, RoutedEventArgs e)
+    private async Task OnayIptaliSorAsync()
     {
-        // Kuyruk modunda kuyruk aksiyonu, değilse doğrudan gönderim; bitince sayfaya bildirilir.
+        var yes = await Dialogs.SoruSorAsync(XamlRoot, "Onayı Geri Al",
+            Vm.KartSeriSira + " onayı geri alınacak — belge yeniden düzenlenebilir olacak. " +
+            "Daha önce çıktısı alındıysa elinizdeki nüsha artık güncel değil.", "Geri Al");
+        if (yes) await Vm.OnayIptalEtAsync();
+    }
+
+    private async Task OnaylamadanYazSorAsync()
+    {
+        var yes = await Dialogs.SoruSorAsync(XamlRoot, "Çıkışsız Onayla",
+            Vm.KartSeriSira + " çıkışsız onaylanacak (SC) — ŞİMDİ photo şeklinde yazı çıkışı almıyoruz. " +
+            "e-Arşivde e-Fatura'ya iletilmek için açık çekilir (M3), e-İrsaliyede de " +
+            "alıcı onayı sonrası otomatik geçilir; kâğıt işlemi 'Yazdır' ile alınır.", "Çıkışsız Onayla");
+        if (yes) await Vm.OnaylaCommand.ExecuteAsync(null);
+    }
+
+    // GİB'e gönder düğmeleri (kırmızı ve mavi): kuyruk modunda kuyruk aksiyonu, değilse doğrudan
+    // gönderim; bitince sayfaya bildirilir.
+    private async void GibGonderButonu_Click(object sender, RoutedEventArgs e)
+    {
         if (Vm.KuyrukModu)
             await Vm.GibKuyrukAksiyonuAsync();
         else
