@@ -297,9 +297,6 @@ public sealed class FiyatlamaSatirGirdi : ObservableObject, ISatirGirdi
     /// <summary>Kullanıcı kaleme dokundu; otomatik kurallar bu kalemi artık değiştirmez.</summary>
     public bool ElleDuzenlendi { get; private set; }
 
-    /// <summary>Eski adıyla elle değiştirilmiş kalem.</summary>
-    public bool ElleDegistirilmis => ElleDuzenlendi;
-
     public void ElleDuzenlendiIsaretle()
     {
         ElleDuzenlendi = true;
