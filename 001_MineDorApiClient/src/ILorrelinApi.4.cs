@@ -910,6 +910,23 @@ public partial interface ILorrelinApi
     [Post("/portal-hesap/{id}/sifre-yenile")]
     Task<PortalHesapYanitDto> PortalHesapSifreYenileAsync(int id, CancellationToken ct = default);
 
+    /// <summary>Portal hesabin sifresini kullanicinin yazdigi sifreye sifirlar; istenirse ERP sifresini de olusturur.</summary>
+    [Post("/portal-hesap/{id}/sifre-sifirla")]
+    Task<PortalHesapYanitDto> PortalHesapSifreSifirlaAsync(
+        int id,
+        [Body] PortalHesapSifreSifirlaIstekDto request,
+        CancellationToken ct = default);
+
+    /// <summary>Portal hesabi kalici olarak siler.</summary>
+    [Delete("/portal-hesap/{id}")]
+    Task PortalHesapSilAsync(int id, CancellationToken ct = default);
+
+    /// <summary>Sorumluluk merkezi koduyla eslesen ERP (Mikro) GR girisi; yoksa grAdi bos gelir.</summary>
+    [Get("/portal-hesap/erp-eslesen")]
+    Task<PortalHesapErpEslesenDto> GetPortalHesapErpEslesenAsync(
+        [Query] string? srmrkKodu,
+        CancellationToken ct = default);
+
     [Get("/portal-hesap/durum")]
     Task<PortalHesapDurumDto> GetPortalHesapDurumAsync(CancellationToken ct = default);
 

@@ -28,4 +28,14 @@ public sealed record PortalHesapOzetDto(
     [property: JsonPropertyName("kullaniciAdi")] string KullaniciAdi,
     [property: JsonPropertyName("adSoyad")] string? AdSoyad = null,
     [property: JsonPropertyName("aktif")] bool Aktif = true,
-    [property: JsonPropertyName("srmrkKodu")] string? SrmrkKodu = null);
+    [property: JsonPropertyName("srmrkKodu")] string? SrmrkKodu = null,
+    [property: JsonPropertyName("gecicilikDurumu")] string? GecicilikDurumu = null,
+    [property: JsonPropertyName("duzMetin")] string? DuzMetin = null,
+    [property: JsonPropertyName("erpSifreli")] bool ErpSifreli = false,
+    [property: JsonPropertyName("erpMevcut")] bool? ErpMevcut = null,
+    [property: JsonPropertyName("erpYonetilemiyor")] bool ErpYonetilemiyor = false)
+{
+    /// <summary>GR için merkez kodu, değilse ad soyad, o da yoksa kullanıcı adı.</summary>
+    public string GorunenAd => !string.IsNullOrWhiteSpace(SrmrkKodu) ? SrmrkKodu!
+        : string.IsNullOrWhiteSpace(AdSoyad) ? KullaniciAdi : AdSoyad!;
+}

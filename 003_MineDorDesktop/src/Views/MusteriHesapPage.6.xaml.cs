@@ -15,65 +15,6 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 {
-    public MusteriHesapPage()
-    {
-        this.InitializeComponent();
-        // Runs on every Loaded event, so the list reloads each time the page is shown again.
-        Loaded += async (_, _) => await ViewModel.LoadAsync();
-    }
-
-    public MusteriHesapViewModel ViewModel { get; } = App.GetRequiredService<MusteriHesapViewModel>();
-
-    /// <summary>
-    /// True means back navigation is routed to HandleBackRequested.
-    /// </summary>
-    public bool GeriIstegindeCagrilir => true;
-
-    public void HandleBackRequested(bool oturumManuelGiris)
-    {
-        ViewModel.BackRequested(oturumManuelGiris);
-    }
-
-    protected override void OnNavigatedFrom(NavigationEventArgs e)
-    {
-        base.OnNavigatedFrom(e);
-    }
-
-    private void SuggestionChosen(AutoSuggestBox sender, AutoSuggestBoxSuggestionChosenEventArgs args)
-    {
-        // Only customer DTO suggestions rewrite the box text. Other items leave it unchanged.
-        if (args.SelectedItem is MineDor.Api.Client.Dtos.CariDto secilen)
-        {
-            sender.Text = ViewModel.OneriMetni(secilen);
-        }
-    }
-
-    private void HesapKopyalaAc(object sender, RoutedEventArgs e)
-    {
-        // The button's Tag carries the row. Buttons without the expected DTO are ignored.
-        if (sender is Button b && b.Tag is MineDor.Api.Client.Dtos.PortalHesapOzetDto h)
-        {
-            DataPackage paket = new();
-            paket.SetText(h.KullaniciAdi);
-            Clipboard.SetContent(paket);
-            ViewModel.Bilgi = $"'{h.KullaniciAdi}' kopyalandı.";
-        }
-    }
-
-    private void Ekle(object sender, RoutedEventArgs e)
-    {
-        // Null prepares a new, empty account form.
-        ViewModel.HesabiHazirla(null);
-    }
-
-    private void Duzenle(object sender, RoutedEventArgs e)
-    {
-        if (sender is Button b && b.Tag is MineDor.Desktop.ViewModels.PortalHesapSatiri s)
-        {
-            ViewModel.HesabiHazirla(s);
-        }
-    }
-
     private async void Sil(object sender, RoutedEventArgs e)
     {
         if (sender is Button b && b.Tag is MineDor.Api.Client.Dtos.PortalHesapOzetDto h)
@@ -211,13 +152,13 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         }
     }
 
-    private async System.Threading.Tasks.Task<bool> Onayla(string baslik, string metin)
+    private async System.Threading.Tasks.Task<bool> Onayla(string baslik, string metin, string evet = "Evet")
     {
         ContentDialog dialog = new()
         {
             Title = baslik,
             Content = metin,
-            PrimaryButtonText = "Evet",
+            PrimaryButtonText = evet,
             CloseButtonText = "Vazgeç",
             DefaultButton = ContentDialogButton.Close,
             XamlRoot = XamlRoot
@@ -237,6 +178,16 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
             return;
         }
 
+        // A button parameter of "Ekle" adds the centre as an extra customer. Any other value
+        // replaces the account's main customer.
+        await GrSecAsync(satir, b.CommandParameter is "Ekle");
+    }
+
+    /// <summary>GR diyaloğunu açar; bir merkez kaydedildiyse true döner. Çağıranın başlığı ve notu
+    /// (verildiyse) diyaloğun en üstünde durur.</summary>
+    private async System.Threading.Tasks.Task<bool> GrSecAsync(MineDor.Desktop.ViewModels.PortalHesapSatiri satir, bool ekleme,
+        string? cagiranBaslik = null, string? cagiranNotu = null)
+    {
         // kovaKodu and kovaUnvan are shared by the local functions below. Each must be reset
         // together with the lists.
         string? kovaKodu = null;
@@ -244,9 +195,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         // This is fixed for the dialog's lifetime. When it is true, the "Geri" button is never
         // offered.
         bool kendiKovasi = satir.GrHesabiMi;
-        // A button parameter of "Ekle" adds the centre as an extra customer. Any other value
-        // replaces the account's main customer.
-        bool ekleme = b.CommandParameter is "Ekle";
+        bool kaydedildi = false;
 
         TextBox aramaKutusu = new() { IsEnabled = false };
         TextBlock baslik = new()
@@ -289,7 +238,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
             PrimaryButtonText = string.Empty,
             CloseButtonText = "İptal",
             DefaultButton = ContentDialogButton.Close,
-            XamlRoot = b.XamlRoot
+            XamlRoot = XamlRoot
         };
         void GeriDugmesiniAyarla()
         {
@@ -468,7 +417,8 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         async System.Threading.Tasks.Task MerkeziSecAsync(string srmrkKodu, bool ragmen)
         {
             hataMetni.Visibility = Visibility.Collapsed;
-            (bool ok, string hata) = await ViewModel.HesaptakiGrMerkeziSecAsync(satir.HesapKodu, srmrkKodu, ragmen, ekleme);
+            MusteriHesapViewModel.GrYazmaSonucu sonuc = await ViewModel.GrDialogKaydetAsync(satir, kovaKodu, srmrkKodu, ekleme, ragmen);
+            (bool ok, string hata) = (sonuc.Basarili, sonuc.Hata ?? string.Empty);
             if (!ok)
             {
                 // A conflict is recognised only by this phrase in the error text. The first
@@ -492,6 +442,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
                 return;
             }
 
+            kaydedildi = true;
             dialog.Hide();
         }
 
@@ -541,6 +492,13 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
             Width = 420,
             Children =
             {
+                new TextBlock
+                {
+                    Text = cagiranNotu is null ? cagiranBaslik ?? string.Empty : $"{cagiranBaslik}\n{cagiranNotu}",
+                    Opacity = 0.7,
+                    TextWrapping = TextWrapping.Wrap,
+                    Visibility = cagiranBaslik is null && cagiranNotu is null ? Visibility.Collapsed : Visibility.Visible,
+                },
                 baslik,
                 aciklama,
                 hataMetni,
@@ -556,5 +514,6 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         dialog.SecondaryButtonClick += Sifirla;
 
         await dialog.ShowAsync();
+        return kaydedildi;
     }
 }
