@@ -231,7 +231,7 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
         _ = CariAraAsync(value);
     }
 
-    private async Task CariAraAsync(string metin)
+    public async Task CariAraAsync(string metin)
     {
         _aramaCts?.Cancel();
         var q = metin.Trim();
@@ -601,9 +601,10 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
         }
     }
 
-    public async Task SifreYenileAsync(int kullaniciId)
+    /// <returns>Yeni şifre geldiyse true.</returns>
+    public async Task<bool> SifreYenileAsync(int kullaniciId)
     {
-        if (Olusturuluyor) return;
+        if (Olusturuluyor) return false;
         Olusturuluyor = true;
         Hata = null;
         Bilgi = null;
@@ -613,10 +614,12 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
         {
             var yanit = await _api.PortalHesapSifreYenileAsync(kullaniciId);
             Sonucu(yanit);
+            return true;
         }
         catch (Exception ex)
         {
             CakismaIsle(ex);
+            return false;
         }
         finally
         {
@@ -1329,16 +1332,17 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
     /// </summary>
     public bool TavanKaydetEtkin => !TavanYaziliyor && TavanSeciliTaksit >= 1 && TavanSeciliTaksit <= TavanUstSinir;
 
-    public Task TavanKaydetAsync() => TavanYazAsync(true);
+    /// <returns>Kaydedildiyse true; hata <see cref="TavanDialogHatasi"/>'nda.</returns>
+    public Task<bool> TavanKaydetAsync() => TavanYazAsync(true);
 
-    public Task TavanKaldirAsync() => TavanYazAsync(false);
+    public Task<bool> TavanKaldirAsync() => TavanYazAsync(false);
 
-    private async Task TavanYazAsync(bool tanimli)
+    private async Task<bool> TavanYazAsync(bool tanimli)
     {
         // The row is captured before the await so a dialog opened for another row does not change
         // where the answer goes.
         var satir = _tavanSatiri;
-        if (satir is null || TavanYaziliyor) return;
+        if (satir is null || TavanYaziliyor) return false;
         TavanYaziliyor = true;
         TavanDialogHatasi = null;
         try
@@ -1348,10 +1352,12 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
             satir.Tavan = await _api.PortalTaksitTavaniYazAsync(satir.Id, istek);
             Bilgi = tanimli ? "Taksit tavanı kaydedildi." : "Taksit tavanı varsayılana döndürüldü.";
             TavanBildir();
+            return true;
         }
         catch (Exception ex)
         {
             TavanDialogHatasi = HataGovdesi(ex)?.Mesaj ?? ApiMesaj(ex);
+            return false;
         }
         finally
         {

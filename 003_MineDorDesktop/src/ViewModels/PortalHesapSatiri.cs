@@ -77,6 +77,13 @@ public sealed partial class PortalHesapSatiri : ObservableObject
 
     public bool DetayGoster => Acik;
 
+    /// <summary>Bu satırda yenilenen şifre; yalnız açık satırda gösterilir (bkz. <see cref="YeniSifreyiGoster"/>).</summary>
+    [ObservableProperty]
+    public partial string? YeniSifre { get; set; }
+
+    /// <summary>Yenilenen şifreyi satırda gösterir.</summary>
+    public void YeniSifreyiGoster(string? sifre) => YeniSifre = sifre;
+
     /// <summary>Bu hesabın erişebildiği cariler (GR carileri hariç).</summary>
     public ObservableCollection<PortalHesapCariDto> Cariler { get; }
 

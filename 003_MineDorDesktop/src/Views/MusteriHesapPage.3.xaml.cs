@@ -97,10 +97,10 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         // Only Enter, F9 and F5 trigger anything; every other key is ignored. The event is not
         // marked handled here, so the key keeps routing to parent elements after the command runs.
         if (e.Key == VirtualKey.Enter)
-            vm.HesapOlusturCommand.Execute(null);
+            _ = ViewModel.OlusturAsync();
         else if (e.Key == VirtualKey.F9)
-            vm.PanelAcCommand.Execute(null);
+            SekmeCubugu.SelectedItem = SekmeHesapAc;
         else if (e.Key == VirtualKey.F5)
-            vm.HesaplaCommand.Execute(null);
+            _ = ViewModel.ListeYukleAsync(zorla: true);
     }
 }

@@ -89,8 +89,7 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
         var suresiz = new ToggleButton { Content = "Süresiz", FontSize = 12 };
 
         var cipler = new List<ToggleButton>();
-        // Seçim, seviye ve süre durumu diyalog durumunda (TavanDialogDurumu) tutulur; görünüm
-        // modeli seçili bankanın tek kaynağıdır.
+        // Seviye düğmeleri ve süre seçimi TavanDialogDurumu'nda çizilir.
         var durum = new TavanDialogDurumu
         {
             sayfa = this,
@@ -105,7 +104,32 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
         sureli.Click += durum.SureliTiklandi;
         suresiz.Click += durum.SuresizTiklandi;
         ContentDialog? dialog = null;
-        void BankaSec(string? kod) => durum.BankaSec(kod);
+        // Every scope click goes through here so the view model stays the single source of the
+        // selected bank: chips are re-checked from TavanSeciliBanka rather than from the clicked
+        // button, so exactly one chip ends up checked.
+        void BankaSec(string? kod)
+        {
+            ViewModel.TavanSeciliBanka = kod;
+            ViewModel.TavanKapsamDegisti();
+            foreach (var c in cipler)
+                c.IsChecked = Equals(c.Tag as string, ViewModel.TavanSeciliBanka);
+            // The upper-limit note is shown only for a specific bank; null and TavanGenelBanka
+            // both mean the all-banks ceiling.
+            ustSinirNotu.Visibility = ViewModel.TavanSeciliBanka is null
+                                      || ViewModel.TavanSeciliBanka == PortalViewModel.TavanGenelBanka
+                ? Visibility.Collapsed
+                : Visibility.Visible;
+            ustSinirNotu.Text = ViewModel.TavanUstSinirNotu;
+            durum.SeviyeleriCiz();
+            durum.SureyiGuncelle();
+            // The first BankaSec(null) call runs after the dialog is built, but the null check
+            // keeps the helper usable before dialog is assigned.
+            if (dialog is not null)
+            {
+                dialog.PrimaryButtonText = ViewModel.TavanKaydetmeAciklamasi;
+                dialog.IsPrimaryButtonEnabled = ViewModel.TavanKaydetEtkin;
+            }
+        }
 
         // Önce genel tavan, sonra banka istisnaları tek listede görünür.
         var genelBtn = new ToggleButton { Content = "Tüm bankalar", FontSize = 12, Tag = null };
@@ -150,13 +174,35 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
             XamlRoot = XamlRoot,
         };
         dialog = DiyalogStili.ButonDili(dialog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
-        durum.dialog = dialog;
         // Initial state is the all-banks scope, which also fills the level chips and sets the
         // primary button text and enabled state before the dialog opens.
         BankaSec(null);
 
-        dialog.PrimaryButtonClick += durum.KaydetTiklandi;
-        dialog.SecondaryButtonClick += durum.KaldirTiklandi;
+        dialog.PrimaryButtonClick += async (_, args) =>
+        {
+            // Cancel first so the dialog stays open on a missing level or a failed save; it is
+            // hidden only after TavanKaydetAsync reports success.
+            args.Cancel = true;
+            // The primary button may already be disabled by BankaSec; this check also shows the
+            // reason inline.
+            if (!ViewModel.TavanKaydetEtkin)
+            {
+                hataMetni.Text = "Önce bir taksit seviyesi seçin.";
+                hataMetni.Visibility = Visibility.Visible;
+                return;
+            }
+            hataMetni.Visibility = Visibility.Collapsed;
+            if (await ViewModel.TavanKaydetAsync())
+                dialog.Hide();
+            else
+            {
+                // Falls back to a fixed message when the view model left no error text.
+                hataMetni.Text = ViewModel.TavanDialogHatasi ?? "Taksit tavanı kaydedilemedi.";
+                hataMetni.Visibility = Visibility.Visible;
+            }
+        };
+        // A secondary click clears the pending-delete flag in the view model.
+        dialog.SecondaryButtonClick += (_, _) => ViewModel.TavanSilmeDurumu = false;
 
         await dialog.ShowAsync();
     }

@@ -86,6 +86,62 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
     private void HesapKullaniciAdiKopyala_Click(object sender, RoutedEventArgs e)
         => Panoya((sender as FrameworkElement)?.Tag as string);
 
+    private async void HesapSifreYenile_Click(object sender, RoutedEventArgs e)
+    {
+        // The Tag is boxed; "as int?" yields null both for a missing Tag and for a non-int Tag,
+        // and both stop here before any dialog opens.
+        int? id = (sender as FrameworkElement)?.Tag as int?;
+        if (id is null)
+        {
+            return;
+        }
+
+        bool onaylandi = await Onayla(
+            "Yeni bir şifre üretilecek.",
+            "Parola yenilenince eski parolayla giriş yapan mevcut oturumlar da kapanır. Devam edilsin mi?",
+            "Şifre Yenile");
+        if (!onaylandi)
+        {
+            return;
+        }
+
+        bool basarili = await ViewModel.SifreYenileAsync(id.Value);
+        // The new password is revealed in place only when the reset row is the expanded one; for a
+        // collapsed row only a hint is shown, so the password is never displayed in a row the user
+        // is not looking at.
+        if (basarili && ViewModel.AcikHesapId == id.Value)
+        {
+            PortalHesapSatiri? satir = ViewModel.Hesaplar.FirstOrDefault(h => h.Id == id.Value);
+            satir?.YeniSifreyiGoster(ViewModel.Sonuc?.Sifre);
+        }
+        else if (basarili)
+        {
+            ViewModel.Bilgi = MineDor.Desktop.Services.AcilParolaIpucu.Metin(kapaliydi: true, "");
+        }
+    }
+
+    private async void HesapKapat_Click(object sender, RoutedEventArgs e)
+    {
+        if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir)
+        {
+            return;
+        }
+
+        bool onaylandi = await Onayla(
+            "Bu müşteri temsilcisinin hesabı kapatılacak.",
+            "Açıkken kullanılan parola anında kapatır ve menü üyesi bir daha giriş yapamaz. "
+                + "Hesabı yeniden açmak için parola da yenilenir.",
+            "Hesabı Kapat");
+        if (!onaylandi)
+        {
+            return;
+        }
+
+        // Closing asks for confirmation but reopening below does not, because only closing ends
+        // live sessions at once.
+        await ViewModel.AktiflikDegistirAsync(satir, false);
+    }
+
     private async void HesapAcVeYenidenAc_Click(object sender, RoutedEventArgs e)
     {
         if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir)
@@ -161,72 +217,38 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 
     private async Task GrMusteriDialoguAc(PortalHesapSatiri satir, bool ekleme)
     {
-        // GR müşterisi (kova) aranıp seçilir, kovanın sorumluluk merkezlerinden biri hesaba yazılır.
-        var durum = new GrDialogDurumu
+        string? cariKod = satir.CariKod;
+        string? srmrkKodu = satir.SrmrkKodu;
+        // Without both the customer code and the centre code the dialog cannot target a centre, so
+        // it stops. The message is skipped when the row is the result panel's own object, which
+        // has its own feedback.
+        if (string.IsNullOrWhiteSpace(cariKod) || string.IsNullOrWhiteSpace(srmrkKodu))
         {
-            sayfa = this,
-            satir = satir,
-            ekleme = ekleme,
-            hataMetni = new TextBlock
+            if (!ReferenceEquals(ViewModel.Sonuc, satir))
             {
-                FontSize = 12,
-                TextWrapping = TextWrapping.Wrap,
-                Foreground = (Microsoft.UI.Xaml.Media.Brush)Application.Current.Resources["SystemFillColorCriticalBrush"],
-                Visibility = Visibility.Collapsed,
-            },
-        };
-        var kovaKutusu = new AutoSuggestBox { PlaceholderText = "GR müşterisi ara (kod / unvan)", DisplayMemberPath = "Unvan" };
-        var merkezListesi = new ListView { SelectionMode = ListViewSelectionMode.Single, MaxHeight = 260, DisplayMemberPath = "SrmrkKodu" };
-        kovaKutusu.TextChanged += async (kutu, a) =>
-        {
-            if (a.Reason != AutoSuggestionBoxTextChangeReason.UserInput) return;
-            var metin = kutu.Text?.Trim() ?? string.Empty;
-            kutu.ItemsSource = metin.Length < 2 ? null : await ViewModel.GrKovaAraAsync(metin);
-        };
-        kovaKutusu.SuggestionChosen += async (kutu, a) =>
-        {
-            if (a.SelectedItem is not CariDto kova) return;
-            durum.kovaKodu = kova.Kod;
-            var (merkezler, hata) = await ViewModel.KovaMerkezleriAsync(kova.Kod);
-            merkezListesi.ItemsSource = merkezler;
-            durum.hataMetni.Text = hata ?? string.Empty;
-            durum.hataMetni.Visibility = hata is null ? Visibility.Collapsed : Visibility.Visible;
-        };
-
-        var icerik = new StackPanel { Spacing = 10, MinWidth = 420 };
-        icerik.Children.Add(new TextBlock { Text = $"{satir.GorunenAd} ({satir.KullaniciAdi})", FontSize = 12, Opacity = 0.7 });
-        icerik.Children.Add(kovaKutusu);
-        icerik.Children.Add(merkezListesi);
-        icerik.Children.Add(durum.hataMetni);
-
-        durum.dialog = new ContentDialog
-        {
-            Title = ekleme ? "GR merkezi ekle" : "GR müşteri değiştir",
-            Content = icerik,
-            PrimaryButtonText = "Kaydet",
-            CloseButtonText = "Vazgeç",
-            DefaultButton = ContentDialogButton.Primary,
-            XamlRoot = XamlRoot,
-        };
-        DiyalogStili.ButonDili(durum.dialog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
-        durum.dialog.PrimaryButtonClick += async (_, a) =>
-        {
-            // Kayıt bitene dek diyalog açık kalır; başarıda KaydetAsync kapatır.
-            a.Cancel = true;
-            if (durum.kovaKodu is null || merkezListesi.SelectedItem is not SorumlulukMerkezi merkez)
-            {
-                durum.hataMetni.Text = "Önce GR müşterisini ve sorumluluk merkezini seçin.";
-                durum.hataMetni.Visibility = Visibility.Visible;
-                return;
+                ViewModel.Bilgi = "Bu hesabın sorumluluk merkezi bilgisi olmadığı için GR müşteri atanamaz.";
             }
-            var erteleme = a.GetDeferral();
-            try { await durum.KaydetAsync(merkez.SrmrkKodu, ragmen: durum.cakisanMerkez == merkez.SrmrkKodu); }
-            finally { erteleme.Complete(); }
-        };
-        await durum.dialog.ShowAsync();
+            return;
+        }
+
+        bool sonuc = await GrSecAsync(
+            satir,
+            ekleme,
+            ekleme ? "GR merkezine müşteri ekle" : "GR müşteri değiştir",
+            ekleme
+                ? $"Bu hesabın SRMRK {srmrkKodu} merkezine o an açıktaki müşteri de temsilci olarak eklenir."
+                : $"Bu hesabın SRMRK {srmrkKodu} merkezinde temsile edilen müşteri seçilir; aynı merkezdeki diğer müşteriler içeri de bırakılmaz. Müşteri kaldırılırsa aynı merkezdeki GR müşteriler toplu olarak da silinir.");
+        // A false result means cancel or failure; the list is only reloaded with force after a
+        // change.
+        if (sonuc)
+        {
+            await ViewModel.ListeYukleAsync(zorla: true);
+        }
     }
 
     // ---------------------------------------------------------------- hesap aç
+
+    private async void Ara_Click(object sender, RoutedEventArgs e) => await ViewModel.CariAraAsync(ViewModel.Arama);
 
     private void Cari_ItemClick(object sender, ItemClickEventArgs e)
     {
@@ -284,6 +306,13 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 
     private void PersonelOneri_Click(object sender, RoutedEventArgs e)
         => OneriUygula(ViewModel.PersonelOnerisi);
+
+    /// <summary>Öneriyi kullanıcı adı olarak alır ve hesabı o adla açar.</summary>
+    private async void PersonelOnay_Click(object sender, RoutedEventArgs e)
+    {
+        OneriUygula(ViewModel.PersonelOnerisi);
+        await ViewModel.OlusturAsync(false);
+    }
 
     private void UnvanUyumsuzOneri_Click(object sender, RoutedEventArgs e)
         => OneriUygula(ViewModel.UnvanUyumsuzOnerisi);
