@@ -304,6 +304,9 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         kutu.SelectionStart = kutu.Text.Length;
     }
 
+    private void KullaniciAdiKaydet_Click(object sender, RoutedEventArgs e)
+        => ViewModel.KullaniciAdiDegisti(KullaniciAdiKutusu.Text);
+
     private void PersonelOneri_Click(object sender, RoutedEventArgs e)
         => OneriUygula(ViewModel.PersonelOnerisi);
 
