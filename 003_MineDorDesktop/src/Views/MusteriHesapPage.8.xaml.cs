@@ -15,7 +15,7 @@ namespace MineDor.Desktop.Views;
 public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
 {
     /// <summary>
-    /// Closing only deactivates the account through AktiflikDegistirAsync with etkin false; the
+    /// Closing only deactivates the account through AktiflikDegistirAsync with aktif false; the
     /// dialog text says the record and password are kept.
     /// </summary>
     private async void HesapKapatButon_Click(object sender, RoutedEventArgs e)
