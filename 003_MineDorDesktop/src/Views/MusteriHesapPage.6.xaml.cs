@@ -197,7 +197,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         bool kendiKovasi = satir.GrHesabiMi;
         bool kaydedildi = false;
 
-        TextBox aramaKutusu = new() { IsEnabled = false };
+        TextBox aramaKutusu = new();
         TextBlock baslik = new()
         {
             Text = $"{satir.GorunenAd} ({satir.CariKod})",
