@@ -120,8 +120,8 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
                 ? Visibility.Collapsed
                 : Visibility.Visible;
             ustSinirNotu.Text = ViewModel.TavanUstSinirNotu;
-            durum.SeviyeleriCiz();
-            durum.SureyiGuncelle();
+            // Draws the levels and duration and offers "Varsayılana Dön" when the scope has a saved ceiling.
+            durum.BankaSec(kod);
             // The first BankaSec(null) call runs after the dialog is built, but the null check
             // keeps the helper usable before dialog is assigned.
             if (dialog is not null)
@@ -174,6 +174,7 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
             XamlRoot = XamlRoot,
         };
         dialog = DiyalogStili.ButonDili(dialog, DiyalogRol.Onay, DiyalogRol.Notr, DiyalogRol.Vazgec);
+        durum.dialog = dialog;
         // Initial state is the all-banks scope, which also fills the level chips and sets the
         // primary button text and enabled state before the dialog opens.
         BankaSec(null);
@@ -203,6 +204,7 @@ public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
         };
         // A secondary click clears the pending-delete flag in the view model.
         dialog.SecondaryButtonClick += (_, _) => ViewModel.TavanSilmeDurumu = false;
+        dialog.SecondaryButtonClick += durum.KaldirTiklandi;
 
         await dialog.ShowAsync();
     }
