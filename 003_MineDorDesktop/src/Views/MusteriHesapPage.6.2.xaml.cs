@@ -13,6 +13,8 @@ using Windows.ApplicationModel.DataTransfer;
 
 namespace MineDor.Desktop.Views;
 
+// Left out of the build (see README): the constructor, ViewModel and OnNavigatedFrom repeat the
+// built ones; HandleBackRequested, SuggestionChosen, Ekle and Duzenle call what stands nowhere.
 public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 {
     public MusteriHesapPage()
@@ -23,11 +25,6 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
     }
 
     public MusteriHesapViewModel ViewModel { get; } = App.GetRequiredService<MusteriHesapViewModel>();
-
-    /// <summary>
-    /// True means back navigation is routed to HandleBackRequested.
-    /// </summary>
-    public bool GeriIstegindeCagrilir => true;
 
     public void HandleBackRequested(bool oturumManuelGiris)
     {
@@ -45,18 +42,6 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
         if (args.SelectedItem is MineDor.Api.Client.Dtos.CariDto secilen)
         {
             sender.Text = ViewModel.OneriMetni(secilen);
-        }
-    }
-
-    private void HesapKopyalaAc(object sender, RoutedEventArgs e)
-    {
-        // The button's Tag carries the row. Buttons without the expected DTO are ignored.
-        if (sender is Button b && b.Tag is MineDor.Api.Client.Dtos.PortalHesapOzetDto h)
-        {
-            DataPackage paket = new();
-            paket.SetText(h.KullaniciAdi);
-            Clipboard.SetContent(paket);
-            ViewModel.Bilgi = $"'{h.KullaniciAdi}' kopyalandı.";
         }
     }
 

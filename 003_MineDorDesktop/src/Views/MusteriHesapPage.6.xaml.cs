@@ -15,6 +15,23 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 {
+    /// <summary>
+    /// True means back navigation is routed to HandleBackRequested.
+    /// </summary>
+    public bool GeriIstegindeCagrilir => true;
+
+    private void HesapKopyalaAc(object sender, RoutedEventArgs e)
+    {
+        // The button's Tag carries the row. Buttons without the expected DTO are ignored.
+        if (sender is Button b && b.Tag is MineDor.Api.Client.Dtos.PortalHesapOzetDto h)
+        {
+            DataPackage paket = new();
+            paket.SetText(h.KullaniciAdi);
+            Clipboard.SetContent(paket);
+            ViewModel.Bilgi = $"'{h.KullaniciAdi}' kopyalandı.";
+        }
+    }
+
     private async void Sil(object sender, RoutedEventArgs e)
     {
         if (sender is Button b && b.Tag is MineDor.Api.Client.Dtos.PortalHesapOzetDto h)
