@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using MineDor.Desktop.ViewModels;
 
 namespace MineDor.Desktop.Controls;
 
@@ -21,8 +20,8 @@ internal static class TopluIskontoDiyalogu
     /// <summary>Diyaloğu açar; Vazgeç'te null döner.</summary>
     public static async Task<Oranlar?> SorAsync(XamlRoot xamlRoot, IEnumerable<UIElement> ustBolumler, IEnumerable<UIElement> altBolumler)
     {
-        // İskonto 1 starts empty on purpose: empty means null, which on the pricing sheet keeps
-        // each item's current discount, while İskonto 2 and 3 default to 0.
+        // İskonto 1 starts empty on purpose: empty means null, which keeps each item's current
+        // discount, while İskonto 2 and 3 default to 0.
         var iskonto1Kutusu = new TextBox
         {
             Header = "İskonto 1 (%)",
@@ -93,13 +92,14 @@ internal static class TopluIskontoDiyalogu
             return null;
         }
 
-        // Blank İskonto 1 becomes null, not 0; the caller decides what an empty first step means.
+        // Blank İskonto 1 becomes null, not 0; for example an empty box with 5 and 0 in the others
+        // leaves the first discount untouched and applies 5 as the second.
         var iskonto1 = string.IsNullOrWhiteSpace(iskonto1Kutusu.Text)
             ? (decimal?)null
-            : TeklifOlusturViewModel.TeklifParse(iskonto1Kutusu.Text);
+            : MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto1Kutusu.Text);
 
-        var iskonto2 = TeklifOlusturViewModel.TeklifParse(iskonto2Kutusu.Text);
-        var iskonto3 = TeklifOlusturViewModel.TeklifParse(iskonto3Kutusu.Text);
+        var iskonto2 = MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto2Kutusu.Text);
+        var iskonto3 = MineDor.Desktop.ViewModels.TeklifOlusturViewModel.TeklifParse(iskonto3Kutusu.Text);
         return new Oranlar(iskonto1, iskonto2, iskonto3);
     }
 }
