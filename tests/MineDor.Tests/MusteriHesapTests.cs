@@ -6,7 +6,8 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Müşteri hesabı sayfasının işleri: hesabı silme, şifreyi yazılan şifreye sıfırlama ve vergi numarası kuralı;
+/// Müşteri hesabı sayfasının işleri: hesabı silme, şifreyi yazılan şifreye sıfırlama, vergi numarası kuralı ve
+/// taksit tavanını kaydedip varsayılana döndürme;
 /// view model ve gerçek API istemcisiyle, API yedeğine karşı.
 /// </summary>
 public sealed class MusteriHesapTests() : YerelKlasorluTest("minedor-mh-")
@@ -76,5 +77,35 @@ public sealed class MusteriHesapTests() : YerelKlasorluTest("minedor-mh-")
         Assert.Equal("Vergi numarası boş olamaz.", hata);
         Assert.Null(await ApiSunucusu.SonGovdeAsync("POST /portal-hesap/7301/vergi-nolari"));
         Assert.False(satir.VknMesgul);
+    }
+
+    [Fact]
+    public async Task Tavan_kaydedilir_sonra_varsayilana_doner()
+    {
+        var vm = await VmAsync();
+        var satir = new PortalHesapSatiri(new PortalHesapListeSatiriDto(7401, "mert")) { Tavan = new PortalTaksitTavaniDto(7401) };
+        vm.TavanDialoguHazirla(satir);
+        Assert.False(vm.TavanKaldirGoster);
+
+        await ApiSunucusu.KoyAsync("POST /portal-hesap/7401/taksit-tavani",
+            new { kullaniciId = 7401, genel = new { maxTaksit = 6, suresiz = true } });
+        vm.TavanSeciliTaksit = 6;
+        vm.TavanSuresiz = true;
+        Assert.True(await vm.TavanKaydetAsync());
+        var kayit = await ApiSunucusu.SonGovdeAsync("POST /portal-hesap/7401/taksit-tavani");
+        Assert.True(kayit!["tanimli"]!.GetValue<bool>());
+        Assert.Equal(6, kayit["maxTaksit"]!.GetValue<int>());
+        Assert.True(kayit["suresiz"]!.GetValue<bool>());
+        Assert.True(vm.TavanKaldirGoster);
+
+        await ApiSunucusu.KoyAsync("POST /portal-hesap/7401/taksit-tavani", new { kullaniciId = 7401 });
+        Assert.True(await vm.TavanKaldirAsync());
+        var donus = await ApiSunucusu.SonGovdeAsync("POST /portal-hesap/7401/taksit-tavani");
+        Assert.False(donus!["tanimli"]!.GetValue<bool>());
+        Assert.Equal(0, donus["maxTaksit"]!.GetValue<int>());
+        Assert.False(donus["suresiz"]!.GetValue<bool>());
+        Assert.False(vm.TavanKaldirGoster);
+        Assert.Null(vm.TavanDialogHatasi);
+        Assert.Equal("Taksit tavanı varsayılana döndürüldü.", vm.Bilgi);
     }
 }
