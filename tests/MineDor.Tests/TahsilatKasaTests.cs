@@ -27,6 +27,7 @@ public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
         s.AddSingleton<IRaporService, RaporService>();
         s.AddSingleton<IGelistiriciService, GelistiriciService>();
         s.AddSingleton<ISirketKasaService, SirketKasaService>();
+        s.AddSingleton<IBildirimService, BildirimService>();
         var sp = s.BuildServiceProvider();
         await TestOrtami.GirisAsync(sp, kullanici, kullanici + "123");
         return sp;
@@ -54,6 +55,32 @@ public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
         Assert.Equal("120.01.001", (string?)govde["cariKod"]);
         Assert.Equal(1250.5, (double)govde["tutar"]!);
         Assert.Equal("P01", (string?)govde["plasiyerKod"]);
+    }
+
+    [Fact]
+    public async Task Tahsilat_zili_yenileri_gun_basligiyla_gosterir_ve_okundu_isaretler()
+    {
+        using var sp = await KurAsync("patron");
+        object Kayit(long id, string zaman) => new { id, olusturmaT = zaman, olusturanId = 3, olusturanAdi = "ali", seri = "MK", sira = (int)id, tutar = 100.0, kalemSayisi = 1, cekAdet = 1, senetAdet = 0 };
+        await ApiSunucusu.KoyAsync("GET /bildirimler/tahsilat-cek-senet", new
+        {
+            kayitlar = new[] { Kayit(3, "2026-03-05T12:00:00Z"), Kayit(2, "2026-03-05T10:00:00Z"), Kayit(1, "2026-03-04T12:00:00Z") },
+            okunmamisSayi = 2,
+            sonGorulenZaman = "2026-03-05T08:00:00Z",
+        });
+        var vm = Vm<TahsilatBildirimViewModel>(sp);
+
+        await vm.YenileAsync();
+        Assert.Equal(new[] { true, true, false }, vm.Kayitlar.Select(k => k.Yeni));
+        Assert.Equal(new[] { true, false, true }, vm.Kayitlar.Select(k => k.GunBasligiGoster));
+        Assert.Equal("2", vm.ZilRozetMetin);
+        Assert.False(vm.KayitYok);
+
+        await ApiSunucusu.KoyAsync("GET /bildirimler/tahsilat-cek-senet", new { kayitlar = Array.Empty<object>(), okunmamisSayi = 0 });
+        await vm.OkunduIsaretleAsync();
+        Assert.Equal("tahsilat_cek_senet", (string?)(await ApiSunucusu.SonGovdeAsync("POST /bildirimler/okundu"))!["tipi"]);
+        Assert.False(vm.ZilRozetGorunur);
+        Assert.True(vm.KayitYok);
     }
 
     [Fact]
