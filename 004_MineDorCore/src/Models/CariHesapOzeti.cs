@@ -1,4 +1,5 @@
 using System.Globalization;
+using MineDor.Core.Bicim;
 using MineDor.Core.Util;
 
 namespace MineDor.Core.Models;
@@ -60,7 +61,7 @@ public sealed record CariHesapOzeti(
         return new CariHesapOzeti(
             faturaSayisi, fatura, odemeSayisi, odeme, bekleyen, diger, devir,
             kesildi,
-            ilk == default ? null : ilk.ToString("dd.MM.yyyy", CultureInfo.GetCultureInfo("tr-TR")),
+            ilk == default ? null : TrBicim.Tarih(ilk),
             gruplar.Sum(g => g.SatirSayisi));
     }
 }
