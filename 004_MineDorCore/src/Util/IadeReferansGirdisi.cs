@@ -1,4 +1,5 @@
 using System.Globalization;
+using MineDor.Core.Bicim;
 
 namespace MineDor.Core.Util;
 
@@ -41,5 +42,5 @@ public static class IadeReferansGirdisi
         && DateOnly.TryParseExact(metin[..10], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var gun)
             ? gun : null;
 
-    public static string Iso(DateOnly gun) => gun.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+    public static string Iso(DateOnly gun) => TrBicim.TelTarih(gun);
 }
