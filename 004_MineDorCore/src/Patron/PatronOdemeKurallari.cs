@@ -1,4 +1,5 @@
 using System.Globalization;
+using MineDor.Core.Bicim;
 using MineDor.Core.Models;
 
 namespace MineDor.Core.Patron;
@@ -216,7 +217,7 @@ public static class PatronOdemeKurallari
     {
         ArgumentNullException.ThrowIfNull(kalem);
         var vade = DateOnly.ParseExact(kalem.Vade, Iso, CultureInfo.InvariantCulture);
-        return kova == GecmisAnahtari ? vade.ToString("dd.MM.yyyy", PatronSayi.Tr) : vade.ToString("dd", PatronSayi.Tr);
+        return kova == GecmisAnahtari ? TrBicim.Tarih(vade) : vade.ToString("dd", PatronSayi.Tr);
     }
 
     /// <summary>Kalemin alt satırı: evrak türü, banka, belge no ve borçlu firma; boşlar atlanır.</summary>
