@@ -258,12 +258,7 @@ public sealed class KatalogDeposu
     public void Sil(Katalog k) => KlasoruSil(Klasor(k.Id));
 
     /// <summary>Süren indirmeler dışındaki tüm katalogları siler.</summary>
-    public void Temizle()
-    {
-        var korunan = SurenKlasorler();
-        foreach (var klasor in Klasorler())
-            if (!korunan.Contains(klasor)) KlasoruSil(klasor);
-    }
+    public void Temizle() => YetimleriTemizle(Array.Empty<string>());
 
     /// <summary>Yarıda kalmış indirmelerin artık dosyalarını siler.</summary>
     public void ArtiklariTemizle()
