@@ -486,11 +486,8 @@ public sealed partial class TeklifOlusturPage : Page
     private void ListeSeciciAc(TeklifSatirGirdi satir, TextBox fiyatHucresi)
     {
         ViewModel.SatirAc(satir);
-        DependencyObject? d = fiyatHucresi;
-        while (d is not null && (d as FrameworkElement)?.DataContext == satir && VisualTreeHelper.GetParent(d) is { } ust
-               && (ust as FrameworkElement)?.DataContext == satir)
-            d = ust;
-        var secici = d is null ? null : ListeSeciciBul(d);
+        var kapsayici = KalemlerItems.ContainerFromItem(satir);
+        var secici = kapsayici is null ? null : ListeSeciciBul(kapsayici);
         if (secici is null || !satir.ListeSeciciGoster)
         {
             PaketBirimMenusuAc(satir, fiyatHucresi);
