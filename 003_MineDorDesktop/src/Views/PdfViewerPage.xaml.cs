@@ -43,8 +43,9 @@ public sealed partial class PdfViewerPage : Page
         BaslikText.Text = arg.Title;
 
         // Seçenekler yalnız belgeyi yeniden üretebilen bir üretici verilmişse gösterilir.
+        bool uretilebilir = arg.PdfUret is not null || arg.PdfUretAsync is not null || arg.PdfUretMaliyetAsync is not null;
         _yukleniyor = true;
-        if (arg.YilSecenekleri is { Count: > 0 } yillar && (arg.PdfUret is not null || arg.PdfUretAsync is not null || arg.PdfUretMaliyetAsync is not null))
+        if (arg.YilSecenekleri is { Count: > 0 } yillar && uretilebilir)
         {
             YilSecici.ItemsSource = yillar;
             YilSecici.SelectedItem = yillar.Contains(arg.SeciliYil) ? arg.SeciliYil : yillar[0];
@@ -70,7 +71,7 @@ public sealed partial class PdfViewerPage : Page
         {
             _bytes = await File.ReadAllBytesAsync(arg.YerelDosyaYolu);
         }
-        if (_bytes.Length == 0 && (arg.PdfUret is not null || arg.PdfUretAsync is not null || arg.PdfUretMaliyetAsync is not null))
+        if (_bytes.Length == 0 && uretilebilir)
         {
             await YenidenUretAsync();
             return;
