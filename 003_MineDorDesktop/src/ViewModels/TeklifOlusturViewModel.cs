@@ -374,10 +374,8 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
         StoklarYenileniyor = true;
         try
         {
-            if (_stok.CachedStoklar is null)
-                await _stok.GetStoklarAsync().ConfigureAwait(true);
-            else
-                await _stok.TazeleGerekiyorsaAsync().ConfigureAwait(true);
+            // Loads the catalog too when none is held yet.
+            await _stok.TazeleGerekiyorsaAsync().ConfigureAwait(true);
         }
         catch (Exception ex)
         {
