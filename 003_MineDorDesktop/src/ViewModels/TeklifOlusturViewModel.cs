@@ -67,7 +67,8 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
         _stok = stok;
         _cari = cari;
         _api = api;
-        Satirlar.CollectionChanged += (_, _) => SatirlarDegisti();
+        Satirlar.CollectionChanged += (_, _) => SatirOzetiDegisti();
+        // Adding, removing, moving and replacing rows raise IcerikDegisti too, so totals follow it alone.
         Satirlar.IcerikDegisti += (_, _) => ToplamlarDegisti();
         CariSonuclar.CollectionChanged += (_, _) => CariOneriDurumuDegisti();
     }
@@ -704,12 +705,6 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
             satir.OncekiFiyatIstendi = false;
             satir.OncekiFiyatDurum = "Önceki fiyatlar alınamadı.";
         }
-    }
-
-    private void SatirlarDegisti()
-    {
-        SatirOzetiDegisti();
-        ToplamlarDegisti();
     }
 
     private void SatirOzetiDegisti()
