@@ -132,6 +132,7 @@ public sealed partial class IrsaliyeOlusturViewModel : ObservableObject
         _pos = pos;
         _stok = stok;
         _siparis = siparis;
+        // Every add or remove refreshes the flags and summary here; a row's quantity edit goes through SatirDegisti.
         Satirlar.CollectionChanged += (_, _) => SatirlarDegisti();
     }
 
@@ -386,7 +387,6 @@ public sealed partial class IrsaliyeOlusturViewModel : ObservableObject
             Satirlar.Add(new IrsaliyeSatirGirdi(stok.Kod, stok.Isim, stok.Birim, stok.EldekiMiktar, 1m));
         }
         StokQuery = string.Empty;
-        SatirlarDegisti();
     }
 
     public void StokDegistir(IrsaliyeSatirGirdi satir, Stok stok)
@@ -485,7 +485,6 @@ public sealed partial class IrsaliyeOlusturViewModel : ObservableObject
             eklenen++;
         }
         if (eklenen > 0) Mesaj = $"{eklenen} sipariş satırı eklendi.";
-        SatirlarDegisti();
     }
 
     // ---- Kayıt -----------------------------------------------------------------------------
