@@ -67,7 +67,8 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
         _stok = stok;
         _cari = cari;
         _api = api;
-        Satirlar.CollectionChanged += (_, _) => SatirlarDegisti();
+        Satirlar.CollectionChanged += (_, _) => SatirOzetiDegisti();
+        // Adding, removing, moving and replacing rows raise IcerikDegisti too, so totals follow it alone.
         Satirlar.IcerikDegisti += (_, _) => ToplamlarDegisti();
         CariSonuclar.CollectionChanged += (_, _) => CariOneriDurumuDegisti();
     }
@@ -374,10 +375,8 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
         StoklarYenileniyor = true;
         try
         {
-            if (_stok.CachedStoklar is null)
-                await _stok.GetStoklarAsync().ConfigureAwait(true);
-            else
-                await _stok.TazeleGerekiyorsaAsync().ConfigureAwait(true);
+            // Loads the catalog too when none is held yet.
+            await _stok.TazeleGerekiyorsaAsync().ConfigureAwait(true);
         }
         catch (Exception ex)
         {
@@ -706,12 +705,6 @@ public sealed partial class TeklifOlusturViewModel : ObservableObject
             satir.OncekiFiyatIstendi = false;
             satir.OncekiFiyatDurum = "Önceki fiyatlar alınamadı.";
         }
-    }
-
-    private void SatirlarDegisti()
-    {
-        SatirOzetiDegisti();
-        ToplamlarDegisti();
     }
 
     private void SatirOzetiDegisti()
