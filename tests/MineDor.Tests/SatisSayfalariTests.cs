@@ -243,6 +243,8 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         vm.CariSec(new PosCariArama("cari", "120.05.002", "Kuzey Ltd.", ""));
         vm.StokEkle(new Stok("STK-20", "Dirsek", "ADET", 40m));
         vm.StokEkle(new Stok("STK-20", "Dirsek", "ADET", 40m));
+        vm.StokEkle(new Stok("STK-21", "Kablo", "KG", 40m));
+        vm.Satirlar[1].MiktarText = "0,125";
 
         await vm.KaydetCommand.ExecuteAsync(null);
 
@@ -252,6 +254,8 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         var satir = govde["satirlar"]![0]!;
         Assert.Equal("STK-20", (string?)satir["stokKod"]);
         Assert.Equal(2m, (decimal)satir["miktar"]!);
+        // Quantities keep three decimals (not cut to kuruş).
+        Assert.Equal(0.125m, (decimal)govde["satirlar"]![1]!["miktar"]!);
     }
 
     [Fact]

@@ -54,7 +54,7 @@ public sealed partial class IrsaliyeSatirGirdi : ObservableObject
     public partial bool Mukerrer { get; set; }
 
     /// <summary>Okunan miktar; boş ya da okunamıyorsa null.</summary>
-    public decimal? Miktar => TutarGirdi.Ayristir(MiktarText);
+    public decimal? Miktar => KismiKapat.MiktarOku(MiktarText);
 
     /// <summary>Miktar girilmedi, okunamadı ya da sıfır.</summary>
     public bool MiktarUyari => Miktar is not > 0m;
@@ -472,7 +472,7 @@ public sealed partial class IrsaliyeOlusturViewModel : ObservableObject
         var eklenen = 0;
         foreach (var g in satirlar.Where(g => g.Secili && g.Secilebilir))
         {
-            if (TutarGirdi.Ayristir(g.MiktarText) is not { } miktar || miktar <= 0m) continue;
+            if (KismiKapat.MiktarOku(g.MiktarText) is not { } miktar || miktar <= 0m) continue;
             var k = g.Kaynak;
             var stok = katalog.FirstOrDefault(x => string.Equals(x.Kod, k.StokKodu, StringComparison.OrdinalIgnoreCase));
             Satirlar.Add(new IrsaliyeSatirGirdi(k.StokKodu, k.StokIsim, k.BirimAdi, stok?.EldekiMiktar, miktar)
