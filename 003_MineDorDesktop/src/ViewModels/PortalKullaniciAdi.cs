@@ -1,4 +1,5 @@
 using System.Text;
+using MineDor.Core.Models;
 
 namespace MineDor.Desktop.ViewModels;
 
@@ -16,9 +17,8 @@ public static class PortalKullaniciAdi
     public static string YazarkenNormalize(string? metin)
     {
         var sb = new StringBuilder();
-        foreach (var c in (metin ?? string.Empty).Trim())
+        foreach (var k in TurkceArama.Normalize((metin ?? string.Empty).Trim()))
         {
-            var k = Cevir(c);
             if (char.IsAsciiLetterLower(k) || char.IsAsciiDigit(k) || k is '.' or '_' or '-')
                 sb.Append(k);
             if (sb.Length == EnFazla) break;
@@ -40,15 +40,4 @@ public static class PortalKullaniciAdi
         var ad = YazarkenNormalize(ilk);
         return ad.Length >= EnAz ? ad : YazarkenNormalize(cariKod);
     }
-
-    private static char Cevir(char c) => c switch
-    {
-        'ç' or 'Ç' => 'c',
-        'ğ' or 'Ğ' => 'g',
-        'ı' or 'I' or 'İ' => 'i',
-        'ö' or 'Ö' => 'o',
-        'ş' or 'Ş' => 's',
-        'ü' or 'Ü' => 'u',
-        _ => char.ToLowerInvariant(c),
-    };
 }
