@@ -3,6 +3,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using MineDor.Core.Abstractions;
 using MineDor.Core.Models;
+using MineDor.Core.Util;
 using MineDor.Desktop.Services;
 
 namespace MineDor.Desktop.ViewModels;
@@ -117,11 +118,7 @@ public sealed partial class KonusmaListeViewModel : ObservableObject
     }
 
     /// <summary>Sunucu zamanları UTC gelir; yerel saate çevrilir.</summary>
-    private static DateTime? Zaman(string? iso) =>
-        DateTime.TryParse(iso, CultureInfo.InvariantCulture,
-            DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var utc)
-            ? utc.ToLocalTime()
-            : null;
+    private static DateTime? Zaman(string? iso) => GecenSure.Coz(iso ?? string.Empty)?.ToLocalTime();
 
     /// <summary>Bugün "14:05", dün "Dün", daha eski "03.11.2025".</summary>
     private static string SaatText(string? iso)
