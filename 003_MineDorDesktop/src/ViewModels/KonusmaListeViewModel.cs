@@ -67,10 +67,8 @@ public sealed partial class KonusmaListeViewModel : ObservableObject
         HataMesaji = null;
         try
         {
-            // The service raises KonusmalarChanged after refreshing, which redraws the list; it is
-            // filled here as well in case that event is handled before this continuation.
+            // The service raises KonusmalarChanged after refreshing, which redraws the list.
             await _service.RefreshKonusmalarAsync(ct).ConfigureAwait(true);
-            OnbellektenDoldur();
         }
         catch (Exception) when (ct.IsCancellationRequested)
         {
