@@ -149,8 +149,6 @@ public sealed partial class NabizCihazBolumu : ObservableObject
         finally
         {
             Yukleniyor = false;
-            OnPropertyChanged(nameof(YukleniyorMetniGoster));
-            OnPropertyChanged(nameof(BosGoster));
         }
     }
 }
