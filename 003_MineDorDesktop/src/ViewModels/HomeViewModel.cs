@@ -309,8 +309,8 @@ public sealed partial class HomeViewModel : ObservableObject
     /// <summary>Süzgeç ve sıralama varsayılana döner; kartlar tüm carileri gösterir.</summary>
     public void CariFiltresiniSifirla()
     {
+        // FiltreyiSifirla raises FiltreDegisti, whose handler recomputes the cards.
         _cariListe.FiltreyiSifirla();
-        CariOzetiniHesapla();
         _ = TrendYukleAsync(false, default);
     }
 
