@@ -113,11 +113,13 @@ internal static class BelgeCariTasimaDialog
             try
             {
                 var onizleme = await servis.BelgeCariTasimaOnizleAsync(tur, evrakTip, seri, sira, secim.Kod);
+                if (!ReferenceEquals(hedefKutusu.SelectedItem, secim)) return;
                 bilgi.Text = OnizlemeMetni(onizleme);
                 dialog.IsPrimaryButtonEnabled = onizleme.Tasinabilir;
             }
             catch (Exception ex)
             {
+                if (!ReferenceEquals(hedefKutusu.SelectedItem, secim)) return;
                 bilgi.Text = HataBildir.Mesaj(ex);
             }
         };
