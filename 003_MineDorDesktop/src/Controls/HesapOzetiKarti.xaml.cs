@@ -64,10 +64,10 @@ public sealed partial class HesapOzetiKarti : UserControl
         _dolduruluyor = true;
         try
         {
-            // The day is set as midnight at a zero offset. Only the date part is read back, so the
-            // offset never changes the filter.
+            // The day is set as local midnight, so the picker shows the same day. Only the date
+            // part is read back, so the offset never changes the filter.
             FiltreSecici.Date = gun is { } g
-                ? new DateTimeOffset(g.ToDateTime(TimeOnly.MinValue), TimeSpan.Zero)
+                ? new DateTimeOffset(g.ToDateTime(TimeOnly.MinValue))
                 : null;
         }
         finally { _dolduruluyor = false; }
