@@ -20,6 +20,7 @@ public sealed class CariService : ICariService
     private IReadOnlyList<Cari>? _cachedCariler;
     private DateTimeOffset? _carilerLastLoaded;
     private Task<IReadOnlyList<Cari>>? _inFlightRefresh;
+    private int _cacheGeneration;
 
     public IReadOnlyList<Cari>? CachedCariler => _cachedCariler;
     public DateTimeOffset? CarilerLastLoaded => _carilerLastLoaded;
@@ -84,6 +85,7 @@ public sealed class CariService : ICariService
         string? temsilciKodu,
         CancellationToken ct)
     {
+        var generation = Volatile.Read(ref _cacheGeneration);
         try
         {
             // An explicit temsilciKodu wins. Otherwise a non-yonetici user with a Plasiyer value
@@ -101,9 +103,17 @@ public sealed class CariService : ICariService
             }
             // The cache is filled only after every DTO is mapped; DTOs that map to null are
             // dropped rather than stored.
-            _cachedCariler = list;
-            _carilerLastLoaded = DateTimeOffset.Now;
-            CarilerChanged?.Invoke(this, EventArgs.Empty);
+            var stored = false;
+            lock (_refreshLock)
+            {
+                if (generation == _cacheGeneration)
+                {
+                    _cachedCariler = list;
+                    _carilerLastLoaded = DateTimeOffset.Now;
+                    stored = true;
+                }
+            }
+            if (stored) CarilerChanged?.Invoke(this, EventArgs.Empty);
             return list;
         }
         finally
@@ -119,8 +129,14 @@ public sealed class CariService : ICariService
 
     private void ClearCache()
     {
-        _cachedCariler = null;
-        _carilerLastLoaded = null;
+        lock (_refreshLock)
+        {
+            _cacheGeneration++;
+            _cachedCariler = null;
+            _carilerLastLoaded = null;
+            // A load still running for the previous user is not shared with the next one.
+            _inFlightRefresh = null;
+        }
         // Subscribers are told about the clear as well as about loads, so views can empty their
         // lists.
         CarilerChanged?.Invoke(this, EventArgs.Empty);
