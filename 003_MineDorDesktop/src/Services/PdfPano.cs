@@ -50,11 +50,17 @@ public static class PdfPano
 
         var dir = PanoHazirla(null).dizin;
         var yollar = new System.Collections.Generic.List<string>(dosyalar.Count);
+        var kullanilan = new System.Collections.Generic.HashSet<string>(System.StringComparer.OrdinalIgnoreCase);
         foreach (var (dosyaAdi, bytes) in dosyalar)
         {
-            // Names are not made unique within the single shared folder, so two entries with the
-            // same cleaned name leave one file holding the bytes written last.
-            var yol = System.IO.Path.Combine(dir, TemizDosyaAdi(dosyaAdi) ?? "belge.pdf");
+            // Names are made unique within the single shared folder by adding a number, so two
+            // entries with the same cleaned name stay separate files.
+            var ad = TemizDosyaAdi(dosyaAdi) ?? "belge.pdf";
+            var temel = System.IO.Path.GetFileNameWithoutExtension(ad);
+            var uzanti = System.IO.Path.GetExtension(ad);
+            for (var i = 2; !kullanilan.Add(ad); i++)
+                ad = $"{temel} ({i}){uzanti}";
+            var yol = System.IO.Path.Combine(dir, ad);
             await System.IO.File.WriteAllBytesAsync(yol, bytes);
             yollar.Add(yol);
         }
