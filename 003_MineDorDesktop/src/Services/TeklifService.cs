@@ -185,7 +185,8 @@ public sealed class TeklifService : ITeklifService
     }
 
     /// <summary>
-    /// Called after a write. Keeps the scope but drops the token, so the next sync is a full load.
+    /// Called after a write. Drops the scope and token, so the next sync is a full load and a
+    /// reply still in flight is not applied.
     /// </summary>
     private void SenkronGecersizKil()
     {
@@ -194,6 +195,7 @@ public sealed class TeklifService : ITeklifService
         {
             _senkronMap.Clear();
             _senkronToken = null;
+            _senkronScope = null;
         }
     }
 
