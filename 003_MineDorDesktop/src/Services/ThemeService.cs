@@ -47,6 +47,7 @@ public sealed class ThemeService : IThemeService
             "Acik" or "Light" => UygulamaTemasi.Acik,
             "Koyu" or "Dark" => UygulamaTemasi.Koyu,
             "Gri" => UygulamaTemasi.Gri,
+            "NordikAurora" => UygulamaTemasi.NordikAurora,
             _ => UygulamaTemasi.Sistem,
         };
 }
