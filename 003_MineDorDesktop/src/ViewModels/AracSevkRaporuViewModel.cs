@@ -153,7 +153,7 @@ public sealed partial class AracSevkRaporuViewModel : ObservableObject
     {
         try
         {
-            var liste = await _service.GetAracSevkPlakalariAsync(ct).ConfigureAwait(false);
+            var liste = await _service.GetAracSevkPlakalariAsync(ct).ConfigureAwait(true);
             ct.ThrowIfCancellationRequested();
             Plakalar.ReplaceAll(liste);
             // An existing selection is kept. Assigning the first plate raises
