@@ -223,6 +223,7 @@ public sealed partial class BekleyenSiparisViewModel : ObservableObject
 
         Satirlar.ReplaceAll(sorgu.ToList());
         OnPropertyChanged(nameof(Baslik));
+        OnPropertyChanged(nameof(ListePdfUygun));
         NotifyPdfDurum();
         AktifFiltreleriKur();
     }
@@ -790,7 +791,7 @@ public sealed partial class BekleyenSiparisViewModel : ObservableObject
                 ct);
             ct.ThrowIfCancellationRequested();
 
-            StatusMessage = sonuc.Durum switch
+            var mesaj = sonuc.Durum switch
             {
                 "kismi" => $"{TrBicim.Miktar(sonuc.KapatilanMiktar)}{birim} kapatıldı — {TrBicim.Miktar(sonuc.KalanMiktar)}{birim} bekleyende kaldı.",
                 "tam" => $"Satırın tamamı ({TrBicim.Miktar(sonuc.KapatilanMiktar)}{birim}) kapatıldı.",
@@ -799,6 +800,7 @@ public sealed partial class BekleyenSiparisViewModel : ObservableObject
 
             // The reload also clears the selection and refreshes the command states.
             await LoadAsync(ct);
+            StatusMessage = mesaj;
         }
         catch (Exception) when (ct.IsCancellationRequested)
         {
@@ -835,11 +837,12 @@ public sealed partial class BekleyenSiparisViewModel : ObservableObject
             ct.ThrowIfCancellationRequested();
 
             // Zero affected rows means every selected row was already in the target state.
-            StatusMessage = etkilenen == 0
+            var mesaj = etkilenen == 0
                 ? $"Hiçbir satır {aciklama}ldı (zaten o durumdaydı)."
                 : $"{etkilenen} satır {aciklama}ldı.";
 
             await LoadAsync(ct);
+            StatusMessage = mesaj;
         }
         catch (Exception) when (ct.IsCancellationRequested)
         {
