@@ -39,6 +39,7 @@ public sealed partial class CariDetayViewModel : HareketFoyViewModelBase
     private readonly IGelenBelgeService _gelenBelgeService;
     private string? _taslakBasariliCari;
     private Task? _taslakIsi;
+    private string? _taslakIsiKod;
 
     [ObservableProperty] public partial Cari? Cari { get; set; }
 
@@ -49,6 +50,7 @@ public sealed partial class CariDetayViewModel : HareketFoyViewModelBase
     private CariIletisim? _iletisim;
     private string? _iletisimBasariliCari;
     private Task? _iletisimIsi;
+    private string? _iletisimIsiKod;
 
     public bool TaslakSonuclandi { get; private set; }
 
@@ -163,10 +165,12 @@ public sealed partial class CariDetayViewModel : HareketFoyViewModelBase
         var kod = Cari?.Kod;
         if (string.IsNullOrEmpty(kod)) return Task.CompletedTask;
         if (string.Equals(_iletisimBasariliCari, kod, StringComparison.OrdinalIgnoreCase)) return Task.CompletedTask;
-        // While a fetch is still running, a second call returns an already completed task rather
-        // than the running one. A caller awaiting it may therefore continue before the contact
-        // data has arrived.
-        if (_iletisimIsi is { IsCompleted: false }) return Task.CompletedTask;
+        // While a fetch for the same account is still running, a second call returns an already
+        // completed task rather than the running one. A caller awaiting it may therefore continue
+        // before the contact data has arrived.
+        if (_iletisimIsi is { IsCompleted: false }
+            && string.Equals(_iletisimIsiKod, kod, StringComparison.OrdinalIgnoreCase)) return Task.CompletedTask;
+        _iletisimIsiKod = kod;
         _iletisimIsi = IletisimYukleCekirdekAsync(kod, ct);
         return _iletisimIsi;
     }
@@ -276,13 +280,15 @@ public sealed partial class CariDetayViewModel : HareketFoyViewModelBase
             .ToList();
     }
 
-    /// <summary>Carinin işlenmemiş gelen fatura taslaklarını bir kez çeker; süren bir yükleme varken yeni istek açmaz.</summary>
+    /// <summary>Carinin işlenmemiş gelen fatura taslaklarını bir kez çeker; aynı cari için süren bir yükleme varken yeni istek açmaz.</summary>
     public Task TaslakYukleAsync(CancellationToken ct = default)
     {
         var kod = Cari?.Kod;
         if (string.IsNullOrEmpty(kod)) return Task.CompletedTask;
         if (string.Equals(_taslakBasariliCari, kod, StringComparison.OrdinalIgnoreCase)) return Task.CompletedTask;
-        if (_taslakIsi is { IsCompleted: false }) return Task.CompletedTask;
+        if (_taslakIsi is { IsCompleted: false }
+            && string.Equals(_taslakIsiKod, kod, StringComparison.OrdinalIgnoreCase)) return Task.CompletedTask;
+        _taslakIsiKod = kod;
         _taslakIsi = TaslakYukleCekirdekAsync(kod, ct);
         return _taslakIsi;
     }
