@@ -412,8 +412,7 @@ public sealed partial class CariListeViewModel : ObservableObject
 
             _taslak = toplamlar;
             // TaslakBindir is applied on top of _all, which may already carry older draft amounts.
-            // A code whose new total is zero, or which is missing, keeps the previous
-            // TaslakTutari.
+            // A code whose new total is zero, or which is missing, has its TaslakTutari cleared.
             _all = TaslakBindir(_all);
             RecomputeMeta();
             ApplyFilter();
@@ -430,15 +429,15 @@ public sealed partial class CariListeViewModel : ObservableObject
     {
         if (_taslak.Toplamlar.Count == 0)
         {
-            return kaynak.ToList();
+            return kaynak.Select(c => c.TaslakTutari == default ? c : c with { TaslakTutari = default }).ToList();
         }
 
         // Only codes with a non-zero draft total get a copy with TaslakTutari set. All other
-        // records are passed through unchanged.
+        // records have any previous TaslakTutari cleared.
         return kaynak.Select(c =>
                 _taslak.Toplamlar.TryGetValue(c.Kod, out var tutar) && tutar != 0
                     ? c with { TaslakTutari = tutar }
-                    : c)
+                    : c.TaslakTutari == default ? c : c with { TaslakTutari = default })
             .ToList();
     }
 
@@ -687,10 +686,9 @@ public sealed partial class CariListeViewModel : ObservableObject
                         return true;
                     }
 
-                    var plasiyer = c.Plasiyer;
+                    var plasiyer = c.Plasiyer?.Trim();
                     // This is an exact match against the trimmed codes, ignoring case. Plasiyer
-                    // itself is not trimmed here, so a stored value with surrounding spaces does
-                    // not match.
+                    // itself is trimmed too, so surrounding spaces in stored values are ignored.
                     return plasiyer is not null && kodlar.Any(k => plasiyer.Equals(k, StringComparison.OrdinalIgnoreCase));
                 });
             }
