@@ -121,6 +121,7 @@ public sealed partial class FaturaKalemleriViewModel : ObservableObject
 
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(ToplamGoster))]
+    [NotifyPropertyChangedFor(nameof(IskontoGoster))]
     private bool _isLoading;
 
     /// <summary>Fatura özeti banner'ı sadece IsLoading bittiğinde ve satır sayısı > 0 ise gösterilir.</summary>
