@@ -46,11 +46,11 @@ public sealed partial class FiyatlandirmaViewModel : ObservableObject
         // not cleared early by an older timer.
         _rozetCts = new CancellationTokenSource();
         var ct = _rozetCts.Token;
-        _ = Task.Run(async () =>
+        _ = ((Func<Task>)(async () =>
         {
             try { await Task.Delay(1600, ct); } catch (TaskCanceledException) { return; }
             foreach (var s in Satirlar) s.UygulandiRozeti = false;
-        }, ct);
+        }))();
     }
 
     public void ListeFiyatUygula(FiyatlamaSatirGirdi satir, StokFiyatListe liste)
