@@ -562,9 +562,13 @@ public sealed partial class FiyatlandirmaViewModel
         if (!_fiyatListeYukleniyor.Add(stokKod))
             return;
         IReadOnlyList<StokFiyatListe>? guncel = null;
+        var cari = CariKod;
+        var seri = _seri;
+        var sira = _sira;
+        var tarih = _tarih;
         try
         {
-            guncel = await _teklif.GetStokFiyatListeleriAsync(stokKod, CariKod);
+            guncel = await _teklif.GetStokFiyatListeleriAsync(stokKod, cari);
         }
         catch
         {
@@ -572,7 +576,9 @@ public sealed partial class FiyatlandirmaViewModel
             // prices, which cache an empty list on error.
             guncel = null;
         }
-        if (guncel != null)
+        if (guncel != null && string.Equals(CariKod, cari, StringComparison.Ordinal)
+            && string.Equals(_seri, seri, StringComparison.Ordinal) && _sira == sira
+            && string.Equals(_tarih, tarih, StringComparison.Ordinal))
         {
             _fiyatListeleri[stokKod] = guncel;
             // Loads for many stocks finishing close together are merged into one low-priority
