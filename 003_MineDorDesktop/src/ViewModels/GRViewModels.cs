@@ -294,6 +294,7 @@ public sealed partial class GRFirmalarViewModel : ObservableObject
             // On failure the message is set directly and only the view flags are raised. Results
             // are not re-filtered, so whatever list was shown before stays visible.
             _cariDenendi = true;
+            _cariDurum = cariHavuzu.Durum;
             _cariHata = "Cariler yüklenemedi: " + HataBildir.Mesaj(ex);
             CariGorunumunuTazele();
             return;
