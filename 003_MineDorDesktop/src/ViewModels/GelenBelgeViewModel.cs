@@ -259,6 +259,7 @@ public sealed partial class GelenBelgeViewModel : ObservableObject
             // Only the selected tab drives IsLoading. A background load of the other tab never
             // toggles the spinner.
             if (tip == SeciliTip) IsLoading = false;
+            if (_siralar.TryGetValue(tip, out var kayitli) && ReferenceEquals(kayitli, cts)) _siralar.Remove(tip);
             // These are raised on every exit path because they depend on Belgeler.Count as well,
             // which the generated IsLoading notifications do not cover when IsLoading itself did
             // not change.
@@ -404,6 +405,7 @@ public sealed partial class GelenBelgeViewModel : ObservableObject
     {
         // The filter runs before the load so the newly selected tab shows whatever it already
         // holds (possibly empty) right away.
+        IsLoading = _siralar.ContainsKey(value);
         Suz();
         // A tab loads only the first time it is selected; later switches reuse the cached list
         // until Yenile is used.
