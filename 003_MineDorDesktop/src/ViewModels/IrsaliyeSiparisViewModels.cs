@@ -182,7 +182,8 @@ public sealed partial class BekleyenIrsaliyeViewModel : ObservableObject
         var ilkYukleme = !_yuklendi.Contains(tur);
         // The spinner is shown only on a type's first load and only when it is the selected type;
         // later reloads, such as the one after a cancellation, keep the current rows visible.
-        if (ilkYukleme && tur == Tur)
+        var spinnerAcildi = ilkYukleme && tur == Tur;
+        if (spinnerAcildi)
             IsLoading = true;
         if (tur == Tur) ErrorMessage = null;
         try
@@ -209,11 +210,10 @@ public sealed partial class BekleyenIrsaliyeViewModel : ObservableObject
         finally
         {
             _yukleniyor.Remove(tur);
-            // Both the check here and the one that raised IsLoading read the current Tur. If the
-            // user switches tabs mid-load, the condition can differ between the two, so the
-            // spinner state is decided separately at each point.
-            if (ilkYukleme && tur == Tur)
-                IsLoading = false;
+            // The load that raised the spinner settles it, even if the user switched tabs
+            // mid-load: it stays on only while the selected type's first load still runs.
+            if (spinnerAcildi)
+                IsLoading = _yukleniyor.Contains(Tur) && !_yuklendi.Contains(Tur);
         }
     }
 
