@@ -144,7 +144,7 @@ public sealed partial class MesajEkraniViewModel : ObservableObject, IDisposable
             {
                 // Waiting first means the first poll comes one full interval after start, while
                 // IlkYukleAsync does the initial fetch.
-                await Task.Delay(PollingMs, ct).ConfigureAwait(false);
+                await Task.Delay(PollingMs, ct).ConfigureAwait(true);
             }
             catch (Exception) when (ct.IsCancellationRequested)
             {
@@ -157,7 +157,7 @@ public sealed partial class MesajEkraniViewModel : ObservableObject, IDisposable
             try
             {
                 // Resuming on the captured context lets ApplyMesajlar touch the bound collection
-                // from the UI thread, even though the delay above does not resume there.
+                // from the UI thread, as the delay above also resumes there.
                 await YeniMesajlariCekAsync().ConfigureAwait(true);
             }
             catch
