@@ -1230,7 +1230,7 @@ public sealed partial class MusteriHesapViewModel : ObservableObject
         // an account.
         Sekme = MusteriHesapSekme.AcilanHesaplar;
         OnPropertyChanged(nameof(SekmelerGoster));
-        _ = ListeYukleAsync();
+        _ = ListeYukleAsync(zorla: true);
     }
 
     // ===== TAKSİT TAVANI ===================================================
