@@ -19,6 +19,9 @@ public sealed partial class GecilenKartlarViewModel : ObservableObject
 
     private readonly IPosService _service;
 
+    /// <summary>Sürmekte olan yüklemenin iptal kaynağı; yeni bir yükleme eskisini iptal eder.</summary>
+    private CancellationTokenSource? _yukleCts;
+
     /// <summary>Ekranda gösterilen satırlar.</summary>
     public BulkObservableCollection<GecilenKart> Kartlar { get; }
 
@@ -74,6 +77,10 @@ public sealed partial class GecilenKartlarViewModel : ObservableObject
     {
         // BosMu has no backing field, so it is raised by hand here and in finally; without that
         // the empty state keeps showing its old value.
+        _yukleCts?.Cancel();
+        CancellationTokenSource cts = CancellationTokenSource.CreateLinkedTokenSource(ct);
+        _yukleCts = cts;
+        ct = cts.Token;
         IsLoading = true;
         ErrorMessage = null;
         OnPropertyChanged(nameof(BosMu));
@@ -83,6 +90,7 @@ public sealed partial class GecilenKartlarViewModel : ObservableObject
             // this gives the same calendar day that GunText and the day-step commands use.
             DateOnly gun = DateOnly.FromDateTime(Gun.LocalDateTime.Date);
             GecilenKartlarYanit yanit = await _service.GecilenKartlarAsync(gun, ct).ConfigureAwait(true);
+            ct.ThrowIfCancellationRequested();
             Yanit = yanit;
             Kartlar.ReplaceAll(yanit.Kartlar);
         }
@@ -100,10 +108,15 @@ public sealed partial class GecilenKartlarViewModel : ObservableObject
         }
         finally
         {
-            // This runs on every path, cancellation included, so the loading indicator always
-            // turns off.
-            IsLoading = false;
-            OnPropertyChanged(nameof(BosMu));
+            // This runs on every path, cancellation included, so the loading indicator turns off
+            // once the latest load ends.
+            if (ReferenceEquals(_yukleCts, cts))
+            {
+                _yukleCts = null;
+                IsLoading = false;
+                OnPropertyChanged(nameof(BosMu));
+            }
+            cts.Dispose();
         }
     }
 
