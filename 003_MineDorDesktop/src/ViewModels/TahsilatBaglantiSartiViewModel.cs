@@ -245,6 +245,7 @@ public sealed partial class TahsilatBaglantiSartiViewModel : ObservableObject
             nameof(IcerikGoster), nameof(YukleniyorGoster), nameof(YuklemeHataPaneliGoster),
             nameof(YuklemeHataMetni), nameof(AltBaslik),
             nameof(KesildiSeridiGoster), nameof(KesildiOzeti), nameof(KesimSeridiGoster), nameof(KesimOzeti),
+            nameof(KesimEtiketi),
             nameof(SimdilikGecMetni), nameof(SimdilikGecEtkin),
             nameof(MikroNotVar), nameof(NotKisaltildi), nameof(NotMetni), nameof(NotDugmeMetni)
         })
