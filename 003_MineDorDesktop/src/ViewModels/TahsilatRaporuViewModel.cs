@@ -64,6 +64,7 @@ public sealed partial class TahsilatRaporuViewModel : ObservableObject
             // a detail always matches the table on screen even if the dates were changed without
             // reloading.
             _sonBas = bas; _sonBit = bit;       // rapor yalnız geçerli aralık
+            _drillCache.Clear();
             bool tekGun = bas == bit;
             // The single-day flag is given to each row, so rows are built per load and are never
             // reused across ranges.
