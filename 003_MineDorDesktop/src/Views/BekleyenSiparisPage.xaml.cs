@@ -173,6 +173,11 @@ public sealed partial class BekleyenSiparisPage : Page
             App.Services.GetRequiredService<MineDor.Desktop.Services.INavigationService>()
                 .Navigate<PdfViewerPage>(arg);
         }
+        catch (Exception ex)
+        {
+            ViewModel.ErrorMessage = "PDF oluşturulamadı: "
+                + MineDor.Desktop.Services.HataBildir.Mesaj(ex);
+        }
         finally
         {
             if (sender is Microsoft.UI.Xaml.Controls.Button b) b.IsEnabled = true;
