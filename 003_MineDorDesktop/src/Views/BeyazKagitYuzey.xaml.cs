@@ -99,10 +99,11 @@ public sealed partial class BeyazKagitYuzey : UserControl
         var konteyner = SatirListesi.ContainerFromIndex(sira);
         if (konteyner is not null)
             return konteyner;
-        // This fallback assumes the panel's n-th child belongs to the n-th item. If the row is not
-        // realized, the result is null and callers skip the row.
+        // This fallback uses the panel's n-th child only when it belongs to the n-th item. If the
+        // row is not realized, the result is null and callers skip the row.
         var panel = SatirListesi.ItemsPanelRoot;
-        return panel is not null && sira < panel.Children.Count ? panel.Children[sira] : null;
+        var aday = panel is not null && sira < panel.Children.Count ? panel.Children[sira] : null;
+        return aday is not null && SatirListesi.IndexFromContainer(aday) == sira ? aday : null;
     }
 
     private static TextBox HucreKutusu(DependencyObject kok, string etiket)
