@@ -82,10 +82,10 @@ internal static class DataTransferManagerInterop
     private static readonly Guid Iid = new("3A3DCD6C-3EAB-43DC-BCDE-45671CE800C8");
 
     /// <summary>
-    /// The method order must match the native vtable, and the slots come after the IInspectable
+    /// The method order must match the native vtable, and the slots come after the IUnknown
     /// methods.
     /// </summary>
-    [ComImport, Guid("3A3DCD6C-3EAB-43DC-BCDE-45671CE800C8"), InterfaceType(ComInterfaceType.InterfaceIsIInspectable)]
+    [ComImport, Guid("3A3DCD6C-3EAB-43DC-BCDE-45671CE800C8"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     private interface IDataTransferManagerInterop
     {
         Windows.ApplicationModel.DataTransfer.DataTransferManager GetForWindow(nint hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid iid);
