@@ -502,9 +502,9 @@ public sealed partial class MusteriHesapPage : Microsoft.UI.Xaml.Controls.Page, 
                 initialized = true;
             }
 
-            // The phase is turned into its bit. For a full refresh, callers use Update, which
-            // passes NOT_PHASED.
-            Update_(global::WinRT.CastExtensions.As<global::MineDor.Core.Models.SorumlulukMerkezi>(item), 1 << phase);
+            // Phase 0 binds the new item in full, as Update does with NOT_PHASED. Later phases are
+            // turned into their bit.
+            Update_(global::WinRT.CastExtensions.As<global::MineDor.Core.Models.SorumlulukMerkezi>(item), phase == 0 ? NOT_PHASED : 1 << phase);
         }
 
         /// <summary>
