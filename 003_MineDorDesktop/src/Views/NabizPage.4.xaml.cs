@@ -77,11 +77,14 @@ namespace MineDor.Desktop.Views
             YenileniyorGostergesi.Visibility = XamlHelpers.BoolToVisibility(vm.Yenileniyor);
             IlkYuklemeGostergesi.Visibility = XamlHelpers.BoolToVisibility(vm.IlkYukleme);
 
-            // The panel is only updated while an error exists, so clearing the error leaves its
-            // last visibility in place while the text becomes empty.
+            // The panel follows the error and is collapsed once the error is cleared.
             if (vm.Hata != null)
             {
                 HataPaneli.Visibility = XamlHelpers.StringToVisibility(vm.Hata);
+            }
+            else
+            {
+                HataPaneli.Visibility = Visibility.Collapsed;
             }
             HataMetni.Text = vm.Hata ?? string.Empty;
 
