@@ -19,6 +19,7 @@ public sealed partial class Pos3dWebViewPage : Page
     private bool _sonucIslendi;
     private bool _dialogAcik;
     private bool _bankaSayfasiAcildi;
+    private bool _sayfadanCikildi;
     private WebView2? _web;
     private DispatcherTimer? _watchdog;
     private readonly HashSet<ulong> _agNavigasyonlari = new();
@@ -81,6 +82,7 @@ public sealed partial class Pos3dWebViewPage : Page
     protected override void OnNavigatedFrom(NavigationEventArgs e)
     {
         base.OnNavigatedFrom(e);
+        _sayfadanCikildi = true;
         Temizle();
     }
 
@@ -289,6 +291,12 @@ public sealed partial class Pos3dWebViewPage : Page
             }
 
             await Task.Delay(1000);
+        }
+
+        // The page may have been left during polling; it must not navigate again.
+        if (_sayfadanCikildi)
+        {
+            return;
         }
 
         Spinner.IsActive = false;
