@@ -79,16 +79,16 @@ public sealed partial class SanalPosEkranPage : Page
         });
         Bagla(_taksitListesi, ItemsControl.ItemsSourceProperty, "TaksitSatirlari");
         Bagla(_binBilgiText, TextBlock.TextProperty, "BinBilgi");
-        // With the default OneWay mode, text typed into the card fields does not flow back into
-        // Cvv, Skt, KartNo or KartSahibi. Use TwoWay if the view model has to read user input.
-        Bagla(_cvvKutusu, TextBox.TextProperty, "Cvv");
-        Bagla(_sktKutusu, TextBox.TextProperty, "Skt");
-        Bagla(_kartNoKutusu, TextBox.TextProperty, "KartNo");
+        // TwoWay mode lets text typed into the card fields flow back into
+        // Cvv, Skt, KartNo and KartSahibi, so the view model can read user input.
+        Bagla(_cvvKutusu, TextBox.TextProperty, "Cvv", BindingMode.TwoWay);
+        Bagla(_sktKutusu, TextBox.TextProperty, "Skt", BindingMode.TwoWay);
+        Bagla(_kartNoKutusu, TextBox.TextProperty, "KartNo", BindingMode.TwoWay);
         // These preview images bind to the same BankaLogo and SemaLogo paths as the summary
         // images. Both places always show the same logos.
         Bagla(_bankaLogoOnizlemeImage, Image.SourceProperty, "BankaLogo");
         Bagla(_semaLogoOnizlemeImage, Image.SourceProperty, "SemaLogo");
-        Bagla(_kartSahibiKutusu, TextBox.TextProperty, "KartSahibi");
+        Bagla(_kartSahibiKutusu, TextBox.TextProperty, "KartSahibi", BindingMode.TwoWay);
     }
 
     /// <summary>
