@@ -51,13 +51,16 @@ public sealed partial class TeklifOlusturPage : Page
     private void BirimFiyat_Paste(object sender, TextControlPasteEventArgs e)
     {
         if (sender is not TextBox tb || tb.DataContext is not TeklifSatirGirdi satir) return;
-        // The paste is swallowed entirely: the pasted text is never inserted, and the row's VAT
-        // split runs on its current value instead.
-        e.Handled = true;
-        satir.KdvAyir();
-        // Selecting is deferred to the dispatcher so it runs after the paste handling has finished
-        // with the box.
-        DispatcherQueue.TryEnqueue(() => tb.SelectAll());
+        // The default paste inserts the text, and the row's VAT split then runs on the pasted value.
+        e.Handled = false;
+        // Splitting and selecting are deferred to the dispatcher so they run after the paste
+        // handling has finished with the box.
+        DispatcherQueue.TryEnqueue(() =>
+        {
+            satir.BirimFiyatText = tb.Text;
+            satir.KdvAyir();
+            tb.SelectAll();
+        });
     }
 
     /// <summary>
