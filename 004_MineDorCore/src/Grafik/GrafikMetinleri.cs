@@ -224,12 +224,13 @@ public static class GrafikMetinleri
         var boy = seriler.Max(s => s.Noktalar.Count);
         var parçalar = seriler.Select(s =>
         {
-            if (s.Noktalar.Count == 0) return $"{s.Ad} veri yok";
+            var dolu = s.Noktalar.Where(n => n.VeriVar).ToList();
+            if (dolu.Count == 0) return $"{s.Ad} veri yok";
             // Strict comparisons keep the first point on ties, so the earliest peak and low are
             // reported.
-            var tepe = s.Noktalar[0];
-            var dip = s.Noktalar[0];
-            foreach (var n in s.Noktalar)
+            var tepe = dolu[0];
+            var dip = dolu[0];
+            foreach (var n in dolu)
             {
                 if (n.Birincil > tepe.Birincil) tepe = n;
                 if (n.Birincil < dip.Birincil) dip = n;
