@@ -79,8 +79,8 @@ public sealed record GelenBelge(
         get
         {
             var parcalar = new List<string>(3) { BelgeNoMetni };
-            // TarihMetni is nullable, so a null date throws here instead of being skipped.
-            if (TarihMetni.Length > 0)
+            // TarihMetni is nullable, so a null or empty date is skipped.
+            if (!string.IsNullOrEmpty(TarihMetni))
             {
                 parcalar.Add(TarihMetni);
             }
