@@ -219,7 +219,8 @@ public static class SatisDonemAraligi
         return donem switch
         {
             SatisDonemi.Bugun => (baslangic.AddDays(-1), bitis.AddDays(-1)),
-            SatisDonemi.BuAy => (baslangic.AddMonths(-1), bitis.AddMonths(-1)),
+            SatisDonemi.BuAy => (baslangic.AddMonths(-1),
+                bitis == baslangic.AddMonths(1).AddDays(-1) ? baslangic.AddDays(-1) : bitis.AddMonths(-1)),
             SatisDonemi.BuYil => (baslangic.AddYears(-1), bitis.AddYears(-1)),
             _ => OzelOnceki(baslangic, bitis),
         };
