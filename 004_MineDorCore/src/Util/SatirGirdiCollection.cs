@@ -146,6 +146,7 @@ namespace MineDor.Core.Util
             }
 
             // Items is changed directly to bypass InsertItem/RemoveItem and their per-item events.
+            satirlar = satirlar?.ToArray();
             Items.Clear();
             if (satirlar != null)
             {
