@@ -19,6 +19,7 @@ public sealed class SiparisService : ISiparisService
     /// the next.
     /// </summary>
     private IReadOnlyList<BekleyenSiparis>? _cached;
+    private int _oturumNesli;
 
     public IReadOnlyList<BekleyenSiparis>? CachedBekleyenSiparisler => _cached;
 
@@ -33,6 +34,7 @@ public sealed class SiparisService : ISiparisService
             if (_auth.CurrentUser is null)
             {
                 _cached = null;
+                _oturumNesli++;
             }
         };
     }
@@ -40,12 +42,13 @@ public sealed class SiparisService : ISiparisService
     public async Task<IReadOnlyList<BekleyenSiparis>> GetBekleyenSiparislerAsync(string? temsilciKodu = null, string? baslangic = null, CancellationToken ct = default)
     {
         string? plasiyerFiltresi = ServiceHelpers.ResolvePlasiyerFilter(_auth, temsilciKodu);
+        var nesil = _oturumNesli;
 
         List<BekleyenSiparisDto> list = await _api.GetBekleyenSiparislerAsync(plasiyerFiltresi, baslangic, ct).ConfigureAwait(false);
         List<BekleyenSiparis> result = ServiceHelpers.MapNonNull(list, d => d.ToDomain());
         // The cache is replaced only after a successful read. If the call throws, the previous
-        // list stays.
-        _cached = result;
+        // list stays. A read still running at sign-out is not stored for the next user.
+        if (nesil == _oturumNesli) _cached = result;
         return result;
     }
     public Task<int> SiparisOnaylaAsync(IReadOnlyList<SiparisSatirRef> satirlar, CancellationToken ct = default)
