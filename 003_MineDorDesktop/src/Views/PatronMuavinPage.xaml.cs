@@ -182,9 +182,9 @@ public sealed partial class PatronMuavinPage : Page
     private static string? Gun(DateTimeOffset? tarih) => tarih is null ? null : RaporDonemleri.Gun(DateOnly.FromDateTime(tarih.Value.Date));
 
     /// <summary>
-    /// Midnight at offset zero, so the picker shows the same calendar day that the string holds.
+    /// Local midnight, so the picker shows the same calendar day that the string holds.
     /// </summary>
-    private static DateTimeOffset Tarih(DateOnly gun) => new(gun.ToDateTime(TimeOnly.MinValue), TimeSpan.Zero);
+    private static DateTimeOffset Tarih(DateOnly gun) => new(gun.ToDateTime(TimeOnly.MinValue));
 
     private static DateTimeOffset? Tarih(string? iso) =>
         DateOnly.TryParseExact(iso, "yyyy-MM-dd", global::System.Globalization.CultureInfo.InvariantCulture, global::System.Globalization.DateTimeStyles.None, out var gun)
