@@ -115,9 +115,9 @@ public sealed partial class PatronDonemSeridi : UserControl
 
     /// <summary>
     /// Returns null for text that is not in yyyy-MM-dd form, which clears the picker. The date is
-    /// taken as midnight UTC.
+    /// taken as local midnight, so the picker shows the same day.
     /// </summary>
     private static DateTimeOffset? Tarih(string iso) =>
         DateOnly.TryParseExact(iso, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var g)
-            ? new DateTimeOffset(g.ToDateTime(TimeOnly.MinValue), TimeSpan.Zero) : null;
+            ? new DateTimeOffset(g.ToDateTime(TimeOnly.MinValue)) : null;
 }
