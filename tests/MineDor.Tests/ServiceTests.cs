@@ -1,9 +1,12 @@
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Http;
 using MineDor.Api.Client;
 using MineDor.Core.Abstractions;
 using MineDor.Core.Auth;
+using MineDor.Core.Models;
 using MineDor.Data;
 using MineDor.Desktop.Services;
+using MineDor.Desktop.ViewModels;
 using Xunit;
 
 namespace MineDor.Tests;
@@ -160,7 +163,125 @@ public sealed class ServiceTests() : YerelKlasorluTest("minedor-svc-")
         Assert.False(File.Exists(dosya));
     }
 
+    // ── Cari önbelleği ──
+    [Fact]
+    public async Task Cikista_suren_cari_yuklemesi_sonraki_kullaniciya_gecmez()
+    {
+        await ApiSunucusu.KoyAsync("GET /cariler?temsilciKodu=P77&bekleyenIrsaliyeler=true",
+            new[] { new { kod = "120.07.001", unvan = "Eski Oturum Ltd.", plasiyer = "P77", bakiye = 10.0, grupKodu = "A" } });
+        var kapi = new Kapi("/cariler");
+        using var sp = KapiliKur(kapi);
+        var cariler = sp.GetRequiredService<ICariService>();
+        await TestOrtami.GirisAsync(sp, "plasiyer", "plasiyer123");
+        var eski = cariler.RefreshCarilerAsync("P77");
+        await kapi.Tutuldu;
+
+        await sp.GetRequiredService<IAuthService>().LogoutAsync();
+        await TestOrtami.GirisAsync(sp, "patron", "patron123");
+        var yeni = await cariler.GetCarilerAsync().WaitAsync(TimeSpan.FromSeconds(10));
+        kapi.Ac();
+        await eski;
+
+        Assert.DoesNotContain(yeni, c => c.Kod == "120.07.001");
+        Assert.Same(yeni, cariler.CachedCariler);
+    }
+
+    // ── Teklif senkronu ──
+    [Fact]
+    public async Task Kayit_sirasinda_donen_artimli_senkron_listeyi_eksiltmez()
+    {
+        const string sorgu = "GET /teklifler/senkron?temsilciKodu=P01&baslangic=2031-01-01";
+        static object Teklif(int sira) => new { seri = "TK", sira, tarih = "2031-01-05", belgeNo = $"TK-{sira}", cariKodu = "120.05.001", plasiyer = "P01", genelToplam = 100.0 };
+        var aktif = new[] { "TK|1", "TK|2", "TK|3" };
+        await ApiSunucusu.KoyAsync(sorgu, new { sunucuZamani = "z1", tamYukleme = true, degisenler = new[] { Teklif(1), Teklif(2), Teklif(3) } });
+        await ApiSunucusu.KoyAsync(sorgu + "&bilinenZaman=z1", new { sunucuZamani = "z2", degisenler = new[] { Teklif(3) }, aktifAnahtarlar = aktif });
+        await ApiSunucusu.KoyAsync(sorgu + "&bilinenZaman=z2", new { sunucuZamani = "z2", degisenler = Array.Empty<object>(), aktifAnahtarlar = aktif });
+        await ApiSunucusu.KoyAsync("POST /teklifler", new { seri = "TK", sira = 4, satirSayisi = 1, genelToplam = 100.0 });
+        var kapi = new Kapi("/teklifler/senkron", kacinci: 2);
+        using var sp = KapiliKur(kapi);
+        await TestOrtami.GirisAsync(sp, "plasiyer", "plasiyer123");
+        var teklifler = sp.GetRequiredService<ITeklifService>();
+        await teklifler.SenkronizeTekliflerAsync(null, "2031-01-01");
+
+        var suren = teklifler.SenkronizeTekliflerAsync(null, "2031-01-01");
+        await kapi.Tutuldu;
+        await teklifler.TeklifOlusturAsync(new TeklifOlusturIstek("120.05.001", new[] { new TeklifYeniSatir("STK-10", 1m, 100m, Array.Empty<decimal>()) }));
+        kapi.Ac();
+        await suren;
+
+        var liste = await teklifler.SenkronizeTekliflerAsync(null, "2031-01-01");
+        Assert.Equal(new[] { 3, 2, 1 }, liste.Select(t => t.Sira));
+    }
+
+    // ── Cari detayı ──
+    [Fact]
+    public async Task Cari_degisince_yeni_carinin_taslaklari_ve_adresi_yuklenir()
+    {
+        foreach (var (kod, adres) in new[] { ("120.07.011", "Eski Sok. 1"), ("120.07.012", "Yeni Sok. 2") })
+        {
+            await ApiSunucusu.KoyAsync($"GET /cariler/{kod}/gelen-taslak-faturalar",
+                new { belgeler = new[] { new { uuid = "u-" + kod, belgeTuru = "fatura", belgeNo = "GB-" + kod, tutar = 150.0, cariKod = kod } } });
+            await ApiSunucusu.KoyAsync($"GET /cariler/{kod}/iletisim", new { kod, adres });
+        }
+        using var sp = KapiliKur();
+        await TestOrtami.GirisAsync(sp, "plasiyer", "plasiyer123");
+        var vm = sp.GetRequiredService<CariDetayViewModel>();
+        static Cari Cari(string kod) => new(kod, "Detay " + kod, "", "", "", "", "", "", "P01", 0m, "", "A");
+
+        vm.Initialize(Cari("120.07.011"));
+        var eski = Task.WhenAll(vm.TaslakYukleAsync(), vm.IletisimYukleAsync());
+        vm.Initialize(Cari("120.07.012"));
+        await Task.WhenAll(vm.TaslakYukleAsync(), vm.IletisimYukleAsync());
+        await eski;
+
+        Assert.True(vm.TaslakSonuclandi);
+        Assert.Equal("GB-120.07.012", Assert.Single(vm.TaslakBelgeler).BelgeNo);
+        Assert.Equal("Yeni Sok. 2", vm.AdresMetni);
+    }
+
     // ── Yardımcılar ──
+
+    /// <summary>Programın kaydettiği gibi, cari ve teklif servisleriyle; kapı verilirse her istemcinin en içinde.</summary>
+    private static ServiceProvider KapiliKur(Kapi? kapi = null)
+    {
+        var s = new ServiceCollection();
+        s.ApiKabi();
+        s.AddSingleton<ICariService, CariService>();
+        s.AddSingleton<ITeklifService, TeklifService>();
+        s.AddSingleton<IGelenBelgeService, GelenBelgeService>();
+        s.AddTransient<CariDetayViewModel>();
+        if (kapi is not null)
+            s.ConfigureAll<HttpClientFactoryOptions>(o => o.HttpMessageHandlerBuilderActions.Add(b => b.AdditionalHandlers.Add(new Kapi.Isleyici(kapi))));
+        return s.BuildServiceProvider();
+    }
+
+    /// <summary>Yola giden <paramref name="kacinci"/>. isteğin yanıtını <see cref="Ac"/> çağrılana dek tutar.</summary>
+    private sealed class Kapi(string yol, int kacinci = 1)
+    {
+        private readonly TaskCompletionSource _tutuldu = new(TaskCreationOptions.RunContinuationsAsynchronously);
+        private readonly TaskCompletionSource _acik = new(TaskCreationOptions.RunContinuationsAsynchronously);
+        private int _sayi;
+
+        public Task Tutuldu => _tutuldu.Task;
+        public void Ac() => _acik.TrySetResult();
+
+        public sealed class Isleyici(Kapi kapi) : DelegatingHandler
+        {
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage istek, CancellationToken ct)
+            {
+                var yanit = await base.SendAsync(istek, ct);
+                if (istek.RequestUri!.AbsolutePath == kapi.Yol && Interlocked.Increment(ref kapi._sayi) == kapi.Kacinci)
+                {
+                    kapi._tutuldu.TrySetResult();
+                    await kapi._acik.Task.WaitAsync(ct);
+                }
+                return yanit;
+            }
+        }
+
+        private string Yol => yol;
+        private int Kacinci => kacinci;
+    }
 
     /// <summary>Programın kaydettiği gibi: veri depoları, API istemcisi (stand-in'e) ve servisler.</summary>
     private static ServiceProvider Kur()
