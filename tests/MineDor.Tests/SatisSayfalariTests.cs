@@ -34,6 +34,7 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         s.AddSingleton<IStokService, StokService>();
         s.AddSingleton<IPosService, PosService>();
         s.AddSingleton<IGelistiriciService, GelistiriciService>();
+        s.AddSingleton<IRaporService, RaporService>();
         s.AddTransient<CariDetayViewModel>();
         s.AddTransient<CariAcmaViewModel>();
         s.AddTransient<StokAcmaViewModel>();
@@ -43,6 +44,8 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         s.AddTransient<IrsaliyeOlusturViewModel>();
         s.AddTransient<BekleyenSiparisViewModel>();
         s.AddTransient<MutabakatViewModel>();
+        s.AddTransient<FaturaKalemleriViewModel>();
+        s.AddTransient<AracSevkRaporuViewModel>();
         _sp = s.BuildServiceProvider();
         await TestOrtami.GirisAsync(_sp, "plasiyer", "plasiyer123");
     }
@@ -121,6 +124,26 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         Assert.Null(vm.ErrorMessage);
         Assert.Equal(2, vm.Hareketler.Count);
         Assert.Contains(vm.HareketRows, r => r.Hareket.Sira == 8);
+    }
+
+    [Fact]
+    public async Task FaturaKalemleri_yukleme_bitince_iskonto_bandi_bildirilir()
+    {
+        await ApiSunucusu.KoyAsync("GET /faturalar/satirlar", new
+        {
+            satirSayisi = 1, toplamTutar = 100.0, toplamKdv = 18.0, genelToplam = 108.0,
+            satirlar = new[] { new { stokKodu = "STK-10", isim = "Vana 1/2", miktar = 1.0, brutTutar = 100.0, iskontoToplamTutar = 10.0, netTutar = 90.0, kdvTutar = 18.0 } },
+        });
+        var vm = Al<FaturaKalemleriViewModel>();
+        vm.Initialize(new Fatura("F-1", "", "FT", 12, "01.12.2026", 63, "Satış Faturası", "FT-12", null, 100m, 10m, 18m, 108m, 1));
+        var bittiktenSonra = new List<string?>();
+        vm.PropertyChanged += (_, e) => { if (!vm.IsLoading) bittiktenSonra.Add(e.PropertyName); };
+
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.True(vm.IskontoGoster);
+        // The banner is bound one-way: it shows only if the change is raised once loading has ended.
+        Assert.Contains(nameof(vm.IskontoGoster), bittiktenSonra);
     }
 
     /// <summary>Cari açma formunu (il, temsilci seçili) eksiksiz doldurur; ünvan verilmezse boş kalır.</summary>
@@ -235,6 +258,40 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         Assert.Equal(500m, vm.Irsaliyeler.Sum(i => i.GenelToplam));
     }
 
+    /// <summary>Programın irsaliye servisi; satış listesinin yanıtı test bırakana dek bekletilir.</summary>
+    private sealed class SatisiBekletenServis(IIrsaliyeService ic) : IIrsaliyeService
+    {
+        public TaskCompletionSource Birak { get; } = new();
+        public async Task<IReadOnlyList<BekleyenIrsaliye>> GetBekleyenIrsaliyelerAsync(string? temsilciKodu = null, BekleyenIrsaliyeTuru tur = BekleyenIrsaliyeTuru.Satis, CancellationToken ct = default)
+        {
+            if (tur == BekleyenIrsaliyeTuru.Satis) await Birak.Task;
+            return await ic.GetBekleyenIrsaliyelerAsync(temsilciKodu, tur, ct);
+        }
+        public Task<IReadOnlyList<Irsaliye>> GetIrsaliyelerAsync(string? baslangic = null, string? durum = "AKTIF", CancellationToken ct = default) => ic.GetIrsaliyelerAsync(baslangic, durum, ct);
+        public Task<IrsaliyeKalemler> GetIrsaliyeKalemleriAsync(int sira, CancellationToken ct = default) => ic.GetIrsaliyeKalemleriAsync(sira, ct);
+        public Task<IrsaliyeOlusturYaniti> IrsaliyeOlusturAsync(IrsaliyeOlusturIstek istek, CancellationToken ct = default) => ic.IrsaliyeOlusturAsync(istek, ct);
+        public Task<IrsaliyeOlusturYaniti> IrsaliyeDuzenleAsync(int sira, IrsaliyeOlusturIstek istek, CancellationToken ct = default) => ic.IrsaliyeDuzenleAsync(sira, istek, ct);
+        public Task<IrsaliyeIptalYaniti> IrsaliyeIptalAsync(int sira, CancellationToken ct = default) => ic.IrsaliyeIptalAsync(sira, ct);
+    }
+
+    [Fact]
+    public Task BekleyenIrsaliye_ilk_yukleme_surerken_tur_degisince_gosterge_kapanir() => UiUzerinde(async () =>
+    {
+        await ApiSunucusu.KoyAsync("GET /irsaliyeler/bekleyen", Array.Empty<object>());
+        var servis = new SatisiBekletenServis(Al<IIrsaliyeService>());
+        var vm = new BekleyenIrsaliyeViewModel(servis);
+        await vm.TurSecAsync(BekleyenIrsaliyeTuru.Iade);
+        var satis = vm.TurSecAsync(BekleyenIrsaliyeTuru.Satis);
+        Assert.True(vm.IsLoading);
+
+        // Back to the already loaded type while the sales list is still loading for the first time.
+        await vm.TurSecAsync(BekleyenIrsaliyeTuru.Iade);
+        servis.Birak.SetResult();
+        await satis;
+
+        Assert.False(vm.IsLoading);
+    });
+
     [Fact]
     public async Task IrsaliyeOlustur_kaydet_irsaliyeyi_sunucuya_gonderir()
     {
@@ -275,6 +332,25 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         Assert.Equal(6m, s.AcikMiktar);
     }
 
+    [Fact]
+    public async Task BekleyenSiparis_kapatma_sonucu_yenilemeden_sonra_gorunur()
+    {
+        await ApiSunucusu.KoyAsync("GET /bekleyen-siparisler", new[]
+        {
+            new { seri = "SP", sira = 9, satirNo = 0, tarih = "2026-12-05", belgeNo = "SP-9", cariKodu = "120.05.001", cariUnvan = "Liste Yapı A.Ş.", plasiyer = "P01", stokKodu = "STK-10", stokIsim = "Vana 1/2", birimAdi = "ADET", miktar = 10.0, teslimMiktar = 4.0, acikMiktar = 6.0, birimFiyat = 250.0, kdvOrani = 20.0 },
+        });
+        await ApiSunucusu.KoyAsync("POST /siparisler/kapat", new { etkilenenSatir = 1 });
+        var vm = Al<BekleyenSiparisViewModel>();
+        await vm.LoadCommand.ExecuteAsync(null);
+        vm.SecimleriYenile(vm.Satirlar.ToList());
+
+        await vm.KapatCommand.ExecuteAsync(null);
+
+        Assert.Null(vm.ErrorMessage);
+        // The result message is set by the close, not wiped by the reload that follows it.
+        Assert.StartsWith("1 satır ", vm.StatusMessage);
+    }
+
     // ── Stok ──
 
     [Fact]
@@ -302,6 +378,23 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
     }
 
     // ── Raporlar ──
+
+    [Fact]
+    public Task AracSevk_plakalar_arayuz_is_parcaciginda_doldurulur() => UiUzerinde(async () =>
+    {
+        await ApiSunucusu.KoyAsync("GET /arac-sevk-raporu/plakalar", new[] { new { plaka = "34 ABC 12", sonKullanim = "2026-12-10" } });
+        var vm = Al<AracSevkRaporuViewModel>();
+        var ui = Environment.CurrentManagedThreadId;
+        var dolduran = new List<int>();
+        vm.Plakalar.CollectionChanged += (_, _) => dolduran.Add(Environment.CurrentManagedThreadId);
+
+        await vm.InitCommand.ExecuteAsync(null);
+        await Bekle(() => !vm.IsLoading);
+
+        Assert.Equal("34 ABC 12", vm.SeciliPlaka?.Plaka);
+        // The plate list is bound to the page: it may only change on the UI thread.
+        Assert.Equal(new[] { ui }, dolduran);
+    });
 
     [Fact]
     public async Task Mutabakat_plasiyerin_carileri_yuklenir()
