@@ -182,6 +182,7 @@ public sealed partial class FabrikaSiparisOnerisiViewModel : ObservableObject
             // failed one.
             OnPropertyChanged(nameof(RaporVar));
             OnPropertyChanged(nameof(BosListe));
+            OnPropertyChanged(nameof(AramaEslesmeYok));
         }
     }
 
