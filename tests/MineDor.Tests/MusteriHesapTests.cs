@@ -67,6 +67,26 @@ public sealed class MusteriHesapTests() : YerelKlasorluTest("minedor-mh-")
     }
 
     [Fact]
+    public async Task Acilan_hesap_sonuc_kapaninca_listede_gorunur()
+    {
+        var vm = await VmAsync();
+        await ApiSunucusu.KoyAsync("GET /portal-hesap/liste", new[] { Satir(7501, "deniz") });
+        await vm.ListeYukleAsync();
+        await ApiSunucusu.KoyAsync("GET /portal-hesap/oneri", new { cariKod = "120.02", oneri = "ege" });
+        await ApiSunucusu.KoyAsync("POST /portal-hesap",
+            new { id = 7502, kullaniciAdi = "ege", sifre = "e9e9", cariKod = "120.02", paylasimMetni = "ege / e9e9" });
+        vm.CariSec(new CariDto("120.02", "Ege Yapı", null, null, null, null, null, null, null, null, null, null));
+        await vm.OlusturAsync();
+        Assert.NotNull(vm.Sonuc);
+        await ApiSunucusu.KoyAsync("GET /portal-hesap/liste", new[] { Satir(7501, "deniz"), Satir(7502, "ege") });
+
+        vm.SonucuKapat();
+        for (var i = 0; vm.ListeYukleniyor && i < 250; i++) await Task.Delay(20);
+
+        Assert.Equal(new[] { "deniz", "ege" }, vm.Hesaplar.Select(h => h.KullaniciAdi));
+    }
+
+    [Fact]
     public async Task Rakamsiz_vergi_numarasi_gonderilmeden_reddedilir()
     {
         var vm = await VmAsync();
