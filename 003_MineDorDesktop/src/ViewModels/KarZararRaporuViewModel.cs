@@ -184,6 +184,7 @@ public sealed partial class KarZararRaporuViewModel : ObservableObject
             // normally after being cancelled.
             ct.ThrowIfCancellationRequested();
 
+            _drillCache.Clear();
             Rapor = rapor;
             TuretilenleriGuncelle(rapor);
         }
