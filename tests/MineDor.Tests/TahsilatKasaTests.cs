@@ -127,6 +127,34 @@ public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
         Assert.Equal("P01", Assert.Single(vm.Satirlar).Kaynak.PlasiyerKodu);
     }
 
+    [Fact]
+    public async Task Tahsilat_raporu_yenilenince_satis_detayi_yeni_veriden_gelir()
+    {
+        using var sp = await KurAsync();
+        var vm = Vm<TahsilatRaporuViewModel>(sp);
+        var rapor = $"GET /plasiyer/tahsilat-raporu?baslangic={TrBicim.TelTarih(DateOnly.FromDateTime(vm.Baslangic.LocalDateTime))}" +
+                    $"&bitis={TrBicim.TelTarih(DateOnly.FromDateTime(vm.Bitis.LocalDateTime))}&kullaniciAdi=plasiyer";
+        object Plasiyer(double net) => new[] { new { plasiyerKodu = "P01", plasiyerAdi = "Mehmet Kaya", netSatisTutari = net, nakitTahsilat = 0.0, cekTahsilat = 0.0 } };
+        object Fatura(int sira, double tutar) => new { faturaGuid = "g" + sira, seri = "A", sira, belgeNo = "A-" + sira, cariKodu = "120.01.001", cariUnvan = "Deneme", tarih = "2026-12-01", evrakTip = 63, netTutar = tutar };
+        async Task<string> SatisDetayi()
+        {
+            vm.SatisDetayinaGir(vm.Satirlar[0].Kaynak);
+            for (var i = 0; i < 100 && vm.DrillYukleniyor; i++) await Task.Delay(50);
+            return vm.DrillToplamText;
+        }
+        await ApiSunucusu.KoyAsync(rapor, Plasiyer(1000));
+        await ApiSunucusu.KoyAsync("GET /plasiyer/tahsilat-raporu/satislar", new[] { Fatura(1, 1000) });
+        await vm.LoadCommand.ExecuteAsync(null);
+        Assert.Equal("1 belge · ₺1.000", await SatisDetayi());
+
+        // Aynı aralık yeniden yüklenir: yeni fatura tabloda da detayda da görünmeli.
+        await ApiSunucusu.KoyAsync(rapor, Plasiyer(1500));
+        await ApiSunucusu.KoyAsync("GET /plasiyer/tahsilat-raporu/satislar", new[] { Fatura(1, 1000), Fatura(2, 500) });
+        await vm.LoadCommand.ExecuteAsync(null);
+
+        Assert.Equal("2 belge · ₺1.500", await SatisDetayi());
+    }
+
     // ── Kart / POS ──
 
     [Fact]
@@ -223,6 +251,57 @@ public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
         Assert.Equal(9, oranlar.Count);
         Assert.Equal(3.1, (double)oranlar[2]!);
         Assert.Null(oranlar[3]);
+    }
+
+    [Fact]
+    public async Task Gecilen_kartlar_gun_degisince_onceki_gunun_gec_yaniti_listeyi_ezmez()
+    {
+        using var sp = await KurAsync();
+        var bugun = DateOnly.FromDateTime(DateTime.Today);
+        object Yanit(DateOnly gun, string cariKod) => new
+        {
+            gun = gun.ToString("yyyy-MM-dd"), toplamAdet = 1, toplamTutar = 100.0,
+            kartlar = new[] { new { seri = "KK", sira = 1, tarih = gun.ToString("yyyy-MM-dd"), cariKod, cariUnvan = "Deneme", plasiyer = "P01", bankaKod = "ZRT", bankaAd = "Ziraat", tutar = 100.0 } },
+        };
+        await ApiSunucusu.KoyAsync($"GET /pos/gecilen-kartlar?gun={bugun:yyyy-MM-dd}", Yanit(bugun, "BUGUN"));
+        await ApiSunucusu.KoyAsync($"GET /pos/gecilen-kartlar?gun={bugun.AddDays(-1):yyyy-MM-dd}", Yanit(bugun.AddDays(-1), "DUN"));
+        var kapi = new TaskCompletionSource();
+        var vm = new GecilenKartlarViewModel(GunuBekleten.Sar(sp.GetRequiredService<IPosService>(), bugun, kapi.Task));
+
+        var bugunYuklemesi = vm.YukleAsync();                 // bugünün yanıtı gecikir
+        await vm.OncekiGunCommand.ExecuteAsync(null);          // kullanıcı bir önceki güne geçer
+        kapi.SetResult();
+        await bugunYuklemesi;
+
+        Assert.Equal("DUN", Assert.Single(vm.Kartlar).CariKod);
+        Assert.False(vm.IsLoading);
+    }
+
+    /// <summary>Gerçek POS servisini sarar; verilen günün geçilen kart isteğini kapı açılana dek bekletir.</summary>
+    public class GunuBekleten : System.Reflection.DispatchProxy
+    {
+        private IPosService _ic = null!;
+        private DateOnly _gun;
+        private Task _kapi = null!;
+
+        public static IPosService Sar(IPosService ic, DateOnly gun, Task kapi)
+        {
+            var vekil = Create<IPosService, GunuBekleten>();
+            var b = (GunuBekleten)(object)vekil;
+            (b._ic, b._gun, b._kapi) = (ic, gun, kapi);
+            return vekil;
+        }
+
+        protected override object? Invoke(System.Reflection.MethodInfo? yontem, object?[]? a) =>
+            yontem!.Name == nameof(IPosService.GecilenKartlarAsync) && a![0] is DateOnly g && g == _gun
+                ? Bekle(g, (CancellationToken)a[1]!)
+                : yontem.Invoke(_ic, a);
+
+        private async Task<GecilenKartlarYanit> Bekle(DateOnly gun, CancellationToken ct)
+        {
+            await _kapi;
+            return await _ic.GecilenKartlarAsync(gun, ct);
+        }
     }
 
     // ── Şirket kasası ──
