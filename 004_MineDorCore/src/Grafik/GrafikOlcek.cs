@@ -553,11 +553,18 @@ public static partial class GrafikOlcek
             return $"{baslik} {tur.Ad()}: veri yok.";
         }
 
-        var enYuksek = 0;
-        var enDusuk = 0;
-        // Ties keep the earliest index. When all values are equal both indices stay at 0 and the
-        // one-value sentence is used.
-        for (var i = 1; i < noktalar.Count; i++)
+        // Points without data are drawn as zero but are neither the highest nor the lowest.
+        var dolu = Enumerable.Range(0, noktalar.Count).Where(i => noktalar[i].VeriVar).ToList();
+        if (dolu.Count == 0)
+        {
+            return $"{baslik} {tur.Ad()}: veri yok.";
+        }
+
+        var enYuksek = dolu[0];
+        var enDusuk = dolu[0];
+        // Ties keep the earliest index. When all values are equal both indices stay at the first
+        // point and the one-value sentence is used.
+        foreach (var i in dolu)
         {
             if (noktalar[i].Birincil > noktalar[enYuksek].Birincil)
             {
