@@ -36,6 +36,7 @@ public sealed class BulkObservableCollection<T> : ObservableCollection<T>
 
         // Compared after the refill: empty to empty changes nothing, so no event is raised.
         bool ikiKeze = Items.Count == 0;
+        items = items?.ToArray();
         Items.Clear();
         if (items is not null)
             foreach (T item in items)
