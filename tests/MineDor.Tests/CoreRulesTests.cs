@@ -109,7 +109,30 @@ public sealed class CoreRulesTests
         Assert.Contains("1 dönemde veri yok (sıfır ile aynı şey değildir).", notlar);
     }
 
+    [Fact]
+    public void Cizgi_ozeti_veri_olmayan_donemi_en_dusuk_saymaz()
+    {
+        var satis = GrafikOlcek.NoktalariKur(new[] { new HamNokta("Oca", 5), new HamNokta("Şub", null), new HamNokta("Mar", 8) });
+        var iade = GrafikOlcek.NoktalariKur(new[] { new HamNokta("Oca", 2), new HamNokta("Şub", 3), new HamNokta("Mar", null) });
+        string B(double d) => d.ToString(TrBicim.Tr);
+
+        Assert.EndsWith("en yüksek Mar 8, en düşük Oca 5.",
+            GrafikMetinleri.CizgiOzetMetni("Satış", new[] { ("Satış", satis) }, B));
+        Assert.EndsWith("Satış en yüksek Mar 8, en düşük Oca 5; İade en yüksek Şub 3, en düşük Oca 2.",
+            GrafikMetinleri.CizgiOzetMetni("Satış", new[] { ("Satış", satis), ("İade", iade) }, B));
+    }
+
     // ── Modeller ──
+    [Fact]
+    public void Gecen_ayla_karsilastirma_gecen_ayin_son_gununu_de_kapsar()
+    {
+        var nisan = SatisDonemAraligi.Uygula(SatisDonemi.BuAy, new DateOnly(2026, 4, 10), new DateOnly(2026, 6, 1));
+
+        var onceki = SatisDonemAraligi.OncekiAralik(SatisDonemi.BuAy, nisan.Baslangic, nisan.Bitis);
+
+        Assert.Equal((new DateOnly(2026, 3, 1), new DateOnly(2026, 3, 31)), onceki);
+    }
+
     [Fact]
     public void Ekstre_devir_satiri_acilis_bakiyesini_tasir()
     {
