@@ -376,7 +376,7 @@ public static class PatronDtoCevirici
                 SonrakiTahmini: x.s.SonrakiTahmini ?? false,
                 // Eski sunucular alanı göndermez: plan eksik sayılmaz
                 PlanEksik: x.s.PlanEksik ?? false,
-                DovizCinsi: x.s.DovizCinsi is { } @doviz and not 0 ? @doviz : null))
+                DovizCinsi: x.s.DovizCinsi is { } doviz and not 0 ? doviz : null))
             .ToList();
 
         // Months are never filtered. Planned and estimated amounts stay separate and default to 0.
@@ -399,7 +399,7 @@ public static class PatronDtoCevirici
         {
             DovizliToplamlar = (dto?.DovizliToplamlar ?? new List<PatronKrediDovizToplamiDto>())
                 .OfType<PatronKrediDovizToplamiDto>()
-                .Where(d => d.DovizCinsi is { } @half and not 0)
+                .Where(d => d.DovizCinsi is { } doviz and not 0)
                 .Select(d => new Cekirdek.PatronKrediDovizToplami(
                     (int)d.DovizCinsi!,
                     d.Kalan ?? 0,
@@ -440,7 +440,7 @@ public static class PatronDtoCevirici
             Aciklama: BosaNull(dto?.Aciklama),
             BankaKod: BosaNull(dto?.BankaKod),
             BankaAd: BosaNull(dto?.BankaAd),
-            DovizCinsi: dto?.DovizCinsi is { } @dovop and not 0 ? @dovop : null,
+            DovizCinsi: dto?.DovizCinsi is { } doviz and not 0 ? doviz : null,
             KullanimTarihi: BosaNull(dto?.KullanimTarihi),
             KapanisTarihi: BosaNull(dto?.KapanisTarihi),
             KrediTutari: dto?.KrediTutari ?? 0,
