@@ -104,7 +104,7 @@ public static class CariAcmaKurallari
         var yazilanlar = new HashSet<CariFormAlani>();
         // Automatic fills never overwrite a field that already has a value or that the user
         // edited; a user action overrides both, but an empty incoming value never clears a field.
-        string Dkh(CariFormAlani alan, string? gelen, string mevcut)
+        string AlanDoldur(CariFormAlani alan, string? gelen, string mevcut)
         {
             var deger = gelen?.Trim();
             if (string.IsNullOrWhiteSpace(deger)) return mevcut;
@@ -119,23 +119,23 @@ public static class CariAcmaKurallari
         var parcalar = (kaynak.CariKod ?? "").Split('.');
         string? plaka = parcalar.Length > 1 && parcalar[1].Length == 2 && parcalar[1].All(char.IsAsciiDigit)
             && d.Iller.Any(i => i.Plaka == parcalar[1]) ? parcalar[1] : null;
-        var vdaire = Dkh(CariFormAlani.VdaireAdi, kaynak.VdaireAdi, d.VdaireAdi);
+        var vdaire = AlanDoldur(CariFormAlani.VdaireAdi, kaynak.VdaireAdi, d.VdaireAdi);
         // The tax office code follows the name: it is written only when the name itself was
         // written, so a code is never paired with another office's name.
         var vkod = !yazilanlar.Contains(CariFormAlani.VdaireAdi)
             ? (d.VdaireKodu ?? "")
-            : Dkh(CariFormAlani.VdaireKodu, kaynak.VdaireKodu, d.VdaireKodu ?? "");
+            : AlanDoldur(CariFormAlani.VdaireKodu, kaynak.VdaireKodu, d.VdaireKodu ?? "");
 
         var sonuc = d with
         {
-            Unvan = Dkh(CariFormAlani.Unvan, kaynak.Unvan, d.Unvan),
+            Unvan = AlanDoldur(CariFormAlani.Unvan, kaynak.Unvan, d.Unvan),
             VdaireAdi = vdaire,
             VdaireKodu = string.IsNullOrWhiteSpace(vkod) ? null : vkod,
-            Ilce = Dkh(CariFormAlani.Ilce, kaynak.Ilce, d.Ilce),
-            Adres = Dkh(CariFormAlani.Adres, kaynak.Adres, d.Adres),
-            PostaKodu = Dkh(CariFormAlani.PostaKodu, kaynak.PostaKodu, d.PostaKodu),
-            PlakaKodu = Dkh(CariFormAlani.Plaka, plaka, d.PlakaKodu),
-            TemsilciKodu = Dkh(CariFormAlani.Temsilci, SecilebilirTemsilci(d, kaynak.TemsilciKodu), d.TemsilciKodu)
+            Ilce = AlanDoldur(CariFormAlani.Ilce, kaynak.Ilce, d.Ilce),
+            Adres = AlanDoldur(CariFormAlani.Adres, kaynak.Adres, d.Adres),
+            PostaKodu = AlanDoldur(CariFormAlani.PostaKodu, kaynak.PostaKodu, d.PostaKodu),
+            PlakaKodu = AlanDoldur(CariFormAlani.Plaka, plaka, d.PlakaKodu),
+            TemsilciKodu = AlanDoldur(CariFormAlani.Temsilci, SecilebilirTemsilci(d, kaynak.TemsilciKodu), d.TemsilciKodu)
         };
         // If nothing was written, the original state is returned unchanged, so the source code and
         // flags are not touched by a no-op fill.
