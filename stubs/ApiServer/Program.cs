@@ -9,9 +9,9 @@ var builder = WebApplication.CreateBuilder(args);
 // Yalnız loopback: --urls verilmezse 127.0.0.1:5000; loopback olmayan adres reddedilir.
 var adresler = (builder.Configuration["urls"] ?? "http://127.0.0.1:5000")
     .Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
-foreach (var a in adresler)
-    if (!Uri.TryCreate(a, UriKind.Absolute, out var uri) || !uri.IsLoopback)
-        throw new ArgumentException($"Yalnız loopback adresi dinlenir: {a}");
+foreach (var adres in adresler)
+    if (!Uri.TryCreate(adres, UriKind.Absolute, out var uri) || !uri.IsLoopback)
+        throw new ArgumentException($"Yalnız loopback adresi dinlenir: {adres}");
 builder.WebHost.UseUrls(adresler);
 
 // Veri dosyası: { "tokenSuresiDakika": 60, "users": [ {kullaniciAdi, sifre, ...yanıt alanları} ],
