@@ -13,7 +13,7 @@ namespace MineDor.Api.Client
     public partial interface ILorrelinApi
     {
         // =================================================================
-        // ===============  MUADİL GRUP KARAR AKIŞI (#2 M3)  ================
+        // ===============  MUADİL GRUP KARAR AKIŞI  ================
         // =================================================================
 
         [Post("/muadil-gruplar/oneri/onayla")]

@@ -3,8 +3,8 @@ using System.Text.Json.Serialization;
 namespace MineDor.Api.Client.Dtos;
 
 /// <summary>
-/// Bir hesabın aktif cariden atanmış olmayan bağlantıları için Razor tarafındaki select dropdown'ı
-/// (maliyet-ekranı-parite Sprint 4 R3). Server'daki <c>PortalCariSatiri</c> projeksiyonunun mirör'ü —
+/// Bir hesabın aktif cariden atanmış olmayan bağlantıları için Razor tarafındaki select dropdown'ı.
+/// Server'daki <c>PortalCariSatiri</c> projeksiyonunun mirör'ü —
 /// JSON camelCase düz `{cariKod, cariUnvan}`.
 /// </summary>
 public sealed record PortalHesapCariDto(

@@ -3,7 +3,7 @@ using System.Text.Json.Serialization;
 namespace MineDor.Api.Client.Dtos;
 
 /// <summary>
-/// Portal Yonetim · Hesaplar listesinin tek satırı (maliyet-ekranı-parite Sprint 4 R3).
+/// Portal Yonetim · Hesaplar listesinin tek satırı.
 /// Server'daki <c>PortalHesapListeSatiriDto</c> mirör'ü — JSON wire sözleşmesi „camelCase" (server'da
 /// resource adlandırması camel; Presentation client'ın `JsonSerializerDefaults.Web` dağıtması için
 /// `CamelCase` null).
@@ -28,6 +28,6 @@ public sealed record PortalHesapListeSatiriDto(
         ? (string.IsNullOrWhiteSpace(CariUnvan) ? KullaniciAdi : CariUnvan)
         : SrmrkKodu!;
 
-    /// <summary>Hesap GR/CRM rolüyle açıldıysa Kargo sevk listesi sayfası erişilebilir (sevk-genel-teslim Sprint 2 — kullanıcı talimatı: yalnız GR + Somut (CRM)).</summary>
+    /// <summary>Hesap GR/CRM rolüyle açıldıysa Kargo sevk listesi sayfası erişilebilir (yalnız GR + Somut (CRM)).</summary>
     public bool GrMi => !string.IsNullOrWhiteSpace(SrmrkKodu);
 }
