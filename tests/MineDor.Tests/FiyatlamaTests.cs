@@ -6,7 +6,7 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Fiyatlandırma kâğıdı (issue 17). FiyatlandirmaViewModel kurulurken DispatcherQueue ister (Linux'ta yok):
+/// Fiyatlandırma kâğıdı. FiyatlandirmaViewModel kurulurken DispatcherQueue ister (Linux'ta yok):
 /// kâğıt gerçek API istemcisiyle stand-in'den okunur, kalemler görünüm modelinin yaptığı gibi kurulur.
 /// </summary>
 public sealed class FiyatlamaTests() : YerelKlasorluTest("minedor-fiyatlama-"), IAsyncLifetime

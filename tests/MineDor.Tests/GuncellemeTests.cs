@@ -9,7 +9,7 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Güncelleme (issue 19): Program.Main ilk iş olarak VelopackApp.Build().Run() çağırır; App'in kabındaki
+/// Güncelleme: Program.Main ilk iş olarak VelopackApp.Build().Run() çağırır; App'in kabındaki
 /// VelopackUpdateService Updates:Url'deki sürüm klasörünü denetler. Geliştirme kopyası kurulu sayılmaz
 /// (denetim yapılmaz): konum bilgisi burada kurulu bir 1.0.0 kopyasınınkidir.
 /// </summary>

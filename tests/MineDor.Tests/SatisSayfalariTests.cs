@@ -11,7 +11,7 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Satış sayfaları (issue 10): cariler, teklifler, irsaliyeler, siparişler, stok açma, raporlar.
+/// Satış sayfaları: cariler, teklifler, irsaliyeler, siparişler, stok açma, raporlar.
 /// Her iş sayfanın view-model'i + gerçek servis + gerçek API istemcisi ile, API stand-in'ine testin koyduğu
 /// veriye karşı yürür; plasiyer (P01) olarak oturum açılır.
 /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Açılış (issue 13): App'in kendi kurduğu kap (App.BuildServiceProvider) API stand-in'ine bağlanır;
+/// Açılış: App'in kendi kurduğu kap (App.BuildServiceProvider) API stand-in'ine bağlanır;
 /// her kayıt çözülür, açılış yolu (splash → giriş → ana sayfa → çıkış) ve App'in başlattığı arka plan
 /// işleri gerçek sınıflarla çalışır. Yerel dosyalar geçici bir XDG_DATA_HOME altına yazılır.
 /// </summary>

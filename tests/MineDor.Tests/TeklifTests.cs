@@ -9,7 +9,7 @@ using Xunit;
 namespace MineDor.Tests;
 
 /// <summary>
-/// Teklif formunun Toplu İskonto ve Kollektör düğmelerinin işleri (issue 17): view-model + gerçek teklif
+/// Teklif formunun Toplu İskonto ve Kollektör düğmelerinin işleri: view-model + gerçek teklif
 /// servisi + gerçek API istemcisi, API stand-in'inin verdiği fiyatlarla; plasiyer olarak oturum açılır.
 /// </summary>
 public sealed class TeklifTests() : YerelKlasorluTest("minedor-teklif-"), IAsyncLifetime
