@@ -167,7 +167,7 @@ public static class CekSenetSonpoz
     public const int Tahsilde = 2;
     public const int Teminatta = 3;
     public const int IadeEdildi = 4;
-    public const int Diger2 = 5;
+    public const int Diger = 5;
     public const int OdenmediPortfoyde = 6;
     public const int OdenmediIade = 7;
     public const int Icrada = 8;
@@ -185,7 +185,7 @@ public static class CekSenetSonpoz
         Tahsilde => "Tahsilde",
         Teminatta => "Teminatta",
         IadeEdildi => "İade Edildi",
-        Diger2 => "Diğer",
+        Diger => "Diğer",
         OdenmediPortfoyde => "Ödenmedi (Portföyde)",
         OdenmediIade => "Ödenmedi (İade)",
         Icrada => "İcrada",
