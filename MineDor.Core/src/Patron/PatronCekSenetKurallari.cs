@@ -95,12 +95,12 @@ public static partial class PatronCekSenetKurallari
     {
         ArgumentNullException.ThrowIfNull(tahsil);
         ArgumentNullException.ThrowIfNull(odeme);
-        var harita1 = new KovaHaritasi(tahsil.Kovalar);
-        var harita2 = new KovaHaritasi(odeme.Kovalar);
+        var tahsilHaritasi = new KovaHaritasi(tahsil.Kovalar);
+        var odemeHaritasi = new KovaHaritasi(odeme.Kovalar);
         // Ordinal sorting of "yyyy-MM" strings is chronological because the year and month are
         // zero-padded. The regex guarantees the fixed width.
-        return [.. Birlesim(harita1, harita2).Where(AyMi).OrderBy(ay => ay, StringComparer.Ordinal)
-            .Select(ay => new HamNokta(PatronBicim.AyEtiketi(ay), harita1.Deger(ay).Tutar, harita2.Deger(ay).Tutar))];
+        return [.. Birlesim(tahsilHaritasi, odemeHaritasi).Where(AyMi).OrderBy(ay => ay, StringComparer.Ordinal)
+            .Select(ay => new HamNokta(PatronBicim.AyEtiketi(ay), tahsilHaritasi.Deger(ay).Tutar, odemeHaritasi.Deger(ay).Tutar))];
     }
 
     /// <summary>Vade noktalarında tahsil eksi ödeme farkının kümülatif toplamı; ay dışı kovalar bu seride yoktur.</summary>
@@ -127,12 +127,12 @@ public static partial class PatronCekSenetKurallari
     {
         ArgumentNullException.ThrowIfNull(tahsil);
         ArgumentNullException.ThrowIfNull(odeme);
-        var harita1 = new KovaHaritasi(tahsil.Kovalar);
-        var harita2 = new KovaHaritasi(odeme.Kovalar);
+        var tahsilHaritasi = new KovaHaritasi(tahsil.Kovalar);
+        var odemeHaritasi = new KovaHaritasi(odeme.Kovalar);
         // OrderBy is stable, so edge keys with the same rank, such as "" and any unknown key, keep
         // their first-seen order between "gecmis" and "sonra".
-        return [.. Birlesim(harita1, harita2).Where(a => !AyMi(a)).OrderBy(UcSirasi)
-            .Select(a => new UcKova(a, UcEtiketi(a), harita1.Deger(a), harita2.Deger(a)))];
+        return [.. Birlesim(tahsilHaritasi, odemeHaritasi).Where(a => !AyMi(a)).OrderBy(UcSirasi)
+            .Select(a => new UcKova(a, UcEtiketi(a), tahsilHaritasi.Deger(a), odemeHaritasi.Deger(a)))];
     }
 
     /// <summary>Uç kovanın tablo hücresi: "TL · evrak".</summary>
