@@ -16,26 +16,26 @@ public sealed record CubukOlcegi(double Ust, double Alt)
         // A null list is treated as empty, so the scale is (0, 0) and SifirOrani falls back to 1.
         foreach (var c in veriler ?? [])
         {
-            var k1 = Sonlu(c.Deger);
-            var k2 = Sonlu(c.Ikinci ?? 0);
+            var birinci = Sonlu(c.Deger);
+            var ikinci = Sonlu(c.Ikinci ?? 0);
             switch (tur)
             {
                 case CubukTuru.Tek:
-                    if (k1 >= 0) ust = Math.Max(ust, k1); else alt = Math.Max(alt, -k1);
+                    if (birinci >= 0) ust = Math.Max(ust, birinci); else alt = Math.Max(alt, -birinci);
                     break;
                 case CubukTuru.CiftYonlu:
                     // Two-way series put the first value above zero and the second below it,
                     // whatever their signs.
-                    ust = Math.Max(ust, Math.Abs(k1));
-                    alt = Math.Max(alt, Math.Abs(k2));
+                    ust = Math.Max(ust, Math.Abs(birinci));
+                    alt = Math.Max(alt, Math.Abs(ikinci));
                     break;
                 case CubukTuru.Yigin:
                     // Stacked bars only grow upward; negative parts are dropped, e.g. 30 and -10
                     // stack to 30.
-                    ust = Math.Max(ust, Math.Max(0, k1) + Math.Max(0, k2));
+                    ust = Math.Max(ust, Math.Max(0, birinci) + Math.Max(0, ikinci));
                     break;
                 case CubukTuru.Uclu:
-                    foreach (var v in new[] { k1, k2, Sonlu(c.Ucuncu ?? 0) })
+                    foreach (var v in new[] { birinci, ikinci, Sonlu(c.Ucuncu ?? 0) })
                         if (v >= 0) ust = Math.Max(ust, v); else alt = Math.Max(alt, -v);
                     break;
             }
