@@ -89,9 +89,9 @@ public static class TeklifFiyatAktarimi
         {
             // Counted with the same noise threshold as Coz, so the number shown matches the tiers
             // that were merged.
-            var k3 = oranlar.Count(o => o >= GurultuEsigi);
+            var kademeSayisi = oranlar.Count(o => o >= GurultuEsigi);
             var baz = karar.Kademeler[0].ToString("0.##", Tr);
-            return new Ozet(metin, $"Teklifte {k3} iskonto kademesi var; kağıtta tek kademeye (%{baz}) birleştirilir.");
+            return new Ozet(metin, $"Teklifte {kademeSayisi} iskonto kademesi var; kağıtta tek kademeye (%{baz}) birleştirilir.");
         }
         return new Ozet(metin, null);
     }
