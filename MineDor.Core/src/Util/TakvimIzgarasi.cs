@@ -29,15 +29,15 @@ public static class TakvimIzgarasi
     {
         DateOnly bugunHaftasi = HaftaBasi(bugun);
         // Fewer than one week is raised to one; 18 weeks start 17 Mondays before this week's.
-        DateOnly en0 = enErken is { } c ? HaftaBasi(c) : bugunHaftasi.AddDays(-7 * (Math.Max(haftaSayisi, 1) - 1));
+        DateOnly ilkHafta = enErken is { } c ? HaftaBasi(c) : bugunHaftasi.AddDays(-7 * (Math.Max(haftaSayisi, 1) - 1));
         // Whole weeks between Mondays; an earliest date after today still gives a single row.
-        int sayi = Math.Max(1, (bugunHaftasi.DayNumber - en0.DayNumber) / 7 + 1);
+        int sayi = Math.Max(1, (bugunHaftasi.DayNumber - ilkHafta.DayNumber) / 7 + 1);
 
         var satirlar = new List<IReadOnlyList<DateOnly>>(sayi);
         for (int i = 0; i < sayi; i++)
         {
             var satir = new DateOnly[7];
-            DateOnly basi = en0.AddDays(7 * i);
+            DateOnly basi = ilkHafta.AddDays(7 * i);
             for (int g = 0; g < 7; g++)
                 satir[g] = basi.AddDays(g);
             satirlar.Add(satir);
