@@ -110,15 +110,15 @@ public static class CariEkstreExcel
 
                 // Taslak: kırmızı zemin / siyah yazı yok (kılavuz — müstakbel borç renklendirilmez);
                 // ancak Bakiye hücresi gerçek (o an) işaretiyle renklenir.
-                XlsxHucre[] tas3 = BosSatir(kolonlar.Count, taslakStil);
-                Koy(tas3, yer, Kol.Tur, XlsxHucre.Yazi(TurTaslak, taslakStil));
-                Koy(tas3, yer, Kol.Tarih, XlsxHucre.Gun(TarihCoz(b.TarihMetni), taslakStil));
-                Koy(tas3, yer, Kol.EvrakTip, XlsxHucre.Yazi(b.EvrakTipMetni, taslakStil));
-                Koy(tas3, yer, Kol.Durum, XlsxHucre.Yazi(TurTaslak, new XlsxStil { Renk = TaslakVurgu, Kalin = true, AltCizgi = true }));
-                Koy(tas3, yer, Kol.Aciklama, XlsxHucre.Yazi(not, taslakStil));
-                Koy(tas3, yer, Kol.Alacak, Tutar(et, AlacakYesil, taslakStil));
-                Koy(tas3, yer, Kol.Bakiye, Tutar(s.Bakiye, BakiyeRenk(s.Bakiye), taslakStil));
-                sayfa.Satirlar.Add(tas3);
+                XlsxHucre[] taslakSatir = BosSatir(kolonlar.Count, taslakStil);
+                Koy(taslakSatir, yer, Kol.Tur, XlsxHucre.Yazi(TurTaslak, taslakStil));
+                Koy(taslakSatir, yer, Kol.Tarih, XlsxHucre.Gun(TarihCoz(b.TarihMetni), taslakStil));
+                Koy(taslakSatir, yer, Kol.EvrakTip, XlsxHucre.Yazi(b.EvrakTipMetni, taslakStil));
+                Koy(taslakSatir, yer, Kol.Durum, XlsxHucre.Yazi(TurTaslak, new XlsxStil { Renk = TaslakVurgu, Kalin = true, AltCizgi = true }));
+                Koy(taslakSatir, yer, Kol.Aciklama, XlsxHucre.Yazi(not, taslakStil));
+                Koy(taslakSatir, yer, Kol.Alacak, Tutar(et, AlacakYesil, taslakStil));
+                Koy(taslakSatir, yer, Kol.Bakiye, Tutar(s.Bakiye, BakiyeRenk(s.Bakiye), taslakStil));
+                sayfa.Satirlar.Add(taslakSatir);
                 // Only drafts that entered the balance raise alacakToplam, in line with their
                 // Alacak cell.
                 alacakToplam += et ?? 0m;
