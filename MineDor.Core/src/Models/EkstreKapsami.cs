@@ -270,8 +270,7 @@ namespace MineDor.Core.Models
 
             // Only the first two words are kept, so a long debtor name like "AHMET YILMAZ İNŞAAT
             // LTD" shortens to "Ahmet Yilmaz".
-            var limit2 = parcalar.Take(2);
-            return string.Join(" ", limit2.Select(BaslikKelime));
+            return string.Join(" ", parcalar.Take(2).Select(BaslikKelime));
         }
         private static string BaslikKelime(string kelime)
         {

@@ -12,7 +12,7 @@ public static class GecenSure
     /// <summary>Geçen süreyi "az önce", dk, sa veya gün olarak verir; çözülemeyen girdide <see cref="KayitYok"/>.</summary>
     public static string Etiket(string isoUtc, DateTime simdiUtc)
     {
-        var dt = Coz(isoUtc) is { } p ? p : (DateTime?)null;
+        var dt = Coz(isoUtc);
         if (dt is null) return KayitYok;
 
         // Minutes are truncated toward zero, so 59.9 minutes reads as 59 dk and 90 minutes as 1
