@@ -135,7 +135,7 @@ public static partial class GrafikOlcek
         foreach (var nokta in ham)
         {
             toplam += Sonlu(adim(nokta));
-            sonuc.Add(new HamNokta(nokta.Etiket, (double?)toplam));
+            sonuc.Add(new HamNokta(nokta.Etiket, toplam));
         }
         return sonuc;
     }
@@ -486,7 +486,7 @@ public static partial class GrafikOlcek
             var sol = konum > 0 ? (gosterilen[konum - 1] + i) / 2.0 + 0.5 : 0;
             var sag = konum + 1 < gosterilen.Count
                 ? (i + gosterilen[konum + 1]) / 2.0 + 0.5
-                : (double)adet;
+                : adet;
             sonuc.Add(new EtiketAraligi(sol, sag));
         }
         return sonuc;

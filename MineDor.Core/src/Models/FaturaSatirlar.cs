@@ -126,7 +126,7 @@ public sealed record FaturaSatirlar(int SatirSayisi, decimal ToplamTutar, decima
         : "₺" + (0m).ToString("N2", Tr);
     public string FormatlanmisKdvMatrahi => "₺" + (KdvMatrahi).ToString("N2", Tr);
     public string FormatlanmisToplamKdv => "₺" + (KdvKurus / 100m).ToString("N2", Tr);
-    public string FormatlanmisGenelToplam => "₺" + ((long) Kurus(GenelToplam) / 100m).ToString("N2", Tr);
+    public string FormatlanmisGenelToplam => "₺" + (Kurus(GenelToplam) / 100m).ToString("N2", Tr);
 
     /// <summary>Gerçek iskonto var mı (bkz. GercekIskontoVar).</summary>
     public bool IskontoVar => GercekIskontoVar;

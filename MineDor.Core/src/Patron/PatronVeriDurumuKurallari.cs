@@ -48,8 +48,8 @@ public static partial class PatronVeriDurumuKurallari
         System.ArgumentNullException.ThrowIfNull(d);
         return GrafikOlcek.PaylariKur(new[]
         {
-            new HamPay(kodluEtiket, (double)d.Kodlu),
-            new HamPay(kodsuzEtiket, (double)System.Math.Max(0, d.Toplam - d.Kodlu), true)
+            new HamPay(kodluEtiket, d.Kodlu),
+            new HamPay(kodsuzEtiket, System.Math.Max(0, d.Toplam - d.Kodlu), true)
         }, 8, "Diğer");
     }
 
