@@ -157,7 +157,7 @@ public static partial class PatronCekSenetKurallari
         ArgumentNullException.ThrowIfNull(t);
         // The 0.005 threshold ignores sub-kuruş leftovers from double arithmetic. A value of 0.004
         // TL with zero items counts as empty, while 0.01 TL counts as filled.
-        return t.Adet > 0 || Math.Abs(t.Tutar) > 0.005;
+        return t.Adet > 0 || Math.Abs(t.Tutar) > PatronSayi.KurusEsigi;
     }
 
     /// <summary>
@@ -328,8 +328,8 @@ public static partial class PatronCekSenetKurallari
     /// </summary>
     public static FarkYonu FarkinYonu(double fark) => fark switch
     {
-        > 0.005 => FarkYonu.Tahsil,
-        < -0.005 => FarkYonu.Odeme,
+        > PatronSayi.KurusEsigi => FarkYonu.Tahsil,
+        < -PatronSayi.KurusEsigi => FarkYonu.Odeme,
         _ => FarkYonu.Esit,
     };
 

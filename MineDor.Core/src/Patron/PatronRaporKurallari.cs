@@ -65,7 +65,7 @@ public static partial class PatronRaporKurallari
         var toplam = Math.Max(tutarlar.Sum(t => Math.Abs(t)), Math.Abs(referans ?? 0));
         // A denominator at or below half a kuruş means nothing to share, so every row gets 0
         // instead of dividing by a near-zero value.
-        return toplam <= 0.005
+        return toplam <= PatronSayi.KurusEsigi
             ? tutarlar.Select(_ => 0d).ToList()
             : tutarlar.Select(t => Math.Abs(t) / toplam).ToList();
     }
@@ -177,7 +177,7 @@ public static partial class PatronRaporKurallari
         ArgumentNullException.ThrowIfNull(m);
         // Near-zero totals within half a kuruş count as empty, but any meaningless-coverage note
         // still to show keeps the report from being empty.
-        return m.Kalemler.Count == 0 && Math.Abs(m.ToplamGider) <= 0.005 && Math.Abs(m.ToplamIade) <= 0.005
+        return m.Kalemler.Count == 0 && Math.Abs(m.ToplamGider) <= PatronSayi.KurusEsigi && Math.Abs(m.ToplamIade) <= PatronSayi.KurusEsigi
             && AnlamsizDoluluklar(m.Doluluk).Count == 0;
     }
 
@@ -219,7 +219,7 @@ public static partial class PatronRaporKurallari
 
     /// <summary>Net'in işareti okunur söze.</summary>
     public static string NetSozcugu(double net) =>
-        net > 0.005 ? "gelir fazlası" : net < -0.005 ? "gider fazlası" : "başabaş";
+        net > PatronSayi.KurusEsigi ? "gelir fazlası" : net < -PatronSayi.KurusEsigi ? "gider fazlası" : "başabaş";
 
     /// <summary>Ad yoksa kod; ikisi de yoksa "(adsız)".</summary>
     public static string GorunenAd(this PatronProjeKalemi p)
@@ -333,7 +333,7 @@ public static partial class PatronRaporKurallari
         // The two quantity checks compare the formatted text with "0", not the raw value, so a
         // quantity that the stock formatter shows as zero counts as empty even if it is a tiny
         // non-zero leftover.
-        return PatronSayi.StokMiktarFormat(s.ToplamMiktar) == "0" && Math.Abs(s.ToplamCiro) <= 0.005
+        return PatronSayi.StokMiktarFormat(s.ToplamMiktar) == "0" && Math.Abs(s.ToplamCiro) <= PatronSayi.KurusEsigi
                && PatronSayi.StokMiktarFormat(s.ToplamSatisMiktari) == "0"
                && s.Gruplar.Count == 0 && s.Kalemler.Count == 0;
     }
@@ -501,7 +501,7 @@ public static partial class PatronRaporKurallari
     {
         ArgumentNullException.ThrowIfNull(n);
         return n.Giris.Adet == 0 && n.Cikis.Adet == 0 && n.Kalemler.Count == 0 &&
-               AyriKalemler(n).Concat(n.DovizliAyriKalemler()).All(a => a.Deger.Adet == 0 && Math.Abs(a.Deger.Tutar) <= 0.005);
+               AyriKalemler(n).Concat(n.DovizliAyriKalemler()).All(a => a.Deger.Adet == 0 && Math.Abs(a.Deger.Tutar) <= PatronSayi.KurusEsigi);
     }
 
     public static IReadOnlyList<string> KodOnerileri(IEnumerable<string>? kodlar, string? secili) =>
