@@ -24,6 +24,6 @@ public sealed record MuadilOneri(
 
 /// <summary>
 /// Oneri karti icindeki tek uye — StokKodu + Birim + UrunAdi gosterilir.
-/// Junk filter NormalizeKey(urun, birim) parmak izi baz alindi (R10 sonrasi).
+/// Junk filter NormalizeKey(urun, birim) parmak izi baz alindi.
 /// </summary>
 public sealed record MuadilOneriUye(string StoKod, string Birim, string StoIsim);

@@ -1,7 +1,7 @@
 namespace MineDor.Core.Models;
 
 /// <summary>
-/// Talep 15: tek firma veya seçili firmaların konsolide görünümü.
+/// Tek firma veya seçili firmaların konsolide görünümü.
 /// </summary>
 public sealed record PatronPano(
     string Firma,

@@ -3,15 +3,15 @@ namespace MineDor.Core.Models;
 using System.Globalization;
 
 /// <summary>
-/// Teklif kalemi (DBO.STOK_ HAREKETLERI TSL/SIPALT) — §6.15, §10.1
+/// Teklif kalemi (DBO.STOK_ HAREKETLERI TSL/SIPALT)
 /// </summary>
 /// <remarks>
-/// İndirim M1+M2 alanları (§10.1):
+/// İndirim alanları:
 ///   İskonto1Oran → SATIRISKONTO1
 ///   İskonto2Oran → SATIRISKONTO2
 ///   İskonto3Oran → SATIRISKONTO3
 ///   İskonto4Oran → SATIRISKONTO4
-/// M2'de IskontoTutar mevcut alan olarak korunur.
+/// IskontoTutar mevcut alan olarak korunur.
 /// </remarks>
 public sealed record TeklifSatir(
     int SatirNo,
@@ -27,16 +27,16 @@ public sealed record TeklifSatir(
     decimal SatirToplam,
     string Aciklama,
     bool Kapali,
-    // M1 — yeni alanlar
+    // yeni alanlar
     string? Uid = null,              // STHAR_Guid (GUID varsa UPDATE, yoksa INSERT)
     decimal Iskonto1Oran = 0m,       // SATIRISKONTO1
     decimal Iskonto2Oran = 0m,       // SATIRISKONTO2
     decimal Iskonto3Oran = 0m,       // SATIRISKONTO3
     decimal Iskonto4Oran = 0m,       // SATIRISKONTO4
-    // M2a — satır bazlı teslim (P-12)
-    decimal TeslimMiktar = 0m,           // Teslim edilen miktar (P-12)
+    // satır bazlı teslim
+    decimal TeslimMiktar = 0m,           // Teslim edilen miktar
     bool ManuelKapatildi = false,        // Satır elle kapatıldı
-    // E3.1 — satır bazlı sipariş onayı (FAZ 4). NetSIS alanı DEĞİL.
+    // satır bazlı sipariş onayı. NetSIS alanı DEĞİL.
     // null = onay bilgisi olmayan teklif (onay kapısından muaf).
     bool? Onayli = null)
 {
@@ -85,7 +85,7 @@ public sealed record TeklifSatir(
     public string FormatlanmisNetFiyat =>
         $"₺{NetBirimFiyat.ToString("N2", Tr)}";
 
-    // ── M2a: Türetilmiş alanlar ──────────────────────────────────────────────
+    // ── Türetilmiş alanlar ──────────────────────────────────────────────
 
     /// <summary>Açık miktar = Miktar − TeslimMiktar (≥ 0).</summary>
     public decimal AcikMiktar => Math.Max(0m, Miktar - TeslimMiktar);
@@ -124,7 +124,7 @@ public sealed record TeklifSatir(
         _ => "808080",
     };
 
-    // ── E3.1: Onay kurallı kapatma ───────────────────────────────────────────
+    // ── Onay kurallı kapatma ───────────────────────────────────────────
 
     /// <summary>
     /// Satır bazlı manuel kapatma izni: reddedilen teklif (Onayli==false) veya
