@@ -41,14 +41,14 @@ public static class PatronBicim
     /// <summary>Kısa tutar: milyar "mr", milyon "mn", 10.000 ve üstü "bin"; daha küçüğü ondalıksız TL biçimi.</summary>
     public static string KisaTutar(double tutar)
     {
-        var a = Math.Abs(tutar); var i = tutar < 0 ? "-₺" : "₺";
+        var a = Math.Abs(tutar); var onEk = tutar < 0 ? "-₺" : "₺";
         // Each band divides the absolute value, so the sign comes only from the prefix; -2,340,000
         // gives "-₺2,3 mn".
-        if (a >= 1e9) return i + Ondalikli(a / 1e9) + " mr";
-        if (a >= 1e6) return i + Ondalikli(a / 1e6) + " mn";
+        if (a >= 1e9) return onEk + Ondalikli(a / 1e9) + " mr";
+        if (a >= 1e6) return onEk + Ondalikli(a / 1e6) + " mn";
         // Between 10,000 and a million the thousands are truncated, not rounded: 19,999 gives "₺19
         // bin".
-        if (a >= 10000) return i + ((long)(a / 1000)).ToString() + " bin";
+        if (a >= 10000) return onEk + ((long)(a / 1000)).ToString() + " bin";
         return PatronSayi.TlFormat(tutar, false);
     }
 
