@@ -36,7 +36,7 @@ internal static class TeslimDialog
         if (Application.Current.Resources.TryGetValue("LorrelinAmber", out var rk) && rk is Brush marka)
             uyari.Foreground = marka;
 
-        // APP-028: 9 haneli sınır (999.999.999,99). Net nakdi aşan girdide uyarı gösterilir.
+        // 9 haneli sınır (999.999.999,99). Net nakdi aşan girdide uyarı gösterilir.
         tutarBox.TextChanged += (_, _) =>
         {
             var normal = TutarGirdi.Normalle(tutarBox.Text, 9);

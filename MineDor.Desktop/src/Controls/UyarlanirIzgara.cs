@@ -5,8 +5,8 @@ using MineDor.Core.Patron;
 namespace MineDor.Desktop.Controls;
 
 /// <summary>
-/// Eşit hücre genişlikli bağımlılıksız uyarlanır ızgara (genişlik bazlı sütun yeniden akışı,
-/// Patron ISS-033). Sütun sayısı <see cref="SutunSayisi(double,double,double)"/> ile hesaplanır;
+/// Eşit hücre genişlikli bağımlılıksız uyarlanır ızgara (genişlik bazlı sütun yeniden akışı).
+/// Sütun sayısı <see cref="SutunSayisi(double,double,double)"/> ile hesaplanır;
 /// hücre genişliği sütun alanından türetilir ⇒ pencere genişledikçe sütun artar. Satır yüksekliği
 /// satırdaki en yüksek hücreyle hizalanır.
 /// </summary>
@@ -65,7 +65,7 @@ public sealed class UyarlanirIzgara : Panel
     {
     }
 
-    /// <summary>Genel sütun sayısı (KPI=false, ISS-033 regresyon sözleşmesi — değişmez):
+    /// <summary>Genel sütun sayısı (KPI=false, değişmez):
     /// <c>floor((genislik + aralik) / (min + aralik))</c>, en az 1. Genişlik ölçülemiyorsa (∞/0)
     /// tek sütun. KPI şeridinde <see cref="PatronOzetKurallari.SutunSayisi"/> kullanılır (KpiKurali=true).</summary>
     public static int SutunSayisi(double genislik, double minSutun, double aralik)

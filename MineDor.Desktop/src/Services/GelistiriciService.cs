@@ -94,7 +94,7 @@ public sealed class GelistiriciService : IGelistiriciService
         return dto.ToDomain();
     }
 
-    // Cari Borç Raporu (#9) — plasiyer listesi, PDF ve Excel üretimi.
+    // Cari Borç Raporu — plasiyer listesi, PDF ve Excel üretimi.
     public async Task<IReadOnlyList<string>> GetCariRaporPlasiyerlerAsync(CancellationToken ct = default)
     {
         // Not locked: two concurrent first calls can both hit the API, and the later assignment
@@ -132,7 +132,7 @@ public sealed class GelistiriciService : IGelistiriciService
         return await response.Content.ReadAsByteArrayAsync(ct).ConfigureAwait(false);
     }
 
-    // #15 Vadesi Geçen Cariler.
+    // Vadesi Geçen Cariler.
     public async Task<IReadOnlyList<VadeOrtalamaCari>> GetVadeOrtalamaCarilerAsync(
         string? plasiyer, CancellationToken ct = default) =>
         (await api.GetVadeOrtalamaCarilerAsync(plasiyer, ct).ConfigureAwait(false)).Select(d => d.ToDomain()).ToList();
@@ -163,7 +163,7 @@ public sealed class GelistiriciService : IGelistiriciService
         return await response.Content.ReadAsByteArrayAsync(ct).ConfigureAwait(false);
     }
 
-    // #10 Fabrika Sipariş Önerisi.
+    // Fabrika Sipariş Önerisi.
     public async Task<FabrikaSiparisOnerisiRapor> GetFabrikaSiparisOnerisiAsync(
         int hedefAy, CancellationToken ct = default) =>
         (await api.GetFabrikaSiparisOnerisiAsync(Math.Clamp(hedefAy, 1, 4), ct).ConfigureAwait(false)).ToDomain();
@@ -181,7 +181,7 @@ public sealed class GelistiriciService : IGelistiriciService
     public Task FabrikaEngelKaldirAsync(string grupAnahtari, CancellationToken ct = default) =>
         api.FabrikaEngelKaldirAsync(new FabrikaEngelKaldirIstekDto(grupAnahtari), ct);
 
-    // #11 Muâdil Ürünler.
+    // Muâdil Ürünler.
     public async Task<IReadOnlyList<MuadilGrup>> GetMuadilGruplarAsync(CancellationToken ct = default) =>
         (await api.GetMuadilGruplarAsync(ct).ConfigureAwait(false)).Select(d => d.ToDomain()).ToList();
 
@@ -246,11 +246,11 @@ public sealed class GelistiriciService : IGelistiriciService
             ServiceHelpers.SeriPathSegment(seri), sira, new SubeDegistirRequestDto(yeniSubeNo), ct).ConfigureAwait(false))
             .ToDomain();
 
-    // Belgenin bağlı olduğu cari hedefleri (#81).
+    // Belgenin bağlı olduğu cari hedefleri.
     public async Task<IReadOnlyList<BelgeCariHedef>> GetBelgeCariHedefleriAsync(string cariKod, CancellationToken ct = default) =>
         (await api.GetBelgeCariHedefleriAsync(cariKod, ct).ConfigureAwait(false)).Select(d => d.ToDomain()).ToList();
 
-    // Belgeyi başka cariye taşı (#81) — önce önizleme, sonra gerçek taşıma.
+    // Belgeyi başka cariye taşı — önce önizleme, sonra gerçek taşıma.
     public async Task<BelgeCariTasimaOnizleme> BelgeCariTasimaOnizleAsync(string tur, int evrakTip, string seri,
         int sira, string yeniCariKod, CancellationToken ct = default) =>
         (await api.GetBelgeCariTasimaOnizlemeAsync(tur, evrakTip, seri, sira, yeniCariKod, ct).ConfigureAwait(false)).ToDomain();
@@ -264,7 +264,7 @@ public sealed class GelistiriciService : IGelistiriciService
         (await api.BelgeCariTasiAsync(
             new BelgeCariTasimaIstekDto(tur, evrakTip, seri, sira, yeniCariKod), ct).ConfigureAwait(false)).ToDomain();
 
-    // E-Fatura KDV indirimi uygula (#9) — iki aşama: önizleme (yazmadan) → gerçek uygula.
+    // E-Fatura KDV indirimi uygula — iki aşama: önizleme (yazmadan) → gerçek uygula.
     public async Task<KdvIndirimiOnizleme> KdvIndirimiOnizleAsync(string seri, int sira, CancellationToken ct = default) =>
         (await api.GetKdvIndirimiOnizlemeAsync(seri, sira, ct).ConfigureAwait(false)).ToDomain();
 
@@ -274,7 +274,7 @@ public sealed class GelistiriciService : IGelistiriciService
     public async Task<KdvIndirimiSonuc> KdvIndirimiYapAsync(string seri, int sira, CancellationToken ct = default) =>
         (await api.KdvIndirimiUygulaAsync(new KdvIndirimiIstekDto(seri, sira), ct).ConfigureAwait(false)).ToDomain();
 
-    // Cari Virman (#56).
+    // Cari Virman.
     public async Task<CariVirmanOnizleme> CariVirmanOnizleAsync(CariVirmanIstek istek, CancellationToken ct = default) =>
         (await api.CariVirmanOnizleAsync(CariVirmanDtoMapping.ToDto(istek), ct).ConfigureAwait(false)).ToDomain();
 
@@ -285,7 +285,7 @@ public sealed class GelistiriciService : IGelistiriciService
     public async Task<CariVirmanSonuc> CariVirmanYapAsync(CariVirmanIstek istek, CancellationToken ct = default) =>
         (await api.CariVirmanUygulaAsync(CariVirmanDtoMapping.ToDto(istek), ct).ConfigureAwait(false)).ToDomain();
 
-    // Kredi Kartı Tahsilatı (#77). tarih null ise gönderilmez.
+    // Kredi Kartı Tahsilatı. tarih null ise gönderilmez.
     public async Task<KartTahsilatGun> GetKartTahsilatGunlukAsync(DateOnly? tarih, CancellationToken ct = default) =>
         (await api.GetKartTahsilatGunlukAsync(tarih is { } t ? ServiceHelpers.ToApiDate(t) : null, ct).ConfigureAwait(false)).ToDomain();
 
