@@ -127,7 +127,7 @@ internal static class DiyalogStili
         void Boya(string parcaAdi, DiyalogRol rol)
         {
             if (Stil(rol) is not { } stil) return;
-            if (ParcayiBul(diyalog as DependencyObject, parcaAdi) is { } b)
+            if (ParcayiBul(diyalog, parcaAdi) is { } b)
             {
                 b.Style = stil;
                 return;

@@ -348,7 +348,7 @@ internal static class IadeReferansDialog
             DateOnly? okunan = VadeTarihGirdi.Coz(tarihMetni, bugun.Year);
             return okunan is { } t
                 ? (t, null)
-                : ((DateOnly?)null, "Tarih gg.aa.yyyy biçiminde ve geçerli olmalı.");
+                : (null, "Tarih gg.aa.yyyy biçiminde ve geçerli olmalı.");
         }
 
         void Dogrula()

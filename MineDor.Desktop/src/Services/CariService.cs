@@ -477,7 +477,7 @@ public sealed class CariService : ICariService
                                 cariKodu, 74, h.Sira, h.Seri, ct)
                             .ConfigureAwait(false);
                     }
-                    return (anahtar, (IReadOnlyList<CariHareket>)detay);
+                    return (anahtar, detay);
                 }
                 catch (Exception) when (ct.IsCancellationRequested)
                 {

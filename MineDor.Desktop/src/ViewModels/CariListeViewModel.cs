@@ -55,7 +55,7 @@ public sealed partial class CariListeViewModel : ObservableObject
     /// <summary>Kolon/yön → Core sıralama enum'u (Isim/Borc/Alacak); karşılığı yoksa null.</summary>
     public CariSiralama? Siralama => SiraKolon switch
     {
-        CariSiraKolon.Isim => SiraAzalan ? (CariSiralama?)null : CariSiralama.Isim,
+        CariSiraKolon.Isim => SiraAzalan ? null : CariSiralama.Isim,
         CariSiraKolon.Tutar => SiraAzalan ? CariSiralama.Borc : CariSiralama.Alacak,
         _ => null,
     };

@@ -644,7 +644,7 @@ public sealed partial class KartGecViewModel : ObservableObject
             var komisyonDahil = d?.KomisyonDahil ?? false;
             decimal oran = d is not null ? d.Oran : 0;   // tutar verilmemiş olsa bile durum bilgisi hazır
             decimal? cekilen = tutar is null ? null
-                : (komisyonDahil ? (tutar.Value * (1 + oran / 100m)) : (decimal?)tutar.Value);
+                : (komisyonDahil ? (tutar.Value * (1 + oran / 100m)) : tutar.Value);
             TaksitSatirlari.Add(new TaksitSatiriVM(n, cekilen, komisyonDahil, oran, n == secili));
         }
     }
