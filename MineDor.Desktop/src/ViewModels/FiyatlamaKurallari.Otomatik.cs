@@ -152,13 +152,13 @@ public static class FiyatlamaKurallari
 
         // FirstOrDefault on a tuple list yields default with a null Liste when every candidate is
         // an insert rule, which is what the null check below detects.
-        var (sart3, liste3, _) = adaylar.FirstOrDefault(c => !c.InsertKurali);
-        if (liste3 is null)
+        var (enUygunSart, enUygunListe, _) = adaylar.FirstOrDefault(c => !c.InsertKurali);
+        if (enUygunListe is null)
         {
-            (sart3, liste3, _) = adaylar[0];
+            (enUygunSart, enUygunListe, _) = adaylar[0];
         }
 
-        return (sart3, liste3);
+        return (enUygunSart, enUygunListe);
     }
 
     #pragma warning disable MA0048

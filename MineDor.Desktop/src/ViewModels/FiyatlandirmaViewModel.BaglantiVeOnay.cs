@@ -64,12 +64,12 @@ public partial class FiyatlandirmaViewModel : ObservableObject
             if (korunan.Contains(i)) continue;
             var k = Satirlar[i];
             var fiyatlar = _fiyatListeleri.TryGetValue(k.StokKod, out var kk) ? kk : [];
-            var liste2 = FiyatlamaKurallari.BaglantiHedefListe(k, prefixler, liste, toptan, insert, fiyatlar);
-            if (liste2 is null)
+            var hedefListe = FiyatlamaKurallari.BaglantiHedefListe(k, prefixler, liste, toptan, insert, fiyatlar);
+            if (hedefListe is null)
                 continue;
             // Prices are compared after rounding to 2 decimals, with a tolerance of half a kuruş.
             // For example, 10.004 against 10.00 is within 0.005, so it counts as no change.
-            if (Math.Abs(k.BirimFiyat - TeklifOlusturViewModel.Para2(liste2.BrutFiyat)) >= 0.005m
+            if (Math.Abs(k.BirimFiyat - TeklifOlusturViewModel.Para2(hedefListe.BrutFiyat)) >= 0.005m
                 || Math.Abs(k.Isk1 - sart.Iskonto1) >= 0.005m
                 || Math.Abs(k.Isk2 - sart.Iskonto2) >= 0.005m
                 || Math.Abs(k.Isk3 - sart.Iskonto3) >= 0.005m)
@@ -169,13 +169,13 @@ public partial class FiyatlandirmaViewModel : ObservableObject
             // In non-wholesale mode, a line whose name does not start with the brand prefix is not
             // counted as missing the list. Only prefix matches without a list increase bulunmayan.
             if (!toptan && !prefixler.Any(p => TurkceArama.Normalize(k.StokIsim).StartsWith(p, StringComparison.Ordinal))) continue;
-            var liste2 = FiyatlamaKurallari.BaglantiHedefListe(k, prefixler, liste, toptan, insert, fiyatlar);
-            if (liste2 is null) { if (!toptan) bulunmayan++; continue; }
+            var hedefListe = FiyatlamaKurallari.BaglantiHedefListe(k, prefixler, liste, toptan, insert, fiyatlar);
+            if (hedefListe is null) { if (!toptan) bulunmayan++; continue; }
             n++;
             // A snapshot is taken before each change; all changed lines become one undo step, even
             // when n is 0.
             geriAlim.Add((k, k.AnlikAl()));
-            k.BaglantiUygula(liste2.BrutFiyat, sart.Iskonto1, sart.Iskonto2, sart.Iskonto3);
+            k.BaglantiUygula(hedefListe.BrutFiyat, sart.Iskonto1, sart.Iskonto2, sart.Iskonto3);
         }
         GeriAlimAdimiEkle("bağlantı şartı", geriAlim);
         var isk = new System.Text.StringBuilder("%")
