@@ -101,8 +101,7 @@ internal static class DiyalogStili
         if (kaynak is not SolidColorBrush katı)
             return kaynak;   // düz renk değilse olduğu gibi kullanılır.
         // A new brush is created so the shared resource brush keeps its original opacity.
-        var sonuç = new SolidColorBrush(katı.Color) { Opacity = oran };
-        return sonuç;
+        return new SolidColorBrush(katı.Color) { Opacity = oran };
     }
 
     private static Style? Stil(DiyalogRol rol)
