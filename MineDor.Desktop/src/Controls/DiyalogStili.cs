@@ -101,8 +101,7 @@ internal static class DiyalogStili
         if (kaynak is not SolidColorBrush katı)
             return kaynak;   // düz renk değilse olduğu gibi kullanılır.
         // A new brush is created so the shared resource brush keeps its original opacity.
-        var sonuç = new SolidColorBrush(katı.Color) { Opacity = oran };
-        return sonuç;
+        return new SolidColorBrush(katı.Color) { Opacity = oran };
     }
 
     private static Style? Stil(DiyalogRol rol)
@@ -127,7 +126,7 @@ internal static class DiyalogStili
         void Boya(string parcaAdi, DiyalogRol rol)
         {
             if (Stil(rol) is not { } stil) return;
-            if (ParcayiBul(diyalog as DependencyObject, parcaAdi) is { } b)
+            if (ParcayiBul(diyalog, parcaAdi) is { } b)
             {
                 b.Style = stil;
                 return;
