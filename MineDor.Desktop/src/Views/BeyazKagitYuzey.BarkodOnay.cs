@@ -6,8 +6,8 @@ using MineDor.Core.Enums;
 namespace MineDor.Desktop.Views;
 
 // Left out of the build (see README): the first commit's second NumaraOnay_Click, of
-// BeyazKagitYuzey.2.xaml.cs, a barcode check. It is not the built NumaraOnay_Click of
-// BeyazKagitYuzey.12 (the GİB number-shift confirmation the XAML's button wires), and what it calls
+// BeyazKagitYuzey.OnayVeGibDugmeleri.cs, a barcode check. It is not the built NumaraOnay_Click of
+// BeyazKagitYuzey.FiyatVeOnayDiyaloglari (the GİB number-shift confirmation the XAML's button wires), and what it calls
 // (BarkodA, BelitMetni, Vm.EpostaSatir, OnayDurumu.OnaylaKapisi, BelgeTip, Hata.HataliSayimAsync,
 // Hata.BasariliSayimAsync, BaglantiFaturaOnayiAsync, CrashLog) stands nowhere else in the project.
 public sealed partial class BeyazKagitYuzey : UserControl
