@@ -4,10 +4,10 @@ using MineDor.Desktop.WinUI.Controls;
 
 namespace MineDor.Desktop.Views;
 
-// Left out of the build (see README): the first commit's Tile_Click of HomePage.3.xaml.cs. Its tile
+// Left out of the build (see README): the first commit's Tile_Click of HomePage.YenilikDiyaloguVeDugmeler.cs. Its tile
 // type (TileItem, NavTag), the shell (App.Shell, NavigateToGenericList) and the command palette
 // (OpenCommandPaletteAsync) stand nowhere in the project, and no XAML wires it; the home tiles are
-// handled by Kart_ItemClick (HomePage.7) over Models.HomeTile.
+// handled by Kart_ItemClick (HomePage.GuncellemeVeKartlar) over Models.HomeTile.
 public sealed partial class HomePage : Page
 {
     private async void Tile_Click(object sender, ItemClickEventArgs e)
