@@ -8,11 +8,10 @@ using MineDor.Core.Models;
 using MineDor.Desktop.Controls;
 using MineDor.Desktop.Services;
 using MineDor.Desktop.ViewModels;
-using WinUiSayfa = Microsoft.UI.Xaml.Controls.Page;
 
 namespace MineDor.Desktop.Views;
 
-public sealed partial class MusteriHesapPage : WinUiSayfa, IGeriIsteyenSayfa
+public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 {
     /// <summary>
     /// Closing only deactivates the account through AktiflikDegistirAsync with aktif false; the
