@@ -15,7 +15,7 @@ public sealed partial class MusteriHesapPage : Page, IGeriIsteyenSayfa
 {
     /// <summary>Satırdaki müşteri hesabına ek vergi / TC kimlik numarası
     /// eklemek için diyaloğu açar.</summary>
-    private async void ButonaTiklandi(object sender, RoutedEventArgs e)
+    private async void VergiNoEkleTiklandi(object sender, RoutedEventArgs e)
     {
         // Rows without a PortalHesapSatiri tag open nothing.
         if ((sender as FrameworkElement)?.Tag is not PortalHesapSatiri satir) return;
