@@ -70,7 +70,7 @@ public sealed partial class MutabakatViewModel : ObservableObject
             var statikOlarak = liste.Where(c => c.Bakiye != 0).ToList();
             // Math.Abs makes negative balances count too. The comparison is strict, so a balance
             // of exactly 2000 or -2000 is not counted.
-            Esik2000Adet = statikOlarak.Count(c => Math.Abs(c.Bakiye) > 2000);
+            Esik2000Adet = statikOlarak.Count(c => Math.Abs(c.Bakiye) > MutabakatCari.Esik2000);
             Cariler.ReplaceAll(statikOlarak);
         }
         catch (Exception) when (ct.IsCancellationRequested) { }
