@@ -287,7 +287,7 @@ public sealed class TahsilatKasaTests() : YerelKlasorluTest("minedor-tk-")
         public static IPosService Sar(IPosService ic, DateOnly gun, Task kapi)
         {
             var vekil = Create<IPosService, GunuBekleten>();
-            var b = (GunuBekleten)(object)vekil;
+            var b = (GunuBekleten)vekil;
             (b._ic, b._gun, b._kapi) = (ic, gun, kapi);
             return vekil;
         }
