@@ -8,7 +8,7 @@ namespace MineDor.Desktop.Views;
 
 public sealed partial class SanalPosEkranPage : Page
 {
-private async void SorgulaYemekRayonu_Click(object sender, RoutedEventArgs e)
+private async void GunSec_Click(object sender, RoutedEventArgs e)
 {
     var bugun = TrZaman.Bugun();
     var gun = new GunTakvimi(
