@@ -111,8 +111,8 @@ public sealed partial class StokListePage : Page
         var auth = App.Services.GetRequiredService<IAuthService>();
         // A user with no EngellenenIslemler list, or no current user at all, counts as permitted;
         // only a list containing "stok_maliyet" hides costs.
-        var maliyetYetkili = auth.CurrentUser?.EngellenenIslemler is not { } e5
-            || !e5.Contains("stok_maliyet");
+        var maliyetYetkili = auth.CurrentUser?.EngellenenIslemler is not { } engellenen
+            || !engellenen.Contains("stok_maliyet");
 
         // With costs on and a positive profit margin the list is a sale-price list; costs alone
         // give a cost list, and neither gives the plain list.
