@@ -243,10 +243,10 @@ public sealed partial class TeklifKalemleriPage : Page
             var srmrkKodu = teklif.SrmrkKodu?.Trim();
             if (!string.IsNullOrEmpty(srmrkKodu))
             {
-                var anaAd0 = teklif.CariUnvan?.Trim();
-                var bolum0 = string.IsNullOrWhiteSpace(anaAd0) ? kod : anaAd0;
+                var unvan = teklif.CariUnvan?.Trim();
+                var firma = string.IsNullOrWhiteSpace(unvan) ? kod : unvan;
                 nav.Navigate<GRHareketlerPage>(new GRHareketArg(kod, srmrkKodu,
-                    bolum0 + " — " + srmrkKodu, bolum0, null));
+                    firma + " — " + srmrkKodu, firma, null));
                 return;
             }
         }
