@@ -45,7 +45,7 @@ namespace MineDor.Desktop.Views
 
         private void Yeni_Click(object sender, RoutedEventArgs e)
         {
-            App.Services.GetRequiredService<INavigationService>().Navigate<PosBankaFormPage>((object)null);
+            App.Services.GetRequiredService<INavigationService>().Navigate<PosBankaFormPage>(null);
         }
 
         private async void Sil_Click(object sender, RoutedEventArgs e)
