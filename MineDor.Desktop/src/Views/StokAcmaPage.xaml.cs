@@ -79,9 +79,7 @@ public sealed partial class StokAcmaPage : Microsoft.UI.Xaml.Controls.Page
         BirimPanel.Children.Clear();
         foreach (var birim in durum.BirimSecenekleri)
         {
-            // Copied into a local so each chip's handler captures its own value.
-            var b = birim;
-            BirimPanel.Children.Add(Cip(b, durum.Birim == b, () => ViewModel.BirimSec(b)));
+            BirimPanel.Children.Add(Cip(birim, durum.Birim == birim, () => ViewModel.BirimSec(birim)));
         }
         KdvPanel.Children.Clear();
         foreach (var kdv in durum.KdvSecenekleri)
