@@ -82,13 +82,12 @@ public sealed partial class PatronCariPage : Page
 
 		// Prefer the cached account with the same code; otherwise build a minimal one from the
 		// row, using the code as the title when none is given.
-		var kodla = App.Services.GetRequiredService<ICariService>().CachedCariler?.FirstOrDefault(c => c.Kod == satirCari.Kod);
-		if (kodla is null)
+		var cari = App.Services.GetRequiredService<ICariService>().CachedCariler?.FirstOrDefault(c => c.Kod == satirCari.Kod);
+		if (cari is null)
 		{
-			kodla = new Cari(satirCari.Kod, satirCari.Unvan ?? satirCari.Kod,
+			cari = new Cari(satirCari.Kod, satirCari.Unvan ?? satirCari.Kod,
 				null, null, null, null, null, null, null, 0, null, null, 0);
 		}
-		var cari = kodla;
 		_gezinme.Navigate<CariDetayPage>(cari);
 	}
 }
