@@ -141,11 +141,11 @@ public sealed partial class TeklifOlusturPage : Page
         // never shrink it below its caption.
         var kod = OlcMetin("Stok Kodu", 12, false);
         var ad = OlcMetin("Stok Adı", 12, false);
-        var miktar = OlcMetin("Miktar", 12, false) + 6;
-        var liste = OlcMetin("Liste", 12, false) + 6;
-        var fiyat = OlcMetin("B.Fiyat", 12, false) + 6;
+        var miktar = OlcMetin("Miktar", 12, false) + BaslikPay;
+        var liste = OlcMetin("Liste", 12, false) + BaslikPay;
+        var fiyat = OlcMetin("B.Fiyat", 12, false) + BaslikPay;
         var iskBaslik = Math.Max(OlcMetin("İsk1 %", 12, false),
-            Math.Max(OlcMetin("İsk2 %", 12, false), OlcMetin("İsk3 %", 12, false))) + 6;
+            Math.Max(OlcMetin("İsk2 %", 12, false), OlcMetin("İsk3 %", 12, false))) + BaslikPay;
         var isk1 = iskBaslik;
         var isk2 = iskBaslik;
         var isk3 = iskBaslik;
