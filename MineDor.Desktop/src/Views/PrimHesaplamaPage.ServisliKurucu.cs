@@ -12,7 +12,7 @@ using MineDor.Core.Models;
 namespace MineDor.Desktop.Views;
 
 /// <summary>
-/// Prim Hesaplama ekranı (F2.4).
+/// Prim Hesaplama ekranı.
 /// </summary>
 public sealed partial class PrimHesaplamaPage : Page
 {

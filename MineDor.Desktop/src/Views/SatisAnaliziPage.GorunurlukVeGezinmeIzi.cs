@@ -8,7 +8,7 @@ using MineDor.Desktop.ViewModels;
 namespace MineDor.Desktop.Views;
 
 /// <summary>
-/// Satış Analizi sayfası (F2.1).
+/// Satış Analizi sayfası.
 /// </summary>
 public sealed partial class SatisAnaliziPage : Page
 {
