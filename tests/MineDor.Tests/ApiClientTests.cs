@@ -156,6 +156,14 @@ public sealed class ApiClientTests
     }
 
     [Fact]
+    public void Cari_sahis_firmasi_tckn_ile_acilir_vkn_ile_engellenir()
+    {
+        Assert.Empty(CariAcmaKurallari.Eksikler(TamCari with { Unvan = "AHMET YILMAZ", Vkn = "10000000146" }));
+        Assert.Equal(new[] { CariAcmaEksik.SahisTckn },
+            CariAcmaKurallari.Eksikler(TamCari with { Unvan = "AHMET YILMAZ" }));
+    }
+
+    [Fact]
     public void Cari_istegi_pesin_grupta_vade_gondermez()
     {
         var pesin = CariAcmaKurallari.IstekOlustur(TamCari with { VadeGunu = "30" }, "k1");

@@ -107,10 +107,10 @@ public sealed record CariAcmaDurum
     public SirketTuruKovasi SirketTuruKovasi => SirketTuru.Turet(Unvan);
 
     /// <summary>
-    /// True only when the title reads as a sole proprietorship and the ID is of the personal
-    /// identity number type.
+    /// True only when the title reads as a sole proprietorship and the ID is of the 10-digit tax
+    /// number type; a sole proprietorship is opened with the personal identity number.
     /// </summary>
-    public bool SahisVknCakismasi => SirketTuruKovasi == SirketTuruKovasi.Sahis && VknTipi == VergiNoTipi.Tckn;
+    public bool SahisVknCakismasi => SirketTuruKovasi == SirketTuruKovasi.Sahis && VknTipi == VergiNoTipi.Vkn;
 
     /// <summary>
     /// Recomputed on every read from the current record, so it always reflects the latest field
