@@ -54,6 +54,10 @@ namespace MineDor.Desktop.Views
 
             if (merkez != null)
             {
+                baslikYazi.Text = merkez.SrmrkKodu ?? string.Empty;
+                sorunYazi.Text = merkez.AciklamaMetni;
+                aciklamaYazi.Text = merkez.KovaKimligi ?? string.Empty;
+                rozetYazi.Text = merkez.RozetMetni;
                 Visibility sorunGorunurlugu = XamlHelpers.BoolToVisibility(merkez.Sorunlu);
                 sorunYazi.Visibility = sorunGorunurlugu;
                 rozet.Visibility = sorunGorunurlugu;
