@@ -104,8 +104,11 @@ public sealed partial class TeklifOlusturPage : Page
                 return;
             }
 
-            // Only the quantity colour is set here. It is recomputed from EldekiMiktar for every
-            // item bound to this container.
+            birinciMetin.Text = stok.Isim;
+            ikinciMetin.Text = stok.Kod;
+            miktarMetni.Text = stok.FormatlanmisMiktar;
+            // The quantity colour is recomputed from EldekiMiktar for every item bound to this
+            // container.
             miktarMetni.Foreground = XamlHelpers.MiktarBrush(stok.EldekiMiktar);
         };
 
