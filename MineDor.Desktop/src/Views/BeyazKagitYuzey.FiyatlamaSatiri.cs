@@ -19,7 +19,7 @@ public sealed partial class BeyazKagitYuzey : UserControl
     /// <summary>
     /// Builds one quote-sheet row entirely in code and binds every part to the given row object;
     /// the returned Border is the row's root, and nothing here keeps a reference to the controls,
-    /// so bindings alone keep them current.
+    /// so bindings alone keep them current; only the list selector passes a pick on by its handler.
     /// </summary>
     private static FrameworkElement FiyatlamaSatiriOlustur(FiyatlamaSatirGirdi satir)
     {
@@ -37,6 +37,14 @@ public sealed partial class BeyazKagitYuzey : UserControl
         // The selector and the plain list name use the same flag with opposite converters, so
         // exactly one of the two is visible at a time.
         Bagla(listeSecici, UIElement.VisibilityProperty, satir, nameof(FiyatlamaSatirGirdi.ListeSeciciGoster), BindingMode.OneWay, gorunur);
+        // The row has no selected-list property: a pick writes that list's price to the row and
+        // the selection is cleared at once, so the placeholder shows the list the new price matches.
+        listeSecici.SelectionChanged += (_, _) =>
+        {
+            if (listeSecici.SelectedItem is not StokFiyatListe secildi) return;
+            satir.ListeFiyatUygula(secildi);
+            listeSecici.SelectedIndex = -1;
+        };
 
         var listeAdi = new TextBlock { TextTrimming = TextTrimming.CharacterEllipsis };
         Bagla(listeAdi, TextBlock.TextProperty, satir, nameof(FiyatlamaSatirGirdi.ListeAdiText), BindingMode.OneWay);
