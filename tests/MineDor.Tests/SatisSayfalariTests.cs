@@ -413,4 +413,30 @@ public sealed class SatisSayfalariTests() : YerelKlasorluTest("minedor-satis-"),
         Assert.Equal("120.05.001", Assert.Single(vm.Cariler).Kod);
         Assert.Equal(1, vm.Esik2000Adet);
     }
+
+    // ── Teslim takibi ──
+
+    [Fact]
+    public async Task TeslimTakibi_yenileme_basarisiz_olunca_daha_fazla_sonraki_sayfayi_getirir()
+    {
+        static string Sayfa(int n) => $"GET /pos/tahsilat-makbuz/listele?tipler=1%2C2&teslimler=BEKLIYOR&sayfa={n}&sayfaBoyut=30";
+        static object Liste(int ilk, int adet) => new
+        {
+            toplamSayi = 70,
+            kayitlar = Enumerable.Range(ilk, adet).Select(i => new { id = i, tip = 1, cariKod = "120.05.001", durum = "AKTIF", teslimDurumu = "BEKLIYOR" }),
+        };
+        await ApiSunucusu.KoyAsync(Sayfa(1), Liste(1, 30));
+        await ApiSunucusu.KoyAsync(Sayfa(2), Liste(31, 30));
+        await ApiSunucusu.KoyAsync(Sayfa(3), Liste(61, 10));
+        var vm = new TeslimTakibiViewModel(new TahsilatMakbuzService(Al<ILorrelinApi>()), Al<IAuthService>());
+        await vm.YenileAsync();
+        await vm.DahaFazlaAsync();
+        await ApiSunucusu.KoyAsync(Sayfa(1), new Dictionary<string, object> { ["$status"] = 500 });
+        await vm.YenileAsync();
+
+        // The failed refresh keeps the two loaded pages on screen; the next "more" continues with page 3.
+        await vm.DahaFazlaAsync();
+
+        Assert.Equal(Enumerable.Range(1, 70), vm.Kayitlar.Select(k => (int)k.Id));
+    }
 }

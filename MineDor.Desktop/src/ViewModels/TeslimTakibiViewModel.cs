@@ -162,14 +162,15 @@ public sealed partial class TeslimTakibiViewModel : ObservableObject
         // must be raised by hand whenever IsLoading, ErrorMessage or the list changes.
         OnPropertyChanged(nameof(BosMu));
         OnPropertyChanged(nameof(BayatUyari));
-        // Every refresh starts again from page 1, so rows added by DahaFazlaAsync are replaced.
-        _sayfa = 1;
         SonSayfa = false;
         try
         {
             var sonuc = await _service.GetMakbuzlarAsync(
                 TipFiltreCsv, TeslimFiltreCsv, null, null, null, null,
                 sayfa: 1, sayfaBoyut: SayfaBoyut, ct: ct).ConfigureAwait(true);
+            // A successful refresh starts again from page 1, so rows added by DahaFazlaAsync are
+            // replaced; after a failed one the old rows stay and paging goes on from them.
+            _sayfa = 1;
             ToplamSayi = sonuc.ToplamSayi;
             Kayitlar.ReplaceAll(sonuc.Kayitlar);
             // Paging ends when the loaded count reaches the reported total, or when a page comes
